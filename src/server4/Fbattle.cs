@@ -36,8 +36,8 @@ namespace server4
             this.flotila = flotila;
             // Both players are looked up once here. Paint uses them for the side names and
             // colours.
-            this.atacker = caplikace.hrac(flotila.idciv);
-            this.defender = caplikace.hrac(planeta.idciv);
+            this.atacker = caplikace.hrac(flotila.Idciv);
+            this.defender = caplikace.hrac(planeta.Idciv);
             this.Text = "Battle for " + planeta.jmeno;
     
             this.lfaze.Text = "Phaze I: Battle for orbit";
@@ -49,7 +49,7 @@ namespace server4
             // values.
             prepocitej();
             // Only a human defender is offered the fighter retreat.
-            if (this.planeta.human) this.bstahni.Visible = true;
+            if (this.planeta.Human) this.bstahni.Visible = true;
             else bstahni.Visible = false;
             // With no defending fighters there is no orbital fight, so the dialog opens straight
             // in phase 2. That also hides the retreat button set just above.
@@ -77,9 +77,9 @@ namespace server4
         {
             pocet_f1 = this.flotila.pocet(TypStroje.Fighter);
             pocet_sh1 = this.flotila.pocet(TypStroje.Ship);
-            pocet_g1 = this.flotila.pocet(TypStroje.Ground);
+            pocet_g1 = this.flotila.pocet(TypStrojeObec.Ground);
             pocet_f2 = this.planeta.pocet(TypStroje.Fighter);
-            pocet_g2 = this.planeta.pocet(TypStroje.Ground);
+            pocet_g2 = this.planeta.pocet(TypStrojeObec.Ground);
 
         }
 
@@ -146,8 +146,8 @@ namespace server4
                 this.kreslilist(e.Graphics, this.planeta.aship, 300, y, 350, false, TypStroje.Fighter); //fightry v orbite nap
                 
                 y = 170 + 100;
-                this.kreslilist(e.Graphics, this.flotila.aship, 10, y, 350, false, TypStroje.Ground);//pozemní síly pro planetu
-                this.kreslilist(e.Graphics, this.planeta.aship, 350, y, 350, true, TypStroje.Ground);//pozemní síly pro nap
+                this.kreslilist(e.Graphics, this.flotila.aship, 10, y, 350, false, TypStroje.Tank, TypStroje.Infantry);//pozemní síly pro planetu
+                this.kreslilist(e.Graphics, this.planeta.aship, 350, y, 350, true, TypStroje.Tank, TypStroje.Infantry);//pozemní síly pro nap
             }
         }
         /// <summary>
@@ -210,8 +210,8 @@ namespace server4
                 this.planeta.combatfaze1(flotila);
                 // Both sides are refreshed after the orbital fight and before the counts are
                 // reread.
-                caplikace.hrac(this.planeta.idciv).fleetcontrolsesmazanim();
-                caplikace.hrac(this.flotila.idciv).fleetcontrolsesmazanim();
+                caplikace.hrac(this.planeta.Idciv).fleetcontrolsesmazanim();
+                caplikace.hrac(this.flotila.Idciv).fleetcontrolsesmazanim();
                 this.prepocitej();
 
                 this.Invalidate();

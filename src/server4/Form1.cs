@@ -115,7 +115,7 @@ namespace server4
             this.visiblebarevnyprechod = false;
             // The path is relative to the working directory; a missing file throws here and the
             // form is not created.
-            this.BackgroundImage = new Bitmap("obr\\space_obrback.jpg");
+            this.BackgroundImage = new Bitmap("obr/space_obrback.jpg");
             // The whole map is drawn in Paint and invalidated often while scrolling, so painting
             // is done only in WM_PAINT and double-buffered.
             this.SetStyle(ControlStyles.UserPaint, true);
@@ -132,7 +132,7 @@ namespace server4
             GameRunner gameRunner = new GameRunner();
             // The XNA game runs its own loop inside Run, so it gets a thread of its own rather
             // than running inside this form's handler.
-            System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(gameRunner.runGame));
+            System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(gameRunner.runXNApohled));
             t.Start();
             // Join blocks this click handler until the game window closes, so the star map neither
             // repaints nor takes input while the game runs.
@@ -143,48 +143,9 @@ namespace server4
             ((cfleet)caplikace.aktualnihrac.afleet[0]).xmlfor3D();
 
             GameRunner gameRunner = new GameRunner();
-            System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(gameRunner.runGame2));
+            System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(gameRunner.runXNAtactokno));
             t.Start();
             t.Join();
-        }
-        /// <summary>
-        /// Starts the two XNA views; each game object is disposed when Run returns, whether or not
-        /// it threw.
-        /// </summary>
-        public class GameRunner
-        {
-            public void runGame()
-            {
-                try
-                {
-                    using (ngame.Game1pohled MojeHra = new ngame.Game1pohled())
-                    {
-                        MojeHra.Run();
-                    }
-                }
-                catch (Exception ex)
-                {
-                    // Any exception from the game is caught and shown here, because an unhandled
-                    // exception on a secondary thread ends the whole process.
-                    MessageBox.Show(ex.ToString());
-                }
-            }
-            public void runGame2()
-            {
-                try
-                {
-                    using (ngame.Game2 MojeHra = new ngame.Game2())
-                    {
-                        MojeHra.Run();
-                    }
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.ToString());
-                }
-            }
-
-
         }
 
         private void Form1_MouseDown(object sender, MouseEventArgs e)
@@ -776,5 +737,43 @@ namespace server4
         private System.Windows.Forms.ToolStripLabel toolStripLabel3;
         public server4.moje_komponenty.panel_radar panel_radar1;
         private System.Windows.Forms.Timer timer_posun;
+    }
+
+    /// <summary>
+    /// Starts the two XNA views; each game object is disposed when Run returns, whether or not
+    /// it threw.
+    /// </summary>
+    public class GameRunner
+    {
+        public void runXNApohled()
+        {
+            try
+            {
+                using (ngame.Game1pohled MojeHra = new ngame.Game1pohled())
+                {
+                    MojeHra.Run();
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any exception from the game is caught and shown here, because an unhandled
+                // exception on a secondary thread ends the whole process.
+                MessageBox.Show(ex.ToString());
+            }
+        }
+        public void runXNAtactokno()
+        {
+            try
+            {
+                using (ngame.Game2 MojeHra = new ngame.Game2())
+                {
+                    MojeHra.Run();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
     }
 }

@@ -93,7 +93,7 @@ namespace server4
             {
                 if (listbuild.SelectedItem != null)
                 {
-                    ((cdruhstavba)caplikace.adruhstavba.najdi(listbuild.SelectedItem.ToString())).info(Graphics.FromHwnd(Handle), planeta, CVYSTAVBANAHLEDX, CVYSTAVBANAHLEDY, false);
+                    ((cdruhstavba)caplikace.adruhstavba.najdi(listbuild.SelectedItem.ToString())).info(Graphics.FromHwnd(Handle), CVYSTAVBANAHLEDX, CVYSTAVBANAHLEDY);
                 }
             }
         }
@@ -154,7 +154,7 @@ namespace server4
                 pole.info(e.Graphics, CLEFT, CTOP);
                 if (listbuild.SelectedItem != null)
                 {
-                    ((cdruhstavba)caplikace.adruhstavba.najdi(listbuild.SelectedItem.ToString())).info(e.Graphics, planeta, CVYSTAVBANAHLEDX, CVYSTAVBANAHLEDY, false);
+                    ((cdruhstavba)caplikace.adruhstavba.najdi(listbuild.SelectedItem.ToString())).info(e.Graphics, CVYSTAVBANAHLEDX, CVYSTAVBANAHLEDY);
                 }
             }
         }

@@ -220,7 +220,7 @@ namespace server4
 
         //adresar                                                                                        
 
-        public static string adresar = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Galaxie1.21d\\";
+        public static string adresar = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "/Galaxie1.21d/";
 
         //datova cast  
         public static int tactmapdelka = 800;
@@ -332,9 +332,9 @@ namespace server4
             tactmapsirka = fhlavni.Height;
 
 
-            adruhstar.nactixml(@"xml\stars_druh.xml", CSTARDRUH);
-            adruhplanet.nactixml(@"xml\planets_druh.xml", CPLANETDRUH);
-            asurovinadruh.nactixml(@"xml\resources.xml", CSUROVINADRUH);
+            adruhstar.nactixml(@"xml/stars_druh.xml", CSTARDRUH);
+            adruhplanet.nactixml(@"xml/planets_druh.xml", CPLANETDRUH);
+            asurovinadruh.nactixml(@"xml/resources.xml", CSUROVINADRUH);
 
             cdruhpole dp;
             foreach (csurovinadruh s in asurovinadruh)
@@ -343,13 +343,13 @@ namespace server4
                 dp.Surovinadruh = s;
                 apolesurovinadruh.Add(dp);
             }
-            adruhstavba.nactixml(@"xml\stavba_druh.xml", CSTAVBADRUH);
-            adruhfleet.nactixml(@"xml\fleet_druh.xml", CFLEETDRUH);
-            amodules.nactixml(@"xml\modules.xml", CMODUL_DRUH);
-            ashipclass.nactixml(@"xml\ship_class.xml", CSHIP_CLASS);
-            adruhfleet.nactixml(@"xml\fleet_druh.xml", CFLEETDRUH);
-            aciv.nactixml(@"xml\civ.xml", CCIV);
-            aiqstavba.nactixml(@"xml\iq_stavba.xml", CIQSTAVBA);
+            adruhstavba.nactixml(@"xml/stavba_druh.xml", CSTAVBADRUH);
+            adruhfleet.nactixml(@"xml/fleet_druh.xml", CFLEETDRUH);
+            amodules.nactixml(@"xml/modules.xml", CMODUL_DRUH);
+            ashipclass.nactixml(@"xml/ship_class.xml", CSHIP_CLASS);
+            adruhfleet.nactixml(@"xml/fleet_druh.xml", CFLEETDRUH);
+            aciv.nactixml(@"xml/civ.xml", CCIV);
+            aiqstavba.nactixml(@"xml/iq_stavba.xml", CIQSTAVBA);
      
 
             cmapa.nacti(fhlavni, true);

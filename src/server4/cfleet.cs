@@ -233,16 +233,11 @@ namespace server4
                     {
                         if (vzdalenost(cilobjekt) < 17)
                         {
-                            // The list cannot be changed while foreach runs, so each pass moves
-                            // one ship and breaks; a ship refused by transfership stays, and the
-                            // loop then never ends.
-                            while (aship.Count > 0)
+                            // Each ship is offered once, over a copy of the list; a ship refused
+                            // by transfership stays in this fleet.
+                            foreach (cship pship in aship.ToArray())
                             {
-                                foreach (cship pship in aship)
-                                {
-                                    ((cfleet)cilobjekt).transfership(this, pship);
-                                    break;
-                                }
+                                ((cfleet)cilobjekt).transfership(this, pship);
                             }
                             ((cfleet)cilobjekt).kapacitakontrola();
                             cilobjekt = null;
@@ -1153,8 +1148,7 @@ namespace server4
                 {
                     fp.bconstructspacest.forecoloralternate(Color.Silver);
                     fp.bconstructspacest.Visible = true;
-                    // Both the clearance test and a station in upgrade range turn the button lime;
-                    // the label text is the same in both cases.
+                    // The clearance test offers a new station, a station in range its upgrade.
                     if (this.constructionstationrange() >= 100)
                     {
                         fp.bconstructspacest.Text = "Construct spacestation";
@@ -1162,7 +1156,7 @@ namespace server4
                     }
                     if (this.constructionupgradeinrange() != null)
                     {
-                        fp.bconstructspacest.Text = "Construct spacestation";
+                        fp.bconstructspacest.Text = caplikace.CTEXTUPGRADESPACESTATION;
                         fp.bconstructspacest.forecoloralternate(Color.Lime);
                     }
                 }

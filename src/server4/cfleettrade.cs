@@ -40,9 +40,9 @@ namespace server4
 
         public override void info(moje_komponenty.panel_radar fp)
         {
+            fp.info(this, Hrac.civilizaceget, this.traderoute.Info);
             fp.binfo.Visible = true;
             fp.binfo.Text = "Tradeship info";
-            fp.info(this, Hrac.civilizaceget, this.traderoute.Info);
         }
 
         /// <summary>

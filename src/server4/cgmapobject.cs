@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
-using nu;
 using nutility;
 using server4.moje_komponenty;
 

@@ -1211,4 +1211,455 @@ namespace server4
 
         }
     }
+
+    /// <summary>
+    /// Hráč - civilizace, její planety, flotily, návrhy lodí, výzkum, daně a obchodní trasy
+    /// </summary>
+    [Serializable]
+    public class chrac : cbase
+    {
+        const string CXMLTECH = "xml/technologie.xml";
+        const string CXMLSHIPDRUH = "xml/ship_druh.xml";
+        const string CSHIPDRUH = "/ship_druh";
+        const string CTRADESHIP = "Trade ship";
+
+        public bool human;
+        cciv civ;
+        public mujarraylistmap afleet = new mujarraylistmap();
+        public mujarraylist ashipdruh = new mujarraylist();
+        public mujarraylist atech = new mujarraylist();
+        mujarraylist atraderoute = new mujarraylist();
+
+        long kredit = 1000;
+        // veda a kultura se berou z prijmu, zbytek jde do pokladny
+        public int kredittax = 60;
+        public int sciencetax = 30;
+        public int culturetax = 10;
+        /// <summary>
+        /// index zkoumane technologie
+        /// </summary>
+        public int iactualscience = 0;
+
+        int fleetindex = 0;
+        int shipindex = 0;
+        int traderouteindex = 0;
+
+        #region vlastnosti
+        public string civilizaceget
+        {
+            get { return civ.jmeno; }
+        }
+        public Color civilizace_barva_get
+        {
+            get { return civ.barva; }
+        }
+        public Brush Barvaciv_get
+        {
+            get { return new SolidBrush(civ.barva); }
+        }
+        /// <summary>
+        /// Pokladna v deficitu zastavi stavby lidskeho hrace.
+        /// </summary>
+        public bool kreditokget
+        {
+            get { return kredit >= 0; }
+        }
+        /// <summary>
+        /// Nejvyssi uroven, do ktere lze technologie zkoumat - bonus zakladniho vyzkumu.
+        /// </summary>
+        public int zakladnivyzkumlevelget
+        {
+            get { return sciencelevel(caplikace.CTECHBASICRESEARCH); }
+        }
+        /// <summary>
+        /// Planeta s palacem, pokud neni tak null.
+        /// </summary>
+        public cplanet Hlavnikolonie
+        {
+            get
+            {
+                foreach (cplanet p in cmapa.aplanet)
+                    if (p.Idciv == index && p.Hlavnikolonie) return p;
+                return null;
+            }
+        }
+        public int Pocetplanet
+        {
+            get
+            {
+                int pocet = 0;
+                foreach (cplanet p in cmapa.aplanet)
+                    if (p.Idciv == index) pocet++;
+                return pocet;
+            }
+        }
+        #endregion
+
+        public chrac(int index, string jmeno, bool human, cciv civ)
+            : base(index, jmeno)
+        {
+            this.human = human;
+            this.civ = civ;
+            atech.nactixml(CXMLTECH, caplikace.CTECH);
+            ashipdruh.nactixml(CXMLSHIPDRUH, CSHIPDRUH);
+        }
+
+        /// <summary>
+        /// Kolonizuje domovskou planetu a da startovni flotilu. Bez planety hrac zacina bez niceho.
+        /// </summary>
+        public void newgame(string planeta)
+        {
+            if (planeta.Length > 0)
+            {
+                cplanet p = (cplanet)cmapa.aplanet.najdi(planeta);
+                p.colonize(this, 5);
+                cfleet f = newfleet(p.xget, p.yget);
+                f.addship(shipnew(caplikace.CCOLONYSHIP));
+                f.addship(shipnew(caplikace.CCONSTRUCTORSHIP));
+                f.addship(shipnew("Acula"));
+            }
+        }
+
+        public void kresliflag(Graphics g, int x, int y)
+        {
+            civ.kresli(g, x, y);
+        }
+
+        #region tah
+        /// <summary>
+        /// Tah hrace: planety, flotily, vyzkum, obchodni trasy. Vraci true, pokud je na tahu zivy
+        /// lidsky hrac a ceka se na nej.
+        /// </summary>
+        public bool tah()
+        {
+            foreach (cplanet p in cmapa.aplanet)
+                if (p.Idciv == index) p.tah(this, ref kredit);
+
+            foreach (cfleet f in afleet.ToArray())
+                f.tah();
+
+            int veda = vedatah();
+            foreach (ctech t in atech)
+            {
+                ctech hotovo = t.tah(veda);
+                if (hotovo != null && human)
+                    caplikace.reportadd("", null, "Výzkum '" + hotovo.jmeno + "' dokončen, úroveň " + hotovo.level);
+            }
+
+            foreach (ctraderoute tr in atraderoute.ToArray())
+                if (tr.tahcancelroute()) atraderoute.Remove(tr);
+
+            return human && (Pocetplanet > 0 || afleet.Count > 0);
+        }
+
+        int vedatah()
+        {
+            int veda = 0;
+            foreach (cplanet p in cmapa.aplanet)
+                if (p.Idciv == index) veda += p.science();
+            return veda;
+        }
+
+        /// <summary>
+        /// Zmena pokladny za tah, jak ji zapocita cplanet.tah.
+        /// </summary>
+        long kredittah()
+        {
+            long delta = 0;
+            foreach (cplanet p in cmapa.aplanet)
+                if (p.Idciv == index) delta += p.kredit_cisty_prijem_pozdaneni() - p.costbuildget;
+            return delta;
+        }
+
+        public int sciencelevel(string tech)
+        {
+            return ((ctech)atech.najdi(tech)).bonusget;
+        }
+        #endregion
+
+        #region dane a info
+        /// <summary>
+        /// Nastavi dan na vedu nebo kulturu. Obe dohromady nejvys 100 %, druha se pripadne snizi
+        /// i na ovladaci c; zbytek je dan do pokladny.
+        /// </summary>
+        public void tax(Control c, NumericUpDown veda, NumericUpDown kultura)
+        {
+            NumericUpDown nveda, nkultura;
+            if (c is Form1)
+            {
+                nveda = ((Form1)c).numtaxveda;
+                nkultura = ((Form1)c).numtaxcult;
+            }
+            else
+            {
+                nveda = ((horni_panel)c).numtaxveda;
+                nkultura = ((horni_panel)c).numtaxcult;
+            }
+            if (veda != null)
+            {
+                sciencetax = Convert.ToInt32(veda.Value);
+                if (sciencetax + culturetax > 100)
+                {
+                    culturetax = 100 - sciencetax;
+                    nkultura.Value = culturetax;
+                }
+            }
+            if (kultura != null)
+            {
+                culturetax = Convert.ToInt32(kultura.Value);
+                if (sciencetax + culturetax > 100)
+                {
+                    sciencetax = 100 - culturetax;
+                    nveda.Value = sciencetax;
+                }
+            }
+            kredittax = 100 - sciencetax - culturetax;
+            if (c is Form1) infopanel((Form1)c);
+            else c.Invalidate();
+        }
+
+        public void infopanel(Form1 f)
+        {
+            int veda = vedatah();
+            long delta = kredittah();
+            ctech t = (ctech)atech.najdi(iactualscience);
+            f.toolStripLabel_credit.Text = kredit.ToString("### ### ##0");
+            if (delta >= 0) f.toolStripLabel_credit_delta.Text = "+" + delta.ToString();
+            else f.toolStripLabel_credit_delta.Text = delta.ToString();
+            f.toolStripLabel_veda_delta.Text = "+" + veda.ToString();
+            f.toolStripLabel_research.Text = t.infopanel(veda);
+            f.progtech.Value = Math.Min(100, t.Procento);
+            f.toolStripLabel_rok.Text = caplikace.Turn;
+            f.numtaxveda.Value = sciencetax;
+            f.numtaxcult.Value = culturetax;
+        }
+
+        public void infopanel(Graphics g, horni_panel p)
+        {
+            int veda = vedatah();
+            long delta = kredittah();
+            ctech t = (ctech)atech.najdi(iactualscience);
+            string sdelta = delta.ToString();
+            if (delta >= 0) sdelta = "+" + sdelta;
+            g.DrawImage(caplikace.obrcredit, 2, 2);
+            g.DrawString(kredit.ToString("### ### ##0") + " (" + sdelta + ")", caplikace.font8bold, caplikace.brushyellow, 22, 5);
+            g.DrawImage(caplikace.obrveda, 130, 2);
+            g.DrawString("+" + veda, caplikace.font8bold, caplikace.brushwhite, 212, 5);
+            g.DrawImage(caplikace.obrkultura, 247, 2);
+            p.ltech.Text = t.infopanel(veda);
+            p.progtech.Value = Math.Min(100, t.Procento);
+            p.numtaxveda.Value = sciencetax;
+            p.numtaxcult.Value = culturetax;
+        }
+        #endregion
+
+        #region flotily
+        public cfleet newfleet(long x, long y)
+        {
+            fleetindex++;
+            cfleet f = new cfleet(fleetindex, x, y, "Fleet " + fleetindex, civ.druhfleet(), this);
+            afleet.Add(f);
+            return f;
+        }
+
+        public cfleet newfleet(long x, long y, cship s)
+        {
+            cfleet f = newfleet(x, y);
+            f.addship(s);
+            return f;
+        }
+
+        /// <summary>
+        /// Vesmirna stanice ma vlastni navrh "Space station N" (N je index navrhu), ktery se pri
+        /// upgradu rozsiruje o moduly.
+        /// </summary>
+        public void newspacestation(long x, long y)
+        {
+            int i = shipdruhindex_create();
+            cshipdruh sd = new cshipdruh(i, caplikace.CSPACESTATION + " " + i, shipdruh(caplikace.CSPACESTATION));
+            ashipdruh.Add(sd);
+            cfleet f = newfleet(x, y);
+            f.jmeno = sd.jmeno;
+            // addship stanici do flotily nepusti
+            f.aship.Add(shipnew(sd.jmeno));
+            f.kapacitakontrola();
+        }
+
+        /// <summary>
+        /// Obchodni lod hrace Traders na trase tr.
+        /// </summary>
+        public void newfleettrade(cfleetplanet from, cfleetplanet to, ctraderoute tr)
+        {
+            fleetindex++;
+            cfleettrade f = new cfleettrade(fleetindex, from.xget, from.yget, "Trade ship " + fleetindex, civ.druhfleet(), this, tr);
+            f.addship(shipnew(CTRADESHIP));
+            afleet.Add(f);
+        }
+
+        /// <summary>
+        /// Vymaze znicene lode a prazdne flotily.
+        /// </summary>
+        public void fleetcontrolsesmazanim()
+        {
+            foreach (cfleet f in afleet.ToArray())
+                fleetcontrolsesmazanim(f);
+        }
+
+        public void fleetcontrolsesmazanim(cfleet f)
+        {
+            f.kontrolanaznicenelode();
+            if (f.aship.Count == 0)
+            {
+                afleet.Remove(f);
+                if (cmapa.fleetactual == f) cmapa.najdiobjekt(null);
+            }
+        }
+        #endregion
+
+        #region lode a navrhy
+        public cship shipnew(string jmeno)
+        {
+            cship s = new cship(this, shipdruh(jmeno));
+            s.index = shipindex_create();
+            return s;
+        }
+
+        /// <summary>
+        /// Lod ve vystavbe, index dostane az po dokonceni.
+        /// </summary>
+        public cship shipnew(string jmeno, int stav)
+        {
+            return new cship(this, shipdruh(jmeno), stav);
+        }
+
+        public int shipindex_create()
+        {
+            shipindex++;
+            return shipindex;
+        }
+
+        int shipdruhindex_create()
+        {
+            int i = 0;
+            foreach (cshipdruh d in ashipdruh)
+                if (d.index >= i) i = d.index + 1;
+            return i;
+        }
+
+        public cshipdruh shipdruh(string jmeno)
+        {
+            return (cshipdruh)ashipdruh.najdi(jmeno);
+        }
+
+        public cshipdruh shipdruh(int index)
+        {
+            return (cshipdruh)ashipdruh.najdi(index);
+        }
+
+        public mujarraylist shipdruhlist(params TypStroje[] t)
+        {
+            mujarraylist a = new mujarraylist();
+            foreach (cshipdruh d in ashipdruh)
+                if (d.typstroje(t)) a.Add(d);
+            return a;
+        }
+
+        /// <summary>
+        /// Navrhy danych typu, jejichz trup nepresahuje limit.
+        /// </summary>
+        public mujarraylist shipdruhlist(int limit, params TypStroje[] t)
+        {
+            mujarraylist a = new mujarraylist();
+            foreach (cshipdruh d in shipdruhlist(t))
+                if (d.hull <= limit) a.Add(d);
+            return a;
+        }
+
+        public cshipdruh shipdruhnew()
+        {
+            int i = shipdruhindex_create();
+            foreach (cshipclass trida in caplikace.ashipclass)
+                if (trida.typ == TypStroje.Ship) return new cshipdruh(i, "Design " + i, trida);
+            return null;
+        }
+
+        public void shipdruhadd(cshipdruh d)
+        {
+            ashipdruh.Add(d);
+        }
+
+        public void shipdruhremove(string jmeno)
+        {
+            ashipdruh.Remove(ashipdruh.najdi(jmeno));
+        }
+
+        /// <summary>
+        /// True, pokud navrh nema zadna lod ve flotilach ani na planetach hrace, tedy jej lze smazat.
+        /// </summary>
+        public bool shipdruhinships(string jmeno)
+        {
+            foreach (cfleet f in afleet)
+                foreach (cship s in f.aship)
+                    if (s.druh.jmeno == jmeno) return false;
+            foreach (cplanet p in cmapa.aplanet)
+                if (p.Idciv == index)
+                    foreach (cship s in p.aship)
+                        if (s.druh.jmeno == jmeno) return false;
+            return true;
+        }
+        #endregion
+
+        #region obchod
+        /// <summary>
+        /// Zalozi trasu a zaplati ji (vzdalenost x pocet); konstruktor trasy vysle prvni obchodni lod.
+        /// </summary>
+        public void newtraderoute(cplanet from, cplanet to, csurovinadruh surovina, int pocet)
+        {
+            kredit -= from.vzdalenost(to) * pocet;
+            traderouteindex++;
+            atraderoute.Add(new ctraderoute(traderouteindex, ctraderoute.CSTAVINPROGRESS, from, to, surovina, pocet));
+        }
+
+        public mujarraylist traderoutes(cgmapobject o, csurovinadruh surovina)
+        {
+            mujarraylist a = new mujarraylist();
+            foreach (ctraderoute tr in atraderoute)
+                if (tr.podminka(o, surovina) != null) a.Add(tr);
+            return a;
+        }
+
+        /// <summary>
+        /// Soucet vyvozu a dovozu planety p (surovina null = vsechny). hodnota true vraci cenu tras
+        /// (kredit), jinak pocet surovin.
+        /// </summary>
+        public void traderoutesexportimport(cplanet p, csurovinadruh surovina, out int export, out int import, bool hodnota)
+        {
+            export = 0;
+            import = 0;
+            foreach (ctraderoute tr in atraderoute)
+                if (tr.podminka(p, surovina) != null)
+                {
+                    int pocet = tr.Pocet;
+                    if (hodnota) pocet = tr.Hodnota;
+                    if (tr.mistocil.jmeno == p.jmeno) import += pocet;
+                    else export += pocet;
+                }
+        }
+
+        /// <summary>
+        /// Klik do sloupce Cancel zrusi trasu radku; jeji obchodni lode se rozpusti.
+        /// </summary>
+        public void canceltraderoute(DataGridView grid, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex == grid.Columns["ccancel"].Index)
+            {
+                ctraderoute tr = (ctraderoute)atraderoute.najdi(Convert.ToInt32(grid["cid", e.RowIndex].Value));
+                atraderoute.Remove(tr);
+                foreach (cfleet f in ((chrac)caplikace.ahrac.najdi(caplikace.CCIVTRADERS)).afleet)
+                    if (((cfleettrade)f).traderoute == tr) f.aship.Clear();
+                grid.Rows.RemoveAt(e.RowIndex);
+            }
+        }
+        #endregion
+    }
 }

@@ -36,8 +36,8 @@ namespace server4
 
             if (nactidata)
             {
-                astar.nactixml("xml\\stars.xml", "/stars");
-                aplanet.nactixml("xml\\planets.xml", "/planets");
+                astar.nactixml("xml/stars.xml", "/stars");
+                aplanet.nactixml("xml/planets.xml", "/planets");
             }
         }
         public static bool mouseposun(int mx,int my)

@@ -1040,8 +1040,8 @@ namespace server4
                     if (vhappy - vunhappy < -1)
                     {
                         this.occupation((chrac)caplikace.ahrac.najdi("Rebels"));
-                        f = hrac.newfleet(x, y);
-                        f.addship(hrac.shipnew("Acula"));
+                        f = Hrac.newfleet(x, y);
+                        f.addship(Hrac.shipnew("Acula"));
                         caplikace.reportadd(jmeno, null, "Revoluce. Rebelové svrhli mistní představitele státní moci a nastolili vlastní vládu.");
                     }
 

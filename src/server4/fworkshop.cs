@@ -679,7 +679,7 @@ namespace server4 {
             // Removal goes ahead only when this check returns true. Otherwise the click does
             // nothing and shows no message.
             if ( caplikace.aktualnihrac.shipdruhinships( textjmeno.Text.Replace( "*", "" ) ) ) {
-                caplikace.aktualnihrac.shipdruhremove( textjmeno.Text );
+                caplikace.aktualnihrac.shipdruhremove( textjmeno.Text.Replace( "*", "" ) );
                 nactigrid_shipdruh();
                 textjmeno.Text = "";
                 dataGridView1.Rows.Clear(); ;

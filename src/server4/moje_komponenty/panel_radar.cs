@@ -546,14 +546,14 @@ namespace server4.moje_komponenty
 
         private void binfo_Click(object sender, EventArgs e)
         {
-            if (objekt is cfleet)
-            {
-                Fspacestation formask = new Fspacestation(cmapa.fleetactual);
-                formask.ShowDialog();
-            }
             if (objekt is cfleettrade)
             {
                 ((cfleettrade)objekt).showinfo();
+            }
+            else if (objekt is cfleet)
+            {
+                Fspacestation formask = new Fspacestation(cmapa.fleetactual);
+                formask.ShowDialog();
             }
 
         }

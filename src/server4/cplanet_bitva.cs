@@ -1,0 +1,105 @@
+using System;
+using System.Collections;
+using System.Drawing;
+
+namespace server4
+{
+    /// <summary>
+    /// Boj o planetu (Fbattle): faze 1 o orbitu, faze 2 na povrchu.
+    /// </summary>
+    public partial class cplanet
+    {
+        /// <summary>
+        /// Boj o orbitu: lode a stihacky flotily proti stihackam planety, dokud jedna strana
+        /// nezmizi. Znicene lode se odeberou.
+        /// </summary>
+        public void combatfaze1(cfleet flotila)
+        {
+            Random r = new Random();
+            ArrayList a1 = jednotky(flotila.aship, TypStroje.Ship, TypStroje.Fighter);
+            ArrayList a2 = jednotky(aship, TypStroje.Fighter);
+            while (a1.Count > 0 && a2.Count > 0)
+            {
+                cship s1 = (cship)a1[r.Next(a1.Count)];
+                cship s2 = (cship)a2[r.Next(a2.Count)];
+                // Both fire at once; every hit does at least 1, so unarmed ships end the fight too.
+                bool z2 = s2.znicena(s2.Damage_get + s1.Attack_get + 1);
+                bool z1 = s1.znicena(s1.Damage_get + s2.Attack_get + 1);
+                if (z1) a1.Remove(s1);
+                if (z2) a2.Remove(s2);
+            }
+            flotila.kontrolanaznicenelode();
+            kontrolanaznicenelode();
+        }
+
+        /// <summary>
+        /// Boj na povrchu: pozemni jednotky se utkaji po dvojicich (cshipgb.battleground), obrance
+        /// se kryje v budovach kolonie. Kazda stihacka strany dava 10 % letecke podpory. Zvitezi-li
+        /// utocnik, planeta je obsazena. Vraci text vysledku.
+        /// </summary>
+        public string combatfaze2(cfleet flotila)
+        {
+            ArrayList a1 = jednotky(flotila.aship, TypStroje.Tank, TypStroje.Infantry);
+            ArrayList a2 = jednotky(aship, TypStroje.Tank, TypStroje.Infantry);
+            int air1 = 10 * flotila.pocet(TypStroje.Fighter);
+            int air2 = 10 * pocet(TypStroje.Fighter);
+            // Each built field of the colony shelters one duel of a defender; the rest are fought
+            // on open ground. Only the building on the field matters to the duel.
+            cpole teren = new cpole(0, 0, 0, caplikace.poleground);
+            cpole budova = new cpolestavba(teren, (cdruhstavba)caplikace.adruhstavba.najdi(caplikace.CBUILDCENTRUM), true);
+            int i = 0;
+            while (a1.Count > 0 && a2.Count > 0)
+            {
+                cship s1 = (cship)a1[0];
+                cship s2 = (cship)a2[0];
+                cshipgb g1 = jednotkagb(s1, air1);
+                cshipgb g2 = jednotkagb(s2, air2);
+                g1.battleground(g2, i < stavbymapa.Pocetpolizastavenych_get ? budova : teren);
+                // The duel sets the damage of both; it is carried back to the units in the lists.
+                if (s1.znicena(g1.Damage_get)) a1.Remove(s1);
+                if (s2.znicena(g2.Damage_get)) a2.Remove(s2);
+                i++;
+            }
+            flotila.kontrolanaznicenelode();
+            kontrolanaznicenelode();
+            if (a1.Count > 0)
+            {
+                occupation(flotila.Hrac);
+                return "Planet " + jmeno + " conquered by " + flotila.Hrac.civilizaceget + ".";
+            }
+            return "The attack on " + jmeno + " was repelled.";
+        }
+
+        /// <summary>
+        /// Cast planety pri boji o orbitu: zvetseny obrazek planety od bodu x, y, oriznuty okrajem.
+        /// </summary>
+        public void kreslicastplanet(Graphics g, int x, int y)
+        {
+            g.DrawImage(druh.Obr_get, x, y, druh.Obrwidth_get * 4, druh.Obrheight_get * 4);
+        }
+
+        private static ArrayList jednotky(mujarraylist alist, params TypStroje[] typ)
+        {
+            ArrayList a = new ArrayList();
+            foreach (cship s in alist)
+                if (s.druh.typstroje(typ)) a.Add(s);
+            return a;
+        }
+
+        /// <summary>
+        /// Pozemni jednotka pro souboj; lod jine tridy nez cshipgb zastoupi nova cshipgb s jejim
+        /// poskozenim.
+        /// </summary>
+        private static cshipgb jednotkagb(cship s, int airsupport)
+        {
+            cshipgb gb = s as cshipgb;
+            if (gb == null)
+            {
+                gb = new cshipgb(s.Hrac, s.druh);
+                gb.znicena(s.Damage_get);
+            }
+            gb.airsupport = airsupport;
+            return gb;
+        }
+    }
+}

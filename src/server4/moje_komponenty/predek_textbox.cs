@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace server4.moje_komponenty
+{
+    public class predek_textbox : TextBox
+    {
+        public predek_textbox()
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using server4;
+using Xunit;
+
+namespace server4.Tests
+{
+    [Collection("hra")]
+    public class HraTests
+    {
+        [Fact]
+        public void NewGameGivesSixPlayersOnTheirStartPlanets()
+        {
+            Hra.nova();
+            Assert.Equal(6, caplikace.ahrac.Count);
+            Assert.Same(caplikace.humanhrac, Hra.hrac(0));
+            Assert.Equal(0, Hra.planeta("Vega").Idciv);
+            Assert.Equal(1, Hra.planeta("Calloni02").Idciv);
+            Assert.Equal(3, Hra.planeta("Lindos").Idciv);
+            Assert.Equal(3, ((cfleet)Hra.hrac(0).afleet[0]).aship.Count);
+            Assert.Empty(Hra.hrac(5).afleet);
+        }
+    }
+}
