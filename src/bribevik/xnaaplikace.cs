@@ -77,11 +77,11 @@ namespace bribevik
 					continue;
 
 				// flotila 1 stoji dole (-Y) a flotila 2 nahore (+Y), nosem (+Z) k nepriteli, po peti lodich
-				// v rade; pri pronasledovani se X a Z srovnaji driv nez Y, smer tak nikdy neni presne
-				// v ose Z, kde ArrowMatrix nedava natoceni
+				// v rade podel X, dalsi rady dal od nepritele; vsechny lode maji Z = 0, smer pronasledovani
+				// tak nikdy neni v ose Z, kde ArrowMatrix nedava natoceni a lodice by stala
 				int i = aship.Count;
 				int strana = aship.index == 1 ? -1 : 1;
-				Vector3 position = new Vector3(-8 * (i / 5), 15 * strana, 6 * (i % 5 - 2));
+				Vector3 position = new Vector3(6 * (i % 5 - 2), strana * (15 + 8 * (i / 5)), 0);
 				Vector3 rotate = new Vector3(strana * (float)Math.PI / 2, 0, 0);
 
 				aship.Add(new xnaship(Convert.ToInt32(reader["index"]), reader["jmeno"], aship.index, reader["trida"], reader["civilizace"],

@@ -152,6 +152,8 @@ namespace server4
             g.AllowUserToDeleteRows = false;
             g.AllowUserToResizeRows = false;
             g.Columns.AddRange(new DataGridViewColumn[] { cj, co });
+            // seznam pocita vysku gridu jen z radku
+            g.ColumnHeadersVisible = false;
             g.Location = new Point(x, 75);
             g.MultiSelect = false;
             g.Name = name;

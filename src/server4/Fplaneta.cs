@@ -264,7 +264,7 @@ namespace server4
             this.panelresdolni.Controls.Add(this.predek_sur_uran);
             this.panelresdolni.Location = new Point(17, 272);
             this.panelresdolni.Name = "panelresdolni";
-            this.panelresdolni.Size = new Size(236, 55);
+            this.panelresdolni.Size = new Size(250, 55);
             // 
             // checkresourcemanager
             // 
@@ -303,8 +303,8 @@ namespace server4
             // 
             // Fplaneta: teren od CPLANETTERENLEFT/TOP, lista dole
             // 
-            this.AutoScaleDimensions = new SizeF(6F, 13F);
-            this.AutoScaleMode = AutoScaleMode.Font;
+            // bez skalovani: teren a ramecky kresli cplanet v pixelech
+            this.AutoScaleMode = AutoScaleMode.None;
             this.ClientSize = new Size(800, 625);
             this.Controls.Add(this.panelresdolni);
             this.Controls.Add(this.checkresourcemanager);

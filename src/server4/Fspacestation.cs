@@ -152,6 +152,7 @@ namespace server4
             this.gridship.AllowUserToDeleteRows = false;
             this.gridship.AllowUserToResizeRows = false;
             this.gridship.Columns.AddRange(new DataGridViewColumn[] { this.cjmeno, this.cobr });
+            this.gridship.ColumnHeadersVisible = false;
             this.gridship.Location = new Point(225, 150);
             this.gridship.Name = "gridship";
             this.gridship.ReadOnly = true;

@@ -233,7 +233,15 @@ namespace server4
         /// </summary>
         public void pridejstavbu(string jmeno)
         {
-            cdruhstavba d = (cdruhstavba)caplikace.adruhstavba.najdi(jmeno);
+            pridejstavbu((cdruhstavba)caplikace.adruhstavba.najdi(jmeno), aktpole == null);
+        }
+
+        /// <summary>
+        /// Stavba na vybranem poli, jinak na prvnim volnem. Bez vybraneho pole ji klade zalozeni
+        /// kolonie hotovou; objednavka hrace i pocitace se stavi.
+        /// </summary>
+        void pridejstavbu(cdruhstavba d, bool hotovo)
+        {
             cpole p = aktpole;
             if (p == null)
                 foreach (cpole o in apole)
@@ -242,7 +250,7 @@ namespace server4
                         p = o;
                         break;
                     }
-            if (volne(p, d)) postav(p, d, false);
+            if (volne(p, d)) postav(p, d, hotovo);
         }
 
         /// <summary>
@@ -315,7 +323,7 @@ namespace server4
             foreach (cpolestavba s in astavba) seznam.nacti(s.druh.jmeno);
             seznam.spocti();
             cdruhstavba d = caplikace.iqstavba(seznam, colonysize);
-            if (d != null) pridejstavbu(d.jmeno);
+            if (d != null) pridejstavbu(d, false);
         }
 
         /// <summary>

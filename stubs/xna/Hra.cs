@@ -47,9 +47,10 @@ namespace Microsoft.Xna.Framework
             okno.MouseUp += (s, e) => tlacitko(e.Button, ButtonState.Released);
             okno.MouseWheel += (s, e) => Mouse.stav.ScrollWheelValue += e.Delta;
             // XNA Keys have the values of the Windows key codes
-            okno.KeyDown += (s, e) => Keyboard.stisknute.Add((Keys)(int)e.KeyCode);
-            okno.KeyUp += (s, e) => Keyboard.stisknute.Remove((Keys)(int)e.KeyCode);
-            okno.Deactivate += (s, e) => Keyboard.stisknute.Clear();
+            okno.KeyDown += (s, e) => { Keyboard.stisknute.Add((Keys)(int)e.KeyCode); Keyboard.pustene.Remove((Keys)(int)e.KeyCode); };
+            // a released key stays down until the next Update has seen it, so a short tap is not lost
+            okno.KeyUp += (s, e) => Keyboard.pustene.Add((Keys)(int)e.KeyCode);
+            okno.Deactivate += (s, e) => { Keyboard.stisknute.Clear(); Keyboard.pustene.Clear(); };
         }
 
         private static void tlacitko(MouseButtons b, ButtonState stav)
@@ -130,6 +131,7 @@ namespace Microsoft.Xna.Framework
             Mouse.okno = okno;
             okno.FormClosed += (s, e) => konec = true;
             Keyboard.stisknute.Clear();
+            Keyboard.pustene.Clear();
             Mouse.stav.LeftButton = Mouse.stav.RightButton = ButtonState.Released;
             graphics.GraphicsDevice = new GraphicsDevice(okno);
             graphics.ApplyChanges();
@@ -146,6 +148,7 @@ namespace Microsoft.Xna.Framework
                 cas += krok;
                 GameTime gametime = new GameTime(cas);
                 Update(gametime);
+                Keyboard.pust();
                 Draw(gametime);
                 int cekej = (int)(cas - hodiny.Elapsed).TotalMilliseconds;
                 if (cekej > 0) Thread.Sleep(cekej);

@@ -44,7 +44,15 @@ namespace Microsoft.Xna.Framework.Input
     public static class Keyboard
     {
         internal static HashSet<Keys> stisknute = new HashSet<Keys>();
+        // keys released since the last Update
+        internal static HashSet<Keys> pustene = new HashSet<Keys>();
         public static KeyboardState GetState() { return new KeyboardState(stisknute); }
+
+        internal static void pust()
+        {
+            stisknute.ExceptWith(pustene);
+            pustene.Clear();
+        }
     }
 
     // no game pad is connected: every button is released
