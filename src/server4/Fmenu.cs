@@ -85,6 +85,18 @@ namespace server4
                 caplikace.ahrac.Add(hp);
             }
             cmapa.aplanet = planety;
+            // Trade ships belong to Traders, who own no planet, so their routes are copies from the
+            // player file; each is set back onto its owner's route, which the game compares by object.
+            foreach (chrac h in caplikace.ahrac)
+                foreach (cfleet f in h.afleet)
+                    if (f is cfleettrade)
+                    {
+                        ctraderoute stara = ((cfleettrade)f).traderoute;
+                        foreach (chrac v in caplikace.ahrac)
+                            foreach (ctraderoute tr in v.traderoutes(stara.mistocil, null))
+                                if (tr.index == stara.index && String.Join("|", tr.Info) == String.Join("|", stara.Info))
+                                    ((cfleettrade)f).traderoute = tr;
+                    }
 
             cmapa.najdiobjekt(null);
             cmapa.radardetect();
@@ -107,7 +119,10 @@ namespace server4
 
         private void predek_bt_exit_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            // Mono's Application.Exit from inside this modal loop leaves the main loop running
+            // with no window; it is called once the menu is closed.
+            Close();
+            cmapa.fhlavni.BeginInvoke(new MethodInvoker(Application.Exit));
         }
 
         protected override void Dispose(bool disposing)

@@ -6,8 +6,8 @@ using server4.moje_komponenty;
 namespace server4
 {
     /// <summary>
-    /// Vesmirna stanice: navrh stanice s moduly a lode ve stanici. Otevrena pro flotilu
-    /// s konstruktorem u stanice ji rozsiri o modul, konstruktor se spotrebuje.
+    /// Vesmirna stanice: navrh stanice s moduly a lode ve stanici. Rozsiri ji o modul: otevrena
+    /// pro flotilu s konstruktorem u stanice (konstruktor se spotrebuje), nebo na stanici samotne.
     /// </summary>
     public class Fspacestation : predek_form
     {
@@ -36,20 +36,15 @@ namespace server4
             {
                 stanice = fleet;
                 this.Text = caplikace.CTEXTINFOSPACESTATION + " - " + stanice.jmeno;
-                combomodul.Visible = false;
-                llevel.Visible = false;
-                numlevel.Visible = false;
-                bupgrade.Visible = false;
-                bclose.Top = combomodul.Top;
             }
             else
             {
                 stanice = fleet.constructionupgradeinrange();
                 this.Text = caplikace.CTEXTUPGRADESPACESTATION + " - " + stanice.jmeno;
-                foreach (cmodul m in caplikace.amodules)
-                    combomodul.Items.Add(m.jmeno);
-                combomodul.SelectedIndex = 0;
             }
+            foreach (cmodul m in caplikace.amodules)
+                combomodul.Items.Add(m.jmeno);
+            combomodul.SelectedIndex = 0;
             nacti();
         }
 
@@ -69,9 +64,17 @@ namespace server4
 
         private void bupgrade_Click(object sender, EventArgs e)
         {
-            fleet.upgradespacestation(combomodul.Text, (int)numlevel.Value);
-            // bez dalsiho konstruktoru uz rozsirit nelze
-            if (fleet.constructionupgradeinrange() == null) bupgrade.Enabled = false;
+            if (fleet == stanice)
+            {
+                // na stanici samotne bez konstruktoru
+                fleet.upgradespacestationstaticky(combomodul.Text, (int)numlevel.Value);
+            }
+            else
+            {
+                fleet.upgradespacestation(combomodul.Text, (int)numlevel.Value);
+                // bez dalsiho konstruktoru uz rozsirit nelze
+                if (fleet.constructionupgradeinrange() == null) bupgrade.Enabled = false;
+            }
             nacti();
         }
 

@@ -420,6 +420,7 @@ namespace server4
         {
             //nastevi hry pro hrace
             ahrac.Clear();
+            tahpocet = 0;   // a second new game would go on counting the old game's years
 
             cmapa.destroyall();
             nastavhrace();
@@ -507,6 +508,7 @@ namespace server4
                     if (ihrac == ahrac.Count&& !game) 
                     {
                         nutility.utility.errortxt(-1, "Game over, All humans player destroyed");
+                        ihrac = 0;  // aktualnihrac below must not read past the last player
                         break;
                     }
 

@@ -1148,10 +1148,10 @@ namespace server4
                 {
                     fp.bconstructspacest.forecoloralternate(Color.Silver);
                     fp.bconstructspacest.Visible = true;
+                    fp.bconstructspacest.Text = "Construct spacestation";
                     // The clearance test offers a new station, a station in range its upgrade.
                     if (this.constructionstationrange() >= 100)
                     {
-                        fp.bconstructspacest.Text = "Construct spacestation";
                         fp.bconstructspacest.forecoloralternate(Color.Lime);
                     }
                     if (this.constructionupgradeinrange() != null)

@@ -1519,7 +1519,8 @@ namespace server4
         #region lode a navrhy
         public cship shipnew(string jmeno)
         {
-            cship s = new cship(this, shipdruh(jmeno));
+            // Ground units are cshipgb, the unit that fights the surface duels.
+            cship s = shipdruh(jmeno).trida.Ground ? new cshipgb(this, shipdruh(jmeno)) : new cship(this, shipdruh(jmeno));
             s.index = shipindex_create();
             return s;
         }
@@ -1529,7 +1530,7 @@ namespace server4
         /// </summary>
         public cship shipnew(string jmeno, int stav)
         {
-            return new cship(this, shipdruh(jmeno), stav);
+            return shipdruh(jmeno).trida.Ground ? new cshipgb(this, shipdruh(jmeno), stav) : new cship(this, shipdruh(jmeno), stav);
         }
 
         public int shipindex_create()
@@ -1565,10 +1566,12 @@ namespace server4
         }
 
         /// <summary>
-        /// Navrhy danych typu, jejichz trup nepresahuje limit.
+        /// Navrhy danych typu, jejichz trup nepresahuje limit. Bez typu vse, co lodenice postavi:
+        /// stanici stavi jen konstrukcni lod (newspacestation), hotovou stanici addship odmitne.
         /// </summary>
         public mujarraylist shipdruhlist(int limit, params TypStroje[] t)
         {
+            if (t.Length == 0) t = new TypStroje[] { TypStroje.Ship, TypStroje.Fighter, TypStroje.Infantry, TypStroje.Tank };
             mujarraylist a = new mujarraylist();
             foreach (cshipdruh d in shipdruhlist(t))
                 if (d.hull <= limit) a.Add(d);

@@ -43,10 +43,13 @@ namespace server4
             ArrayList a2 = jednotky(aship, TypStroje.Tank, TypStroje.Infantry);
             int air1 = 10 * flotila.pocet(TypStroje.Fighter);
             int air2 = 10 * pocet(TypStroje.Fighter);
-            // Each built field of the colony shelters one duel of a defender; the rest are fought
-            // on open ground. Only the building on the field matters to the duel.
-            cpole teren = new cpole(0, 0, 0, caplikace.poleground);
-            cpole budova = new cpolestavba(teren, (cdruhstavba)caplikace.adruhstavba.najdi(caplikace.CBUILDCENTRUM), true);
+            // The duels are fought on the colony's ground fields, the built ones (shelter for the
+            // defender's infantry) first; with more duels than fields they start over.
+            ArrayList apole = new ArrayList();
+            foreach (cpole p in stavbymapa.Apole_get)
+                if (p.druh != caplikace.polespace && p.Stavba != null) apole.Add(p);
+            foreach (cpole p in stavbymapa.Apole_get)
+                if (p.druh != caplikace.polespace && p.Stavba == null) apole.Add(p);
             int i = 0;
             while (a1.Count > 0 && a2.Count > 0)
             {
@@ -54,7 +57,7 @@ namespace server4
                 cship s2 = (cship)a2[0];
                 cshipgb g1 = jednotkagb(s1, air1);
                 cshipgb g2 = jednotkagb(s2, air2);
-                g1.battleground(g2, i < stavbymapa.Pocetpolizastavenych_get ? budova : teren);
+                g1.battleground(g2, (cpole)apole[i % apole.Count]);
                 // The duel sets the damage of both; it is carried back to the units in the lists.
                 if (s1.znicena(g1.Damage_get)) a1.Remove(s1);
                 if (s2.znicena(g2.Damage_get)) a2.Remove(s2);

@@ -42,6 +42,7 @@ namespace server4
         public bool Shipyard_get { get { return shipyard; } }
         public bool Spaceport_get { get { return spaceport; } }
         public int Pocetpolizastavenych_get { get { return pocetzastavenych; } }
+        internal mujarraylist Apole_get { get { return apole; } }
 
         /// <summary>
         /// farm, produkce a surovina jsou vynosy jednoho obdelavaneho pole.
@@ -240,7 +241,7 @@ namespace server4
         /// Stavba na vybranem poli, jinak na prvnim volnem. Bez vybraneho pole ji klade zalozeni
         /// kolonie hotovou; objednavka hrace i pocitace se stavi.
         /// </summary>
-        void pridejstavbu(cdruhstavba d, bool hotovo)
+        bool pridejstavbu(cdruhstavba d, bool hotovo)
         {
             cpole p = aktpole;
             if (p == null)
@@ -250,7 +251,9 @@ namespace server4
                         p = o;
                         break;
                     }
-            if (volne(p, d)) postav(p, d, hotovo);
+            if (!volne(p, d)) return false;
+            postav(p, d, hotovo);
+            return true;
         }
 
         /// <summary>
@@ -323,7 +326,14 @@ namespace server4
             foreach (cpolestavba s in astavba) seznam.nacti(s.druh.jmeno);
             seznam.spocti();
             cdruhstavba d = caplikace.iqstavba(seznam, colonysize);
-            if (d != null) pridejstavbu(d, false);
+            // Stavba bez volneho pole (dul na planete bez suroviny) se pocita jako postavena,
+            // jinak by ji pocitac vybiral porad a dal uz nestavel.
+            while (d != null && !pridejstavbu(d, false))
+            {
+                seznam.nacti(d.jmeno);
+                seznam.spocti();
+                d = caplikace.iqstavba(seznam, colonysize);
+            }
         }
 
         /// <summary>

@@ -1,0 +1,208 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using server4;
+using server4.moje_komponenty;
+using Xunit;
+
+namespace server4.Tests
+{
+    /// <summary>
+    /// Star map and fleets (J09-J19): selection, next fleet, move and merge, Ffleet, colonising,
+    /// space stations, trade ship info.
+    /// </summary>
+    [Collection("hra")]
+    public class FlotilyTests
+    {
+        static void klik(object o, string handler)
+        {
+            o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        static T pole<T>(object o, string jmeno)
+        {
+            return (T)o.GetType().GetField(jmeno, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static cfleet flotila(long x, long y, params string[] lode)
+        {
+            chrac h = Hra.hrac(0);
+            cfleet f = h.newfleet(x, y);
+            foreach (string s in lode) f.addship(h.shipnew(s));
+            return f;
+        }
+
+        // panel_radar stays hidden until nacti; the buttons only show on a visible panel
+        static panel_radar panel()
+        {
+            panel_radar fp = new panel_radar();
+            fp.Visible = true;
+            return fp;
+        }
+
+        static int limit() { return Hra.hrac(0).sciencelevel(caplikace.CTECHFLEETSIZE); }
+
+        [Fact]
+        public void KlikNaMapeVybereObjektAVlastniFlotilu()
+        {
+            Hra.nova();
+            cplanet vega = Hra.planeta("Vega");
+            Assert.Same(vega, cmapa.aplanet.click(vega.xget + 1, vega.yget + 1));
+            Assert.Null(cmapa.aplanet.click(vega.xget - 50, vega.yget - 50));
+            // the start fleet lies on Vega: fleets are hit before planets
+            cfleet f = (cfleet)Hra.hrac(0).afleet[0];
+            cmapa.radardetect();
+            cmapa.clickradar(0, 0);
+            cmapa.click(f.xget + 1, f.yget + 1);
+            Assert.Same(f, cmapa.fleetactual);
+            Assert.Equal(f.jmeno, cmapa.PanelRadar.ljmeno.Text);
+        }
+
+        [Fact]
+        public void DalsiFlotilaJdeDokola()
+        {
+            Hra.nova();
+            cfleet f1 = (cfleet)Hra.hrac(0).afleet[0];
+            cfleet f2 = flotila(100, 100, "Acula");
+            cmapa.najdiobjekt(f1);
+            klik(cmapa.PanelRadar, "bnextfleet_Click");
+            Assert.Same(f2, cmapa.fleetactual);
+            klik(cmapa.PanelRadar, "bnextfleet_Click");
+            Assert.Same(f1, cmapa.fleetactual);
+        }
+
+        [Fact]
+        public void FlotilaDoletiDoCileZaTahy()
+        {
+            Hra.nova();
+            cfleet f = (cfleet)Hra.hrac(0).afleet[0];
+            long cx = f.xget + 300, cy = f.yget;
+            cmapa.clickradar(0, 0);
+            cmapa.fleetactual = f;
+            cmapa.clickright(cx, cy);
+            int tahy = 0;
+            while (!f.cilok() && tahy < 20) { f.tah(); tahy++; }
+            Assert.Equal(cx, f.xget);
+            Assert.Equal(cy, f.yget);
+            Assert.InRange(tahy, 2, 19);
+        }
+
+        [Fact]
+        public void SlouceniKonciAOdmitnuteLodeZustanou()
+        {
+            Hra.nova();
+            string[] plna = new string[limit() - 1];
+            for (int i = 0; i < plna.Length; i++) plna[i] = "Acula";
+            cfleet cil = flotila(3000, 3000, plna);
+            cfleet f = flotila(3005, 3005, "Acula", "Acula");
+            f.cil(cil);
+            f.cilok();
+            Assert.Equal(limit(), cil.pocet(TypStroje.Ship));
+            Assert.Single(f.aship);
+        }
+
+        [Fact]
+        public void PresunLodiRozdeleniALimitFlotily()
+        {
+            Hra.nova();
+            cfleet a = flotila(3000, 3000, "Acula", "Colonization ship");
+            cfleet b = flotila(3010, 3000, "Acula");
+            Ffleet ff = new Ffleet(a);
+            ff.Show();
+            Assert.Equal(caplikace.CTEXTFLEETTRANSFER, ff.Text);
+            klik(ff, "bdoprava_Click");
+            Assert.Single(a.aship);
+            Assert.Equal(2, b.aship.Count);
+            klik(ff, "bdoleva_Click");
+            Assert.Equal(2, a.aship.Count);
+            int pocet = Hra.hrac(0).afleet.Count;
+            klik(ff, "bsplit_Click");
+            Assert.Single(a.aship);
+            cfleet nova = (cfleet)Hra.hrac(0).afleet[pocet];
+            Assert.Single(nova.aship);
+            Assert.Equal(a.xget + 10, nova.xget);
+            ff.Close();
+            // the fleet-size tech refuses one ship too many, which stays where it was
+            while (b.pocet(TypStroje.Ship) < limit()) b.addship(Hra.hrac(0).shipnew("Acula"));
+            cship s = (cship)a.aship[0];
+            Assert.Equal(Typerroraddship.Maxfleet, b.transfership(a, s));
+            Assert.True(a.aship.Contains(s));
+        }
+
+        [Fact]
+        public void KolonizaceKolonizacniLodi()
+        {
+            Hra.nova();
+            cfleet hledac = flotila(1200, 1000, "Colonization ship");
+            cplanet p = hledac.nearestplanethabitable();
+            cfleet f = flotila(p.xget, p.yget, "Colonization ship", "Acula");
+            panel_radar fp = panel();
+            f.info(fp);
+            Assert.True(fp.bcolony.Visible);
+            Assert.Equal(Color.Lime, fp.bcolony.ForeColor);
+            Assert.Same(p, f.colonize(fp));
+            Assert.Equal(Hra.hrac(0).index, p.Idciv);
+            Assert.Single(f.aship);
+        }
+
+        [Fact]
+        public void StaniceJenDalOdObjektuAKonstruktorUNiRozsiri()
+        {
+            Hra.nova();
+            chrac h = Hra.hrac(0);
+            cplanet vega = Hra.planeta("Vega");
+            panel_radar fp = panel();
+            cfleet u = flotila(vega.xget, vega.yget, "Constructor ship");
+            u.info(fp);
+            Assert.Equal(caplikace.CTEXTBUILDSPACESTATION, fp.bconstructspacest.Text);
+            Assert.Equal(Color.Silver, fp.bconstructspacest.ForeColor);
+            // away from other objects the panel button builds the station
+            cfleet k = flotila(vega.xget + 180, vega.yget + 270, "Constructor ship");
+            Assert.True(cmapa.rangenearestobjekt(k) >= 100);
+            cmapa.najdiobjekt(k);
+            Assert.Equal(Color.Lime, cmapa.PanelRadar.bconstructspacest.ForeColor);
+            klik(cmapa.PanelRadar, "bconstructspacest_Click");
+            Assert.False(h.afleet.Contains(k));
+            cfleet st = (cfleet)h.afleet[h.afleet.Count - 1];
+            Assert.NotNull(st.Spacestation);
+            // a constructor next to it is offered the upgrade (issue 13.2)
+            cfleet k2 = flotila(st.xget + 10, st.yget, "Constructor ship", "Acula");
+            cmapa.najdiobjekt(k2);
+            Assert.Equal(caplikace.CTEXTUPGRADESPACESTATION, cmapa.PanelRadar.bconstructspacest.Text);
+            Fspacestation fs = new Fspacestation(k2);
+            fs.Show();
+            int moduly = pole<DataGridView>(fs, "gridmodul").RowCount;
+            klik(fs, "bupgrade_Click");
+            Assert.Equal(moduly + 1, pole<DataGridView>(fs, "gridmodul").RowCount);
+            Assert.Single(k2.aship);
+            Assert.False(pole<Button>(fs, "bupgrade").Enabled);
+            fs.Close();
+            // on the station itself nothing is used up
+            fs = new Fspacestation(st);
+            fs.Show();
+            klik(fs, "bupgrade_Click");
+            Assert.Equal(moduly + 2, pole<DataGridView>(fs, "gridmodul").RowCount);
+            fs.Close();
+            // the caption does not stay 'Upgrade' for a constructor near a planet
+            cmapa.najdiobjekt(u);
+            Assert.Equal(caplikace.CTEXTBUILDSPACESTATION, cmapa.PanelRadar.bconstructspacest.Text);
+        }
+
+        [Fact]
+        public void ObchodniLodUkazeTlacitkoInfo()
+        {
+            Hra.nova();
+            chrac traders = (chrac)caplikace.ahrac.najdi("Traders");
+            int pocet = traders.afleet.Count;
+            new ctraderoute(1, ctraderoute.CSTAVINPROGRESS, Hra.planeta("Vega"), Hra.planeta("Lindos"),
+                (csurovinadruh)caplikace.asurovinadruh[0], 5);
+            cfleettrade t = (cfleettrade)traders.afleet[pocet];
+            panel_radar fp = panel();
+            t.info(fp);
+            Assert.True(fp.binfo.Visible);
+            Assert.Equal(caplikace.CTEXTINFOTRADEFLEET, fp.binfo.Text);
+        }
+    }
+}

@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Xml;
+using server4;
+using Xunit;
+
+namespace server4.Tests
+{
+    /// <summary>
+    /// Lode, navrhy a bitvy: workshop (J30), 3D a automaticka bitva (J23), boj o planetu (J24).
+    /// </summary>
+    [Collection("hra")]
+    public class LodeTests
+    {
+        static void klik(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        static void boj(cfleet f, cfleet f2)
+        {
+            typeof(cfleetplanet).GetMethod("combat", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f2 });
+        }
+
+        static cfleet nepritel(cfleet u, params string[] lode)
+        {
+            cfleet f = Hra.hrac(1).newfleet(u.xget, u.yget);
+            foreach (string s in lode) f.addship(Hra.hrac(1).shipnew(s));
+            return f;
+        }
+
+        [Fact]
+        public void WorkshopDesignFollowsModulesIsBuildableAndDeleted()
+        {
+            Hra.nova();
+            chrac h = caplikace.aktualnihrac;
+            Fworkshop f = new Fworkshop();
+            f.Show();
+            klik(f, "toolStripB_newclassdesign_Click");
+            cshipdruh d = f.shipdruh;
+            // the module panels' Add button: addmodul, then the module grid
+            d.addmodul("Engine", 1);
+            d.addmodul("Weapon", 2);
+            d.addmodul("Armour", 0);
+            d.listmodul(f.dataGridView1);
+            Assert.Equal(new[] { 40, 3, 6, 70, 20 * 2 + 30 * 3 + 20 }, new[] { d.Speed, d.attack, d.hull, d.damagemax, d.narocnost });
+            d.delmodul(f.dataGridView1, 2);
+            Assert.Equal(new[] { 5, 50, 2 }, new[] { d.hull, d.damagemax, f.dataGridView1.RowCount });
+
+            klik(f, "toolStripB_Save_Click");
+            Assert.True(h.shipdruhlist(Hra.planeta("Vega").Shiplimit_get, TypStroje.Ship, TypStroje.Fighter).Contains(d));
+
+            // a design that ships of the player use stays
+            f.textjmeno.Text = "Acula*";
+            klik(f, "toolStripB_delete_Click");
+            Assert.NotNull(h.ashipdruh.najdi("Acula"));
+            f.textjmeno.Text = d.jmeno + "*";
+            klik(f, "toolStripB_delete_Click");
+            Assert.False(h.ashipdruh.Contains(d));
+            f.Close();
+        }
+
+        [Fact]
+        public void Xmlfor3DCarriesShipValuesAndDamagePastArmourDestroys()
+        {
+            Hra.nova();
+            Directory.CreateDirectory(caplikace.adresar);
+            caplikace.deletetemp();
+            cfleet f = (cfleet)Hra.hrac(0).afleet[0];
+            cship znicena = (cship)f.aship[0], zije = (cship)f.aship[1];
+            string soubor = f.xmlfor3D();
+
+            XmlDocument x = new XmlDocument();
+            x.Load(caplikace.adresar + soubor + ".tmp");
+            XmlNodeList lode = x.GetElementsByTagName("ship");
+            Assert.Equal(f.aship.Count, lode.Count);
+            for (int i = 0; i < lode.Count; i++)
+            {
+                cship s = (cship)f.aship[i];
+                XmlElement e = (XmlElement)lode[i];
+                Assert.Equal(new[] { s.index.ToString(), s.druh.trida.jmeno, "0", s.druh.damagemax.ToString(), s.Attack_get.ToString(), s.druh.Speed.ToString(), Hra.hrac(0).civilizaceget },
+                    new[] { e.GetAttribute("index"), e.GetAttribute("trida"), e.GetAttribute("damage"), e.GetAttribute("damagemax"), e.GetAttribute("attack"), e.GetAttribute("speed"), e.GetAttribute("civilizace") });
+            }
+            // what the 3D side writes back: the first at its armour, the second one short of it
+            ((XmlElement)lode[0]).SetAttribute("damage", znicena.druh.damagemax.ToString());
+            ((XmlElement)lode[1]).SetAttribute("damage", (zije.druh.damagemax - 1).ToString());
+            x.Save(caplikace.adresar + soubor + ".tmp");
+            f.xmlfor3Dafter(soubor);
+            Assert.False(f.aship.Contains(znicena));
+            Assert.True(f.aship.Contains(zije));
+            Assert.False(zije.Znicena_get);
+            Assert.Equal(zije.druh.damagemax - 1, zije.Damage_get);
+        }
+
+        [Fact]
+        public void AutoBattleGivesVictoryToTwiceTheFirepower()
+        {
+            Hra.nova();
+            cfleet f = (cfleet)Hra.hrac(0).afleet[0];
+            int pocet = f.aship.Count;
+            // Acula (attack 2) against a colony ship (attack 0); the enemy's 2x side would open
+            // a MessageBox, so only the human's win is tried.
+            cfleet f2 = nepritel(f, caplikace.CCOLONYSHIP);
+            caplikace.autobitvaoption = 1;
+            try { boj(f, f2); }
+            finally { caplikace.autobitvaoption = 0; }
+            Assert.Empty(f2.aship);
+            Assert.Equal(pocet, f.aship.Count);
+        }
+
+        [Fact]
+        public void Battle3DRunsUntilOneSideIsDestroyedAndDamageComesBack()
+        {
+            Hra.nova();
+            Directory.CreateDirectory(caplikace.adresar);
+            cfleet f = Hra.hrac(0).newfleet(0, 0, Hra.hrac(0).shipnew("Battlestar"));
+            cfleet f2 = nepritel(f, "Acula");
+            boj(f, f2);
+            // Battlestar (A 3, D 190) against Acula (A 2, D 90); the damage comes back from 3D
+            Assert.Empty(f2.aship);
+            cship s = (cship)f.aship[0];
+            Assert.True(s.Damage_get > 0 && !s.Znicena_get);
+        }
+
+        [Fact]
+        public void PlanetBattleGivesThePlanetToTheWinner()
+        {
+            Hra.nova();
+            cplanet p = Hra.planeta("Calloni02");
+            chrac obrance = Hra.hrac(1);
+            p.aship.Clear();
+            p.aship.Add(obrance.shipnew("Revenger"));
+            p.aship.Add(obrance.shipnew("Infantry"));
+            cfleet f = Hra.hrac(0).newfleet(p.xget, p.yget, Hra.hrac(0).shipnew("Battlestar"));
+            for (int i = 0; i < 3; i++) f.addship(Hra.hrac(0).shipnew("Merkava"));
+
+            // Fbattle: Start fights the orbit, then the surface
+            Fbattle b = new Fbattle(p, f);
+            b.Show();
+            klik(b, "bstart_Click");
+            Assert.Equal(0, p.pocet(TypStroje.Fighter));
+            Assert.Equal(1, p.pocet(TypStroje.Infantry));
+            klik(b, "bstart_Click");
+            b.Close();
+            Assert.Equal(0, p.Idciv);
+            Assert.Equal(0, p.pocet(TypStroje.Infantry));
+            Assert.True(f.pocet(TypStroje.Tank) > 0);
+
+            // an attack too weak is repelled: the defender keeps the planet
+            cplanet p2 = Hra.planeta("Lindos");
+            p2.aship.Clear();
+            for (int i = 0; i < 3; i++) p2.aship.Add(Hra.hrac(3).shipnew("Merkava"));
+            cfleet f2 = Hra.hrac(0).newfleet(p2.xget, p2.yget, Hra.hrac(0).shipnew("Infantry"));
+            Assert.Equal("The attack on Lindos was repelled.", p2.combatfaze2(f2));
+            Assert.Equal(3, p2.Idciv);
+            Assert.Empty(f2.aship);
+        }
+    }
+}
