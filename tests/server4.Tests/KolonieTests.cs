@@ -187,8 +187,10 @@ namespace server4.Tests
             Hra.nova();
             cplanet vega = Hra.planeta("Vega");
             cpole[] a = pole(vega);
-            Assert.DoesNotContain("Water pump", volnepole(vega).listforbuilding(vega).Cast<string>());
-            Assert.Contains("Water pump", a.First(o => o.druh.Surovinadruh != null && o.zastaveno == null).listforbuilding(vega).Cast<string>());
+            // na nezastavene planete (startovni budovy Vegy mohou stat na polich se surovinou)
+            cplanet volna = Hra.planeta("Vega02");
+            Assert.DoesNotContain("Mine", volnepole(volna).listforbuilding(volna).Cast<string>());
+            Assert.Contains("Mine", pole(volna).First(o => o.druh.Surovinadruh != null).listforbuilding(volna).Cast<string>());
             Assert.Equal(new[] { "Spaceport" }, a.First(o => o.druh.typpole == TypPole.Space).listforbuilding(vega).Cast<string>());
             // klik na obsazene pole nic nepostavi a vyber zrusi
             Fplaneta f = new Fplaneta("Vega", vega);
@@ -209,7 +211,7 @@ namespace server4.Tests
                 m.iqpridejstavbu();
                 m.tah(100, 5);
             }
-            Assert.Equal(0, m.pocetstaveb((cdruhstavba)caplikace.adruhstavba.najdi("Water pump")));
+            Assert.Equal(0, m.pocetstaveb((cdruhstavba)caplikace.adruhstavba.najdi("Mine")));
             Assert.Equal(2, m.pocetstaveb((cdruhstavba)caplikace.adruhstavba.najdi("Laboratory")));
             Assert.Equal(1, m.pocetstaveb((cdruhstavba)caplikace.adruhstavba.najdi(caplikace.CBUILDSHIPYARD)));
         }
@@ -220,14 +222,15 @@ namespace server4.Tests
             Hra.nova();
             cplanet vega = Hra.planeta("Vega");
             vega.addship(caplikace.humanhrac.shipnew("Infantry"));
-            foreach (Form f in new Form[] { new Finfo(vega, TypParametru.Happy), new Finfo(vega, TypParametru.Credit),
-                new Fprehled_unitplanet(vega.aship) })
+            Fprehled_unitplanet armada = new Fprehled_unitplanet(vega.aship);
+            Form[] okna = { new Finfo(vega, TypParametru.Happy), new Finfo(vega, TypParametru.Credit), armada };
+            foreach (Form f in okna)
             {
                 f.Show();
                 f.Refresh();
-                f.Close();
             }
-            Assert.Equal(1, vega.pocet(TypStroje.Infantry));
+            Assert.Equal(1, ((DataGridView)clen(armada, "grid")).Rows.Count);
+            foreach (Form f in okna) f.Close();
         }
     }
 }
