@@ -19,7 +19,6 @@ namespace server4
             InitializeComponent();
             caplikace.lokalizace(bclose);
             ltext.Text = text(typ);
-            if (objekt is cbase) this.Text = this.Text + " - " + ((cbase)objekt).jmeno;
         }
 
         private static string text(TypZprava typ)

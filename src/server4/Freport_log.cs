@@ -29,18 +29,7 @@ namespace server4
         private void grid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex >= 0)
-            {
-                // cid holds the report's index, so a sorted grid still finds the right one.
-                int id = Convert.ToInt32(grid["cid", e.RowIndex].Value);
-                foreach (caplikace.creport r in areport)
-                {
-                    if (r.index == id)
-                    {
-                        r.click();
-                        break;
-                    }
-                }
-            }
+                ((caplikace.creport)areport.najdi(Convert.ToInt32(grid["cid", e.RowIndex].Value))).click();
         }
 
         private void bclose_Click(object sender, EventArgs e)

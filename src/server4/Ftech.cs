@@ -27,28 +27,22 @@ namespace server4
         private System.ComponentModel.IContainer components = null;
 
         chrac hrac;
-        int veda = 0; // veda za tah ze vsech kolonii hrace
+        int veda;
 
         public Ftech()
         {
             InitializeComponent();
             caplikace.lokalizace(bclose);
             hrac = caplikace.aktualnihrac;
-            foreach (cplanet p in cmapa.aplanet)
-                if (p.Idciv == hrac.index) veda += p.science();
+            veda = hrac.vedatah();
             lveda.Text = "Science per turn: " + veda + "     Maximum level: " + hrac.zakladnivyzkumlevelget;
             nactigrid();
             detail(tech(hrac.iactualscience));
         }
 
-        /// <summary>
-        /// iactualscience holds ctech.index, the value ctech.tah compares with.
-        /// </summary>
         private ctech tech(int id)
         {
-            foreach (ctech t in hrac.atech)
-                if (t.index == id) return t;
-            return null;
+            return (ctech)hrac.atech.najdi(id);
         }
 
         private void nactigrid()
@@ -67,15 +61,12 @@ namespace server4
                 grid["cturn", i].Value = t.pocetkol(veda);
                 if (t.index == hrac.iactualscience) grid.Rows[i].DefaultCellStyle.ForeColor = Color.Lime;
             }
-            ctech a = tech(hrac.iactualscience);
-            if (a != null) lresearch.Text = a.infopanel(veda);
-            else lresearch.Text = "Research: none";
+            lresearch.Text = tech(hrac.iactualscience).infopanel(veda);
         }
 
         private void detail(ctech t)
         {
-            if (t != null)
-                lpopis.Text = t.jmeno + "  L" + t.level + "\n" + t.popis + "\n" + t.Bonuspopis_get + "\n" + t.infopopis(veda, panelsci);
+            lpopis.Text = t.jmeno + "  L" + t.level + "\n" + t.popis + "\n" + t.Bonuspopis_get + "\n" + t.infopopis(veda, panelsci);
         }
 
         private void grid_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -10,6 +10,7 @@ namespace server4
     {
         static Color tmava = Color.FromArgb(47, 70, 107);
         static Color svetla = Color.FromArgb(78, 109, 163);
+        static Color vybrana = Color.FromArgb(70, 100, 140);
 
         public override Color ToolStripGradientBegin { get { return svetla; } }
         public override Color ToolStripGradientMiddle { get { return svetla; } }
@@ -17,10 +18,10 @@ namespace server4
         public override Color ToolStripBorder { get { return tmava; } }
         public override Color SeparatorDark { get { return tmava; } }
         public override Color SeparatorLight { get { return svetla; } }
-        public override Color ButtonSelectedHighlight { get { return Color.FromArgb(70, 100, 140); } }
-        public override Color ButtonSelectedGradientBegin { get { return Color.FromArgb(70, 100, 140); } }
-        public override Color ButtonSelectedGradientMiddle { get { return Color.FromArgb(70, 100, 140); } }
-        public override Color ButtonSelectedGradientEnd { get { return Color.FromArgb(70, 100, 140); } }
+        public override Color ButtonSelectedHighlight { get { return vybrana; } }
+        public override Color ButtonSelectedGradientBegin { get { return vybrana; } }
+        public override Color ButtonSelectedGradientMiddle { get { return vybrana; } }
+        public override Color ButtonSelectedGradientEnd { get { return vybrana; } }
         public override Color ButtonSelectedBorder { get { return Color.LightSkyBlue; } }
     }
 }

@@ -1220,7 +1220,7 @@ namespace server4
     {
         const string CXMLTECH = "xml/technologie.xml";
         const string CXMLSHIPDRUH = "xml/ship_druh.xml";
-        const string CSHIPDRUH = "/ship_druh";
+        public const string CSHIPDRUH = "/ship_druh";
         const string CTRADESHIP = "Trade ship";
 
         public bool human;
@@ -1352,7 +1352,7 @@ namespace server4
             return human && (Pocetplanet > 0 || afleet.Count > 0);
         }
 
-        int vedatah()
+        public int vedatah()
         {
             int veda = 0;
             foreach (cplanet p in cmapa.aplanet)
@@ -1480,7 +1480,7 @@ namespace server4
             ashipdruh.Add(sd);
             cfleet f = newfleet(x, y);
             f.jmeno = sd.jmeno;
-            // addship stanici do flotily nepusti
+            // addship stanici do flotily nepusti; kapacitakontrola spocte radar flotily
             f.aship.Add(shipnew(sd.jmeno));
             f.kapacitakontrola();
         }
@@ -1519,8 +1519,7 @@ namespace server4
         #region lode a navrhy
         public cship shipnew(string jmeno)
         {
-            // Ground units are cshipgb, the unit that fights the surface duels.
-            cship s = shipdruh(jmeno).trida.Ground ? new cshipgb(this, shipdruh(jmeno)) : new cship(this, shipdruh(jmeno));
+            cship s = shipnew(jmeno, shipdruh(jmeno).narocnost);
             s.index = shipindex_create();
             return s;
         }
@@ -1530,7 +1529,9 @@ namespace server4
         /// </summary>
         public cship shipnew(string jmeno, int stav)
         {
-            return shipdruh(jmeno).trida.Ground ? new cshipgb(this, shipdruh(jmeno), stav) : new cship(this, shipdruh(jmeno), stav);
+            // Ground units are cshipgb, the unit that fights the surface duels.
+            cshipdruh d = shipdruh(jmeno);
+            return d.trida.Ground ? new cshipgb(this, d, stav) : new cship(this, d, stav);
         }
 
         public int shipindex_create()

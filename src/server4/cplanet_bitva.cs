@@ -53,14 +53,13 @@ namespace server4
             int i = 0;
             while (a1.Count > 0 && a2.Count > 0)
             {
-                cship s1 = (cship)a1[0];
-                cship s2 = (cship)a2[0];
-                cshipgb g1 = jednotkagb(s1, air1);
-                cshipgb g2 = jednotkagb(s2, air2);
-                g1.battleground(g2, (cpole)apole[i % apole.Count]);
-                // The duel sets the damage of both; it is carried back to the units in the lists.
-                if (s1.znicena(g1.Damage_get)) a1.Remove(s1);
-                if (s2.znicena(g2.Damage_get)) a2.Remove(s2);
+                cshipgb s1 = (cshipgb)a1[0];
+                cshipgb s2 = (cshipgb)a2[0];
+                s1.airsupport = air1;
+                s2.airsupport = air2;
+                s1.battleground(s2, (cpole)apole[i % apole.Count]);
+                if (s1.Znicena_get) a1.Remove(s1);
+                if (s2.Znicena_get) a2.Remove(s2);
                 i++;
             }
             flotila.kontrolanaznicenelode();
@@ -87,22 +86,6 @@ namespace server4
             foreach (cship s in alist)
                 if (s.druh.typstroje(typ)) a.Add(s);
             return a;
-        }
-
-        /// <summary>
-        /// Pozemni jednotka pro souboj; lod jine tridy nez cshipgb zastoupi nova cshipgb s jejim
-        /// poskozenim.
-        /// </summary>
-        private static cshipgb jednotkagb(cship s, int airsupport)
-        {
-            cshipgb gb = s as cshipgb;
-            if (gb == null)
-            {
-                gb = new cshipgb(s.Hrac, s.druh);
-                gb.znicena(s.Damage_get);
-            }
-            gb.airsupport = airsupport;
-            return gb;
         }
     }
 }

@@ -230,7 +230,8 @@ namespace server4
 
         //--------------------------------------------------------------------------------------------
         /// <summary>
-        /// Rozestavi budovu na vybranem poli, bez nej na prvnim volnem.
+        /// Na vybranem poli (objednavka hrace) se budova stavi; bez vybraneho pole ji zalozeni
+        /// kolonie klade hotovou na prvni volne pole.
         /// </summary>
         public void pridejstavbu(string jmeno)
         {
@@ -238,8 +239,7 @@ namespace server4
         }
 
         /// <summary>
-        /// Stavba na vybranem poli, jinak na prvnim volnem. Bez vybraneho pole ji klade zalozeni
-        /// kolonie hotovou; objednavka hrace i pocitace se stavi.
+        /// Stavba na vybranem poli, jinak na prvnim volnem; vraci, zda se vesla.
         /// </summary>
         bool pridejstavbu(cdruhstavba d, bool hotovo)
         {
@@ -357,7 +357,6 @@ namespace server4
         /// </summary>
         public cstavbapredek tah(int produkce, int colonysize)
         {
-            this.colonysize = colonysize;
             foreach (cpolestavba s in astavba)
                 if (!s.Hotovo)
                 {

@@ -28,7 +28,7 @@ namespace server4
         {
             get
             {
-                if (druh.narocnost <= 0 || stav >= druh.narocnost) return 100;
+                if (stav >= druh.narocnost) return 100;
                 return stav * 100 / druh.narocnost;
             }
         }

@@ -76,7 +76,7 @@ namespace server4
                     case caplikace.CSTAR: o = cstar.nactifromxml(Count, zaznam); break;
                     case caplikace.CPLANET: o = cplanet.nactifromxml(Count, zaznam); break;
                     case caplikace.CTECH: o = ctech.nactifromxml(Count, zaznam); break;
-                    case "/ship_druh": o = cshipdruh.nactifromxml(Count, zaznam); break;
+                    case chrac.CSHIPDRUH: o = cshipdruh.nactifromxml(Count, zaznam); break;
                 }
                 if (o != null) Add(o);
             }

@@ -18,22 +18,22 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public struct Viewport
     {
-        internal int X, Y, Width, Height;
-        internal float MinDepth, MaxDepth;
+        // the whole window: X and Y 0, depth 0 to 1
+        internal int Width, Height;
 
         public float AspectRatio { get { return Width != 0 && Height != 0 ? (float)Width / Height : 0f; } }
 
         public Vector3 Project(Vector3 source, Matrix projection, Matrix view, Matrix world)
         {
             Vector3 v = prevod(source, world * view * projection);
-            return new Vector3((v.X + 1) * 0.5f * Width + X, (-v.Y + 1) * 0.5f * Height + Y, v.Z * (MaxDepth - MinDepth) + MinDepth);
+            return new Vector3((v.X + 1) * 0.5f * Width, (-v.Y + 1) * 0.5f * Height, v.Z);
         }
 
         public Vector3 Unproject(Vector3 source, Matrix projection, Matrix view, Matrix world)
         {
             System.Numerics.Matrix4x4 inv;
             System.Numerics.Matrix4x4.Invert((world * view * projection).m, out inv);
-            Vector3 v = new Vector3((source.X - X) / Width * 2 - 1, -((source.Y - Y) / Height * 2 - 1), (source.Z - MinDepth) / (MaxDepth - MinDepth));
+            Vector3 v = new Vector3(source.X / Width * 2 - 1, -(source.Y / Height * 2 - 1), source.Z);
             return prevod(v, new Matrix(inv));
         }
 
@@ -158,14 +158,13 @@ namespace Microsoft.Xna.Framework.Graphics
         public void CopyAbsoluteBoneTransformsTo(Matrix[] transforms)
         {
             for (int i = 0; i < Bones.Count; i++)
-                transforms[i] = Bones[i].Transform;
+                transforms[i] = Matrix.Identity;
         }
     }
 
     public class ModelBone
     {
-        public int Index { get; internal set; }
-        internal Matrix Transform = Matrix.Identity;
+        public int Index { get; }
     }
 
     public class ModelMesh

@@ -1,6 +1,4 @@
-using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using server4;
 using server4.moje_komponenty;
@@ -15,25 +13,6 @@ namespace server4.Tests
     [Collection("hra")]
     public class FlotilyTests
     {
-        static void klik(object o, string handler)
-        {
-            o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
-        static T pole<T>(object o, string jmeno)
-        {
-            return (T)o.GetType().GetField(jmeno, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static cfleet flotila(long x, long y, params string[] lode)
-        {
-            chrac h = Hra.hrac(0);
-            cfleet f = h.newfleet(x, y);
-            foreach (string s in lode) f.addship(h.shipnew(s));
-            return f;
-        }
-
         // panel_radar stays hidden until nacti; the buttons only show on a visible panel
         static panel_radar panel()
         {
@@ -65,11 +44,11 @@ namespace server4.Tests
         {
             Hra.nova();
             cfleet f1 = (cfleet)Hra.hrac(0).afleet[0];
-            cfleet f2 = flotila(100, 100, "Acula");
+            cfleet f2 = Hra.flotila(0, 100, 100, "Acula");
             cmapa.najdiobjekt(f1);
-            klik(cmapa.PanelRadar, "bnextfleet_Click");
+            Hra.klik(cmapa.PanelRadar, "bnextfleet_Click");
             Assert.Same(f2, cmapa.fleetactual);
-            klik(cmapa.PanelRadar, "bnextfleet_Click");
+            Hra.klik(cmapa.PanelRadar, "bnextfleet_Click");
             Assert.Same(f1, cmapa.fleetactual);
         }
 
@@ -95,8 +74,8 @@ namespace server4.Tests
             Hra.nova();
             string[] plna = new string[limit() - 1];
             for (int i = 0; i < plna.Length; i++) plna[i] = "Acula";
-            cfleet cil = flotila(3000, 3000, plna);
-            cfleet f = flotila(3005, 3005, "Acula", "Acula");
+            cfleet cil = Hra.flotila(0, 3000, 3000, plna);
+            cfleet f = Hra.flotila(0, 3005, 3005, "Acula", "Acula");
             f.cil(cil);
             f.cilok();
             Assert.Equal(limit(), cil.pocet(TypStroje.Ship));
@@ -107,18 +86,18 @@ namespace server4.Tests
         public void PresunLodiRozdeleniALimitFlotily()
         {
             Hra.nova();
-            cfleet a = flotila(3000, 3000, "Acula", "Colonization ship");
-            cfleet b = flotila(3010, 3000, "Acula");
+            cfleet a = Hra.flotila(0, 3000, 3000, "Acula", "Colonization ship");
+            cfleet b = Hra.flotila(0, 3010, 3000, "Acula");
             Ffleet ff = new Ffleet(a);
             ff.Show();
             Assert.Equal(caplikace.CTEXTFLEETTRANSFER, ff.Text);
-            klik(ff, "bdoprava_Click");
+            Hra.klik(ff, "bdoprava_Click");
             Assert.Single(a.aship);
             Assert.Equal(2, b.aship.Count);
-            klik(ff, "bdoleva_Click");
+            Hra.klik(ff, "bdoleva_Click");
             Assert.Equal(2, a.aship.Count);
             int pocet = Hra.hrac(0).afleet.Count;
-            klik(ff, "bsplit_Click");
+            Hra.klik(ff, "bsplit_Click");
             Assert.Single(a.aship);
             cfleet nova = (cfleet)Hra.hrac(0).afleet[pocet];
             Assert.Single(nova.aship);
@@ -135,9 +114,9 @@ namespace server4.Tests
         public void KolonizaceKolonizacniLodi()
         {
             Hra.nova();
-            cfleet hledac = flotila(1200, 1000, "Colonization ship");
+            cfleet hledac = Hra.flotila(0, 1200, 1000, "Colonization ship");
             cplanet p = hledac.nearestplanethabitable();
-            cfleet f = flotila(p.xget, p.yget, "Colonization ship", "Acula");
+            cfleet f = Hra.flotila(0, p.xget, p.yget, "Colonization ship", "Acula");
             panel_radar fp = panel();
             f.info(fp);
             Assert.True(fp.bcolony.Visible);
@@ -154,36 +133,36 @@ namespace server4.Tests
             chrac h = Hra.hrac(0);
             cplanet vega = Hra.planeta("Vega");
             panel_radar fp = panel();
-            cfleet u = flotila(vega.xget, vega.yget, "Constructor ship");
+            cfleet u = Hra.flotila(0, vega.xget, vega.yget, "Constructor ship");
             u.info(fp);
             Assert.Equal(caplikace.CTEXTBUILDSPACESTATION, fp.bconstructspacest.Text);
             Assert.Equal(Color.Silver, fp.bconstructspacest.ForeColor);
             // away from other objects the panel button builds the station
-            cfleet k = flotila(vega.xget + 180, vega.yget + 270, "Constructor ship");
+            cfleet k = Hra.flotila(0, vega.xget + 180, vega.yget + 270, "Constructor ship");
             Assert.True(cmapa.rangenearestobjekt(k) >= 100);
             cmapa.najdiobjekt(k);
             Assert.Equal(Color.Lime, cmapa.PanelRadar.bconstructspacest.ForeColor);
-            klik(cmapa.PanelRadar, "bconstructspacest_Click");
+            Hra.klik(cmapa.PanelRadar, "bconstructspacest_Click");
             Assert.False(h.afleet.Contains(k));
             cfleet st = (cfleet)h.afleet[h.afleet.Count - 1];
             Assert.NotNull(st.Spacestation);
             // a constructor next to it is offered the upgrade (issue 13.2)
-            cfleet k2 = flotila(st.xget + 10, st.yget, "Constructor ship", "Acula");
+            cfleet k2 = Hra.flotila(0, st.xget + 10, st.yget, "Constructor ship", "Acula");
             cmapa.najdiobjekt(k2);
             Assert.Equal(caplikace.CTEXTUPGRADESPACESTATION, cmapa.PanelRadar.bconstructspacest.Text);
             Fspacestation fs = new Fspacestation(k2);
             fs.Show();
-            int moduly = pole<DataGridView>(fs, "gridmodul").RowCount;
-            klik(fs, "bupgrade_Click");
-            Assert.Equal(moduly + 1, pole<DataGridView>(fs, "gridmodul").RowCount);
+            int moduly = ((DataGridView)Hra.clen(fs, "gridmodul")).RowCount;
+            Hra.klik(fs, "bupgrade_Click");
+            Assert.Equal(moduly + 1, ((DataGridView)Hra.clen(fs, "gridmodul")).RowCount);
             Assert.Single(k2.aship);
-            Assert.False(pole<Button>(fs, "bupgrade").Enabled);
+            Assert.False(((Button)Hra.clen(fs, "bupgrade")).Enabled);
             fs.Close();
             // on the station itself nothing is used up
             fs = new Fspacestation(st);
             fs.Show();
-            klik(fs, "bupgrade_Click");
-            Assert.Equal(moduly + 2, pole<DataGridView>(fs, "gridmodul").RowCount);
+            Hra.klik(fs, "bupgrade_Click");
+            Assert.Equal(moduly + 2, ((DataGridView)Hra.clen(fs, "gridmodul")).RowCount);
             fs.Close();
             // the caption does not stay 'Upgrade' for a constructor near a planet
             cmapa.najdiobjekt(u);

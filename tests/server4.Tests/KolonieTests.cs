@@ -12,26 +12,16 @@ namespace server4.Tests
     [Collection("hra")]
     public class KolonieTests
     {
-        static object clen(object o, string jmeno)
-        {
-            return o.GetType().GetField(jmeno, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static void nastav(object o, string jmeno, object hodnota)
         {
             o.GetType().GetField(jmeno, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, hodnota);
         }
 
-        static void handler(object o, string jmeno)
-        {
-            o.GetType().GetMethod(jmeno, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, null });
-        }
+        static cpolemapa mapa(cplanet p) { return (cpolemapa)Hra.clen(p, "stavbymapa"); }
 
-        static cpolemapa mapa(cplanet p) { return (cpolemapa)clen(p, "stavbymapa"); }
+        static int vynos(cplanet p, TypParametru t) { return mapa(p).vypocet(t, 5, (mujarraylist)Hra.clen(p, "asurovina")); }
 
-        static int vynos(cplanet p, TypParametru t) { return mapa(p).vypocet(t, 5, (mujarraylist)clen(p, "asurovina")); }
-
-        static cpole[] pole(cplanet p) { return ((mujarraylist)clen(mapa(p), "apole")).Cast<cpole>().ToArray(); }
+        static cpole[] pole(cplanet p) { return ((mujarraylist)Hra.clen(mapa(p), "apole")).Cast<cpole>().ToArray(); }
 
         static cpole volnepole(cplanet p)
         {
@@ -101,7 +91,7 @@ namespace server4.Tests
             cpolestavba centrum = pole(vega).OfType<cpolestavba>().First(s => s.druh.jmeno == caplikace.CBUILDCENTRUM);
             Fplaneta_build_info f = new Fplaneta_build_info(centrum, vega);
             f.Show();
-            handler(f, "bzrusit_Click");
+            Hra.klik(f, "bzrusit_Click");
             Assert.True(f.destrukceok());
             int sklad = vynos(vega, TypParametru.Sklad);
             int radar = mapa(vega).radar();
@@ -121,7 +111,7 @@ namespace server4.Tests
             vega.pridejstavbulode("Infantry");
             Assert.NotNull(pole(vega).OfType<cpolestavba>().First(s => s.TovarnaShipyard).shipbuild);
             vega.zrusstavbulode();
-            Assert.Null(clen(vega, "shipbuild"));
+            Assert.Null(Hra.clen(vega, "shipbuild"));
             Assert.Null(pole(vega).OfType<cpolestavba>().First(s => s.TovarnaShipyard).shipbuild);
 
             // Infantry 50 pri produkci 15: ctvrty tah zustane na planete
@@ -130,15 +120,26 @@ namespace server4.Tests
             Assert.Equal(0, vega.pocet(TypStroje.Infantry));
             tah(vega);
             Assert.Equal(1, vega.pocet(TypStroje.Infantry));
-            Assert.Null(clen(vega, "shipbuild"));
+            Assert.Null(Hra.clen(vega, "shipbuild"));
 
             // lod (ne pozemni jednotka ani stihac) vytvori novou flotilu
             int flotil = hrac.afleet.Count;
             vega.pridejstavbulode("Acula");
             tah(vega);
             Assert.Equal(flotil, hrac.afleet.Count);
-            for (int i = 0; i < 12 && clen(vega, "shipbuild") != null; i++) tah(vega);
+            for (int i = 0; i < 12 && Hra.clen(vega, "shipbuild") != null; i++) tah(vega);
             Assert.Equal(flotil + 1, hrac.afleet.Count);
+        }
+
+        [Fact]
+        public void LodeniceNaPovrchuNenabiziStanici()
+        {
+            Hra.nova();
+            // Fplaneta_build.cs:49, a shipyard on a ground tile
+            mujarraylist a = Hra.hrac(0).shipdruhlist(Hra.planeta("Vega").Shiplimit_get);
+            Assert.DoesNotContain(a.ToArray(), o => ((cshipdruh)o).trida.Spacestation);
+            Assert.Contains(a.ToArray(), o => ((cshipdruh)o).jmeno == "Centurion");
+            Assert.Contains(a.ToArray(), o => ((cshipdruh)o).jmeno == "Acula");
         }
 
         [Fact]
@@ -168,7 +169,7 @@ namespace server4.Tests
         {
             Hra.nova();
             cplanet vega = Hra.planeta("Vega");
-            csurovina voda = (csurovina)((mujarraylist)clen(vega, "asurovina")).najdi("Water");
+            csurovina voda = (csurovina)((mujarraylist)Hra.clen(vega, "asurovina")).najdi("Water");
             tah(vega);
             Assert.True(voda.Pocet > 0);
             voda.Pocet = 298;
@@ -176,7 +177,7 @@ namespace server4.Tests
             Assert.Equal(300, voda.Pocet);
             Fplaneta_surovina f = new Fplaneta_surovina(voda);
             f.Show();
-            handler(f, "bsrap_Click");
+            Hra.klik(f, "bsrap_Click");
             Assert.Equal(0, voda.Pocet);
             f.Close();
         }
@@ -197,7 +198,7 @@ namespace server4.Tests
             int staveb = a.OfType<cpolestavba>().Count();
             postavklikem(vega, f, "Farm", a.OfType<cpolestavba>().First());
             Assert.Equal(staveb, pole(vega).OfType<cpolestavba>().Count());
-            Assert.Null(clen(mapa(vega), "vyberstavba"));
+            Assert.Null(Hra.clen(mapa(vega), "vyberstavba"));
         }
 
         [Fact]
@@ -229,7 +230,7 @@ namespace server4.Tests
                 f.Show();
                 f.Refresh();
             }
-            Assert.Equal(1, ((DataGridView)clen(armada, "grid")).Rows.Count);
+            Assert.Equal(1, ((DataGridView)Hra.clen(armada, "grid")).Rows.Count);
             foreach (Form f in okna) f.Close();
         }
     }

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Reflection;
 using System.Xml;
 using server4;
 using Xunit;
@@ -8,28 +5,11 @@ using Xunit;
 namespace server4.Tests
 {
     /// <summary>
-    /// Lode, navrhy a bitvy: workshop (J30), 3D a automaticka bitva (J23), boj o planetu (J24).
+    /// Lode, navrhy a bitvy: workshop (J30), vymena s 3D bitvou a automaticka bitva (J23), boj o planetu (J24).
     /// </summary>
     [Collection("hra")]
     public class LodeTests
     {
-        static void klik(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
-        static void boj(cfleet f, cfleet f2)
-        {
-            typeof(cfleetplanet).GetMethod("combat", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f2 });
-        }
-
-        static cfleet nepritel(cfleet u, params string[] lode)
-        {
-            cfleet f = Hra.hrac(1).newfleet(u.xget, u.yget);
-            foreach (string s in lode) f.addship(Hra.hrac(1).shipnew(s));
-            return f;
-        }
-
         [Fact]
         public void WorkshopDesignFollowsModulesIsBuildableAndDeleted()
         {
@@ -37,7 +17,7 @@ namespace server4.Tests
             chrac h = caplikace.aktualnihrac;
             Fworkshop f = new Fworkshop();
             f.Show();
-            klik(f, "toolStripB_newclassdesign_Click");
+            Hra.klik(f, "toolStripB_newclassdesign_Click");
             cshipdruh d = f.shipdruh;
             // the module panels' Add button: addmodul, then the module grid
             d.addmodul("Engine", 1);
@@ -48,15 +28,15 @@ namespace server4.Tests
             d.delmodul(f.dataGridView1, 2);
             Assert.Equal(new[] { 5, 50, 2 }, new[] { d.hull, d.damagemax, f.dataGridView1.RowCount });
 
-            klik(f, "toolStripB_Save_Click");
+            Hra.klik(f, "toolStripB_Save_Click");
             Assert.True(h.shipdruhlist(Hra.planeta("Vega").Shiplimit_get, TypStroje.Ship, TypStroje.Fighter).Contains(d));
 
             // a design that ships of the player use stays
             f.textjmeno.Text = "Acula*";
-            klik(f, "toolStripB_delete_Click");
+            Hra.klik(f, "toolStripB_delete_Click");
             Assert.NotNull(h.ashipdruh.najdi("Acula"));
             f.textjmeno.Text = d.jmeno + "*";
-            klik(f, "toolStripB_delete_Click");
+            Hra.klik(f, "toolStripB_delete_Click");
             Assert.False(h.ashipdruh.Contains(d));
             f.Close();
         }
@@ -65,8 +45,6 @@ namespace server4.Tests
         public void Xmlfor3DCarriesShipValuesAndDamagePastArmourDestroys()
         {
             Hra.nova();
-            Directory.CreateDirectory(caplikace.adresar);
-            caplikace.deletetemp();
             cfleet f = (cfleet)Hra.hrac(0).afleet[0];
             cship znicena = (cship)f.aship[0], zije = (cship)f.aship[1];
             string soubor = f.xmlfor3D();
@@ -101,26 +79,12 @@ namespace server4.Tests
             int pocet = f.aship.Count;
             // Acula (attack 2) against a colony ship (attack 0); the enemy's 2x side would open
             // a MessageBox, so only the human's win is tried.
-            cfleet f2 = nepritel(f, caplikace.CCOLONYSHIP);
+            cfleet f2 = Hra.flotila(1, f.xget, f.yget, caplikace.CCOLONYSHIP);
             caplikace.autobitvaoption = 1;
-            try { boj(f, f2); }
+            try { f.tah(); }
             finally { caplikace.autobitvaoption = 0; }
             Assert.Empty(f2.aship);
             Assert.Equal(pocet, f.aship.Count);
-        }
-
-        [Fact]
-        public void Battle3DRunsUntilOneSideIsDestroyedAndDamageComesBack()
-        {
-            Hra.nova();
-            Directory.CreateDirectory(caplikace.adresar);
-            cfleet f = Hra.hrac(0).newfleet(0, 0, Hra.hrac(0).shipnew("Battlestar"));
-            cfleet f2 = nepritel(f, "Acula");
-            boj(f, f2);
-            // Battlestar (A 3, D 190) against Acula (A 2, D 90); the damage comes back from 3D
-            Assert.Empty(f2.aship);
-            cship s = (cship)f.aship[0];
-            Assert.True(s.Damage_get > 0 && !s.Znicena_get);
         }
 
         [Fact]
@@ -138,10 +102,10 @@ namespace server4.Tests
             // Fbattle: Start fights the orbit, then the surface
             Fbattle b = new Fbattle(p, f);
             b.Show();
-            klik(b, "bstart_Click");
+            Hra.klik(b, "bstart_Click");
             Assert.Equal(0, p.pocet(TypStroje.Fighter));
             Assert.Equal(1, p.pocet(TypStroje.Infantry));
-            klik(b, "bstart_Click");
+            Hra.klik(b, "bstart_Click");
             b.Close();
             Assert.Equal(0, p.Idciv);
             Assert.Equal(0, p.pocet(TypStroje.Infantry));

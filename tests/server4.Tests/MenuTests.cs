@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using server4;
 using Xunit;
@@ -14,12 +13,9 @@ namespace server4.Tests
         static void klik(Form f, string handler, EventArgs e = null)
         {
             f.Show();
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(f, new object[] { null, e ?? EventArgs.Empty });
+            Hra.klik(f, handler, null, e ?? EventArgs.Empty);
             f.Close();
         }
-
-        static string tlacitko(Fmenu m, string jmeno) { return m.Controls[jmeno].Text; }
 
         [Fact]
         public void MenuOffersContinueAndSaveOnlyOnceAGameExists()
@@ -67,12 +63,9 @@ namespace server4.Tests
         [Fact]
         public void OptionsStoreAutoBattleAndLanguageInNastaveniXml()
         {
-            string puvodni = caplikace.adresar;
-            caplikace.adresar = Path.Combine(Path.GetTempPath(), "menutests" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(caplikace.adresar);
+            Hra.nova();
             try
             {
-                Hra.nova();
                 caplikace.autobitvaoption = 0;
                 caplikace.jazyk = TypJazyk.czech;
                 Fnastaveni o = new Fnastaveni();
@@ -86,14 +79,13 @@ namespace server4.Tests
                 Assert.Equal(TypJazyk.czech, caplikace.jazyk);
                 // The Czech setting gives the menu its Czech captions.
                 Fmenu m = new Fmenu();
-                Assert.Equal("Nová hra", tlacitko(m, "predek_bt_newgame"));
+                Assert.Equal("Nová hra", m.Controls["predek_bt_newgame"].Text);
                 foreach (Control c in m.Controls)
                     Assert.Equal(server4.Resources.lokalizace_cz.ResourceManager.GetString(c.Name), c.Text);
             }
             finally
             {
-                Directory.Delete(caplikace.adresar, true);
-                caplikace.adresar = puvodni;
+                File.Delete(caplikace.adresar + "nastaveni.xml");
                 caplikace.jazyk = TypJazyk.english;
                 caplikace.autobitvaoption = 0;
             }

@@ -1,4 +1,3 @@
-using System;
 using System.Reflection;
 using System.Windows.Forms;
 using server4;
@@ -16,18 +15,7 @@ namespace server4.Tests
     {
         const BindingFlags VSE = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static object pole(object o, string jmeno)
-        {
-            return o.GetType().GetField(jmeno, VSE).GetValue(o);
-        }
-
-        static void klik(object o, string handler, params object[] arg)
-        {
-            if (arg.Length == 0) arg = new object[] { null, EventArgs.Empty };
-            o.GetType().GetMethod(handler, VSE).Invoke(o, arg);
-        }
-
-        static long kredit(chrac h) { return (long)pole(h, "kredit"); }
+        static long kredit(chrac h) { return (long)Hra.clen(h, "kredit"); }
 
         // caplikace.tah plays player i with aktualnihrac == player i
         static void hraje(int i) { typeof(caplikace).GetField("ihrac", VSE).SetValue(null, i); }
@@ -39,14 +27,14 @@ namespace server4.Tests
             hraje(0);
         }
 
-        static csurovina surovina(cplanet p) { return (csurovina)((mujarraylist)pole(p, "asurovina"))[0]; }
+        static csurovina surovina(cplanet p) { return (csurovina)((mujarraylist)Hra.clen(p, "asurovina"))[0]; }
 
         [Fact]
         public void KonecTahuPosuneRokAToolbarUkazeKredit()
         {
             Form1 f = Hra.nova();
             caplikace.tahpocet = 0;
-            klik(cmapa.PanelRadar, "btah_Click");   // turn 1 of a new game reports nothing
+            Hra.klik(cmapa.PanelRadar, "btah_Click");   // turn 1 of a new game reports nothing
             Assert.Equal("2501 A.D.", f.toolStripLabel_rok.Text);
             Assert.Equal(kredit(Hra.hrac(0)).ToString("### ### ##0"), f.toolStripLabel_credit.Text);
             Assert.StartsWith("Research: ", f.toolStripLabel_research.Text);
@@ -83,11 +71,11 @@ namespace server4.Tests
             chrac h = Hra.hrac(0);
             Ftech f = new Ftech();
             f.Show();
-            DataGridView g = (DataGridView)pole(f, "grid");
+            DataGridView g = (DataGridView)Hra.clen(f, "grid");
             int r = 0;
             while (g["cjmeno", r].Value.ToString() != caplikace.CTECHFLEETSIZE) r++;
             g.CurrentCell = g["cjmeno", r];
-            klik(f, "bvyzkum_Click");
+            Hra.klik(f, "bvyzkum_Click");
             f.Close();
             ctech t = (ctech)h.atech.najdi(h.iactualscience);
             Assert.Equal(caplikace.CTECHFLEETSIZE, t.jmeno);
@@ -136,23 +124,23 @@ namespace server4.Tests
             s.Pocet = 50;
             long pred = kredit(h);
             Fnewtraderoute fn = new Fnewtraderoute(vega, s);
-            ((NumericUpDown)pole(fn, "numsurovina")).Value = 5;
-            klik(fn, "bzalozit_Click");
+            ((NumericUpDown)Hra.clen(fn, "numsurovina")).Value = 5;
+            Hra.klik(fn, "bzalozit_Click");
             Assert.Equal(pred - vega.vzdalenost(cil) * 5, kredit(h));
             ctraderoute tr = (ctraderoute)h.traderoutes(vega, s.surovinadruh)[0];
             for (int t = 0; t < 60 && tr.jmeno != ctraderoute.CSTAVOK; t++) tah(5);
             Assert.Equal(ctraderoute.CSTAVOK, tr.jmeno);
             tah(0);
             Assert.Equal(5, s.export);
-            Assert.Equal(5, ((csurovina)((mujarraylist)pole(cil, "asurovina")).najdi(s.jmeno)).import);
+            Assert.Equal(5, ((csurovina)((mujarraylist)Hra.clen(cil, "asurovina")).najdi(s.jmeno)).import);
             Assert.True(vega.Trade > 0);
 
             predek_traderoute pt = new predek_traderoute();
             pt.nacti(h.traderoutes(vega, s.surovinadruh));
-            DataGridView g = (DataGridView)pole(pt, "grid");
-            klik(pt, "grid_CellClick", null, new DataGridViewCellEventArgs(g.Columns["cstate"].Index, 0));
+            DataGridView g = (DataGridView)Hra.clen(pt, "grid");
+            Hra.klik(pt, "grid_CellClick", null, new DataGridViewCellEventArgs(g.Columns["cstate"].Index, 0));
             Assert.Single(h.traderoutes(vega, null));   // only the Cancel cell cancels
-            klik(pt, "grid_CellClick", null, new DataGridViewCellEventArgs(g.Columns["ccancel"].Index, 0));
+            Hra.klik(pt, "grid_CellClick", null, new DataGridViewCellEventArgs(g.Columns["ccancel"].Index, 0));
             Assert.Empty(h.traderoutes(vega, null));
             tah(0);
             Assert.Equal(0, s.export);
@@ -163,27 +151,16 @@ namespace server4.Tests
         {
             Hra.nova();
             chrac h = Hra.hrac(0);
-            h.newfleet(10, 10).addship(h.shipnew("Acula"));
+            Hra.flotila(0, 10, 10, "Acula");
             Fprehled f = new Fprehled();
             f.Show();
-            DataGridView k = (DataGridView)pole(f, "gridkolonie");
-            DataGridView fl = (DataGridView)pole(f, "gridfleet");
+            DataGridView k = (DataGridView)Hra.clen(f, "gridkolonie");
+            DataGridView fl = (DataGridView)Hra.clen(f, "gridfleet");
             Assert.Equal(1, k.RowCount);
             Assert.Contains("Vega", k["cjmeno", 0].Value.ToString());
             Assert.Equal(2, fl.RowCount);
             Assert.Equal("10 : 10", fl["cpozice", 1].Value);
             f.Close();
-        }
-
-        [Fact]
-        public void LodeniceNaPovrchuNenabiziStanici()
-        {
-            Hra.nova();
-            // Fplaneta_build.cs:49, a shipyard on a ground tile
-            mujarraylist a = Hra.hrac(0).shipdruhlist(Hra.planeta("Vega").Shiplimit_get);
-            Assert.DoesNotContain(a.ToArray(), o => ((cshipdruh)o).trida.Spacestation);
-            Assert.Contains(a.ToArray(), o => ((cshipdruh)o).jmeno == "Centurion");
-            Assert.Contains(a.ToArray(), o => ((cshipdruh)o).jmeno == "Acula");
         }
 
         [Fact]

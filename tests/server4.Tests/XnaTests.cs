@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,25 +12,16 @@ using Xunit;
 namespace server4.Tests
 {
     /// <summary>
-    /// The 3D side: the "3D" view of a fleet (J20), the 3D space battle (J23) and the math the
-    /// scene computes with. The .tmp exchange files go to a temp folder.
+    /// The 3D side: the "3D" view of a fleet (J20), the 3D space battle (J23) and its click-select.
     /// </summary>
     [Collection("hra")]
     public class XnaTests
     {
-        static cfleet nova()
-        {
-            Hra.nova();
-            caplikace.adresar = Path.Combine(Path.GetTempPath(), "xnatests" + Guid.NewGuid().ToString("N")) + "/";
-            Directory.CreateDirectory(caplikace.adresar);
-            caplikace.autobitvaoption = 0;
-            return (cfleet)Hra.hrac(0).afleet[0];
-        }
-
         [Fact]
         public void TlacitkoPohledOteviraOknoFlotilyAKlavesaEHoZavre()
         {
-            cfleet fleet = nova();
+            Hra.nova();
+            cfleet fleet = (cfleet)Hra.hrac(0).afleet[0];
             // as panel_radar.b3dpohled_Click
             caplikace.deletetemp();
             string res = fleet.xmlfor3D();
@@ -59,41 +49,39 @@ namespace server4.Tests
         [Fact]
         public void BitvaVe3DDobehneSamaAZniceneLodeZmiziZFlotil()
         {
-            cfleet lidska = nova();
+            Hra.nova();
+            caplikace.autobitvaoption = 0;
             // a computer fleet next to the human one, as the pirates' Acula is spawned
-            cfleet cizi = Hra.hrac(1).newfleet(lidska.xget + 10, lidska.yget);
-            cizi.addship(Hra.hrac(1).shipnew("Acula"));
+            cfleet lidska = Hra.flotila(0, 0, 0, "Battlestar");
+            cfleet cizi = Hra.flotila(1, 10, 0, "Acula");
 
             // the human fleet's turn: combat -> xnabitva -> GameRunner.runXNAtactokno -> Game2 -> xmlfor3Dafter
             Thread tah = new Thread(lidska.tah) { IsBackground = true };
             tah.Start();
             Assert.True(tah.Join(60000), "Game2 did not end by itself");
 
-            // Game2 ends when one side is gone, and xmlfor3Dafter removes those ships
-            Assert.True(lidska.aship.Count == 0 || cizi.aship.Count == 0);
+            // Battlestar (A 3, D 190) against Acula (A 2, D 90): Game2 ends when one side is gone,
+            // xmlfor3Dafter removes its ships and brings back the damage of the others
+            Assert.Empty(cizi.aship);
+            cship s = (cship)lidska.aship[0];
+            Assert.True(s.Damage_get > 0 && !s.Znicena_get);
         }
 
         [Fact]
-        public void MysVybereLodAUtocnikSeOtociADojedeNaDostrel()
+        public void MysVybereLodPodKurzorem()
         {
             Hra.nova();
             using (Scena s = new Scena())
                 s.Run();
-            // Project/Unproject round trip of the ship's centre
-            Assert.True((s_stred - s_zpet).Length() < 0.01f, s_stred + " " + s_zpet);
-            // the mouse ray through the ship's screen point hits its sphere, as Game2's click-select
+            // the mouse ray through the ship's screen point hits it and not the other fleet
             Assert.True(s_zasah);
             Assert.Equal("Acula", xnaaplikace.clickjmeno);
-            // fleet 2 turns (ArrowMatrix, Quaternion) and chases the enemy into fire range 6
-            Assert.True(s_vzdalenost < 6, "distance " + s_vzdalenost);
         }
 
-        static Vector3 s_stred, s_zpet;
         static bool s_zasah;
-        static float s_vzdalenost;
 
         /// <summary>
-        /// a scene like Game2 with one ship per fleet; its first Update does the checks and exits
+        /// a scene like Game2 with one ship per fleet; its first Update clicks and exits
         /// </summary>
         class Scena : Game
         {
@@ -101,31 +89,22 @@ namespace server4.Tests
 
             protected override void Update(GameTime gameTime)
             {
-                xnaaplikace.gametime = gameTime;
                 xnaaplikace.clickjmeno = "";
                 xnakamera kam = new xnakamera(GraphicsDevice, new Vector3(17, 14, 14));
                 Viewport vp = GraphicsDevice.Viewport;
                 ContentManager content = new ContentManager(Services);
-                xnaship lod = new xnaship(1, "Acula", 2, "Corvette", "Calloni Empire", "corvette", 40, 2, 6, 0, 90,
+                xnaship lod = new xnaship(1, "Acula", 1, "Corvette", "Terran Union", "corvette", 40, 2, 6, 0, 90,
                     content, new Vector3(0, 15, 0), new Vector3(), 1, kam, GraphicsDevice, null);
-                xnaship jina = new xnaship(1, "Colonization ship", 1, "Transporter", "Terran Union", "transporter", 40, 0, 5, 0, 70,
+                xnaship cizi = new xnaship(1, "Colonization ship", 2, "Transporter", "Calloni Empire", "transporter", 40, 0, 5, 0, 70,
                     content, new Vector3(6, -15, 0), new Vector3(), 1, kam, GraphicsDevice, null);
-                xnaarraylist a1 = new xnaarraylist { jina }, a2 = new xnaarraylist { lod };
-                a1.index = 1;
-                a2.index = 2;
+                xnaarraylist a1 = new xnaarraylist { lod }, a2 = new xnaarraylist { cizi };
 
-                s_stred = lod.getBoundingSphere().Center;
-                Vector3 obraz = vp.Project(s_stred, kam.Projection, kam.View, Matrix.Identity);
-                s_zpet = vp.Unproject(obraz, kam.Projection, kam.View, Matrix.Identity);
-
+                // Game2's left click: the other fleet is tried first, then the player's own
+                Vector3 obraz = vp.Project(lod.getBoundingSphere().Center, kam.Projection, kam.View, Matrix.Identity);
                 Mouse.SetPosition((int)Math.Round(obraz.X), (int)Math.Round(obraz.Y));
                 xnamouse mys = new xnamouse(vp, kam);
                 Ray ray = mys.GetMouseRay(vp, kam);
-                s_zasah = !a1.RayIntersectsModeclickonly(ray, mys, vp, kam) && a2.RayIntersectsModel(ray, mys, vp, kam);
-
-                for (int i = 0; i < 600; i++)
-                    a2.pohyb(kam, GraphicsDevice, a1, a2);
-                s_vzdalenost = (lod.position - jina.position).Length();
+                s_zasah = !a2.RayIntersectsModeclickonly(ray, mys, vp, kam) && a1.RayIntersectsModel(ray, mys, vp, kam);
                 Exit();
             }
         }

@@ -15,9 +15,6 @@ namespace server4.moje_komponenty
         /// </summary>
         public void graf(int hodnota, int x, int radek, int max, Graphics g, Bitmap obr)
         {
-            if (max <= 0) return;
-            if (hodnota < 0) hodnota = 0;
-            if (hodnota > max) hodnota = max;
             int y = (radek - 1) * RowTemplate.Height + (RowTemplate.Height - obr.Height) / 2;
             if (ColumnHeadersVisible) y += ColumnHeadersHeight;
             int delka = obr.Width * hodnota / max;

@@ -106,9 +106,9 @@ namespace server4.moje_komponenty
             // 
             // predek_modul
             // 
-            // velikost pred pridanim ovladacu, aby se kotvy pocitaly od ni
             this.BackColor = Color.FromArgb(47, 70, 107);
             this.BorderStyle = BorderStyle.FixedSingle;
+            // velikost pred pridanim ovladacu, aby se kotvy pocitaly od ni
             this.Size = new Size(150, 190);
             this.Controls.Add(this.llevel);
             this.Controls.Add(this.numlevel);
