@@ -18,5 +18,21 @@ namespace server4.Tests
             Assert.Equal(3, ((cfleet)Hra.hrac(0).afleet[0]).aship.Count);
             Assert.Empty(Hra.hrac(5).afleet);
         }
+
+        [Fact]
+        public void DataFilesLoadInOrderAndListsFindAndRename()
+        {
+            Hra.nova();
+            // Fworkshop reads the modules by position
+            Assert.Equal(caplikace.CMODULENGINE, ((cmodul)caplikace.amodules[0]).jmeno);
+            Assert.Equal(caplikace.CMODULTRANSPORT, ((cmodul)caplikace.amodules[7]).jmeno);
+            cbase farm = (cbase)caplikace.adruhstavba.najdi("Farm");
+            Assert.Same(farm, caplikace.adruhstavba.najdi(farm.index));
+            mujarraylist d = Hra.hrac(0).ashipdruh;
+            Assert.False(d.rename("Acula", "Foxtrot"));
+            Assert.True(d.rename("Acula", "Acula II"));
+            Assert.Null(d.najdi("Acula"));
+            Assert.NotNull(d.najdi("Acula II"));
+        }
     }
 }
