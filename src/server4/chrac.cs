@@ -1511,7 +1511,8 @@ namespace server4
             if (f.aship.Count == 0)
             {
                 afleet.Remove(f);
-                if (cmapa.fleetactual == f) cmapa.najdiobjekt(null);
+                // the panel drops the fleet too, or its 3D and Transfer buttons would act on a null fleetactual
+                if (cmapa.fleetactual == f) { cmapa.najdiobjekt(null); cmapa.PanelRadar.info(null, ""); }
             }
         }
         #endregion

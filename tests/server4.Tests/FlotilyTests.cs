@@ -83,6 +83,20 @@ namespace server4.Tests
         }
 
         [Fact]
+        public void VybranaSloucenaFlotilaZmiziIZPanelu()
+        {
+            Hra.nova();
+            cfleet cil = Hra.flotila(0, 3000, 3000, "Acula");
+            cfleet f = Hra.flotila(0, 3005, 3005, "Acula");
+            cmapa.najdiobjekt(f);
+            f.cil(cil);
+            f.cilok();
+            Hra.hrac(0).fleetcontrolsesmazanim();
+            Assert.Null(cmapa.fleetactual);
+            Assert.Null(Hra.clen(cmapa.PanelRadar, "objekt"));   // its 3D button would act on null
+        }
+
+        [Fact]
         public void PresunLodiRozdeleniALimitFlotily()
         {
             Hra.nova();
