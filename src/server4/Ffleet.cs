@@ -168,16 +168,7 @@ namespace server4
 
         private predek_button novybutton(string name, string text, int y, EventHandler click)
         {
-            predek_button b = new predek_button();
-            b.BackColor = Color.FromArgb(70, 100, 140);
-            b.FlatStyle = FlatStyle.Popup;
-            b.Font = new Font("Verdana", 9.75F, FontStyle.Bold);
-            b.ForeColor = Color.White;
-            b.Location = new Point(440, y);
-            b.Name = name;
-            b.Size = new Size(100, 25);
-            b.Text = text;
-            b.UseVisualStyleBackColor = true;
+            predek_button b = predek_button.nove(name, text, 440, y, 100, 25);
             b.Click += click;
             this.Controls.Add(b);
             return b;

@@ -136,17 +136,8 @@ namespace server4
 
         private predek_button tlacitko(string jmeno, string text, int poradi, EventHandler klik)
         {
-            predek_button b = new predek_button();
-            b.BackColor = Color.FromArgb(70, 100, 140);
-            b.FlatStyle = FlatStyle.Popup;
-            b.Font = new Font("Verdana", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
-            b.ForeColor = Color.White;
-            b.Location = new Point(40, 20 + poradi * 40);
-            b.Name = jmeno;
-            b.Size = new Size(200, 30);
+            predek_button b = predek_button.nove(jmeno, text, 40, 20 + poradi * 40, 200, 30);
             b.TabIndex = poradi;
-            b.Text = text;
-            b.UseVisualStyleBackColor = true;
             b.Click += klik;
             this.Controls.Add(b);
             return b;

@@ -70,7 +70,7 @@ namespace server4
         private void InitializeComponent()
         {
             this.ltext = new Label();
-            this.bclose = new predek_button();
+            this.bclose = predek_button.nove("bclose", "Close", 212, 255, 75, 23);
             this.SuspendLayout();
             // 
             // ltext
@@ -85,16 +85,7 @@ namespace server4
             // 
             // bclose
             // 
-            this.bclose.BackColor = Color.FromArgb(70, 100, 140);
-            this.bclose.FlatStyle = FlatStyle.Popup;
-            this.bclose.Font = new Font("Verdana", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
-            this.bclose.ForeColor = Color.White;
-            this.bclose.Location = new Point(212, 255);
-            this.bclose.Name = "bclose";
-            this.bclose.Size = new Size(75, 23);
             this.bclose.TabIndex = 1;
-            this.bclose.Text = "Close";
-            this.bclose.UseVisualStyleBackColor = true;
             this.bclose.Click += new EventHandler(this.bclose_Click);
             // 
             // Fnavod

@@ -107,28 +107,13 @@ namespace server4
             g.Size = new Size(640, vyska);
         }
 
-        private static predek_button tlacitko(string jmeno, string text, int x, int y, int sirka)
-        {
-            predek_button b = new predek_button();
-            b.BackColor = Color.FromArgb(70, 100, 140);
-            b.FlatStyle = FlatStyle.Popup;
-            b.Font = new Font("Verdana", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
-            b.ForeColor = Color.White;
-            b.Location = new Point(x, y);
-            b.Name = jmeno;
-            b.Size = new Size(sirka, 23);
-            b.Text = text;
-            b.UseVisualStyleBackColor = true;
-            return b;
-        }
-
         private void InitializeComponent()
         {
             this.gridkolonie = new predek_grid();
             this.gridfleet = new predek_grid();
             this.lsouhrn = new Label();
-            this.barmy = tlacitko("barmy", "Colonial army", 10, 245, 140);
-            this.bclose = tlacitko("bclose", "Close", 575, 465, 75);
+            this.barmy = predek_button.nove("barmy", "Colonial army", 10, 245, 140, 23);
+            this.bclose = predek_button.nove("bclose", "Close", 575, 465, 75, 23);
             ((System.ComponentModel.ISupportInitialize)(this.gridkolonie)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridfleet)).BeginInit();
             this.SuspendLayout();

@@ -52,7 +52,7 @@ namespace server4
             this.cid = new DataGridViewTextBoxColumn();
             this.cjmeno = new DataGridViewTextBoxColumn();
             this.cpopis = new DataGridViewTextBoxColumn();
-            this.bclose = new predek_button();
+            this.bclose = predek_button.nove("bclose", "Close", 252, 320, 75, 23);
             ((System.ComponentModel.ISupportInitialize)(this.grid)).BeginInit();
             this.SuspendLayout();
             // 
@@ -91,16 +91,7 @@ namespace server4
             // 
             // bclose
             // 
-            this.bclose.BackColor = Color.FromArgb(70, 100, 140);
-            this.bclose.FlatStyle = FlatStyle.Popup;
-            this.bclose.Font = new Font("Verdana", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
-            this.bclose.ForeColor = Color.White;
-            this.bclose.Location = new Point(252, 320);
-            this.bclose.Name = "bclose";
-            this.bclose.Size = new Size(75, 23);
             this.bclose.TabIndex = 1;
-            this.bclose.Text = "Close";
-            this.bclose.UseVisualStyleBackColor = true;
             this.bclose.Click += new EventHandler(this.bclose_Click);
             // 
             // Freport_log

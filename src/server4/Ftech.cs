@@ -122,16 +122,7 @@ namespace server4
 
         private predek_button tlacitko(string jmeno, string text, int x, int y, EventHandler klik)
         {
-            predek_button b = new predek_button();
-            b.BackColor = Color.FromArgb(70, 100, 140);
-            b.FlatStyle = FlatStyle.Popup;
-            b.Font = new Font("Verdana", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
-            b.ForeColor = Color.White;
-            b.Location = new Point(x, y);
-            b.Name = jmeno;
-            b.Size = new Size(100, 23);
-            b.Text = text;
-            b.UseVisualStyleBackColor = true;
+            predek_button b = predek_button.nove(jmeno, text, x, y, 100, 23);
             b.Click += klik;
             return b;
         }
