@@ -18,8 +18,6 @@ namespace server4.moje_komponenty
             this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-            //vytvor radar z hladiska mapy
-            rect = new Rectangle(this.Width / 2 - 1, 2, this.Width / 2 - 2, this.Height - 2- 1);// -1 body
             // Visible also marks "initialised". prekresli and Paint do nothing until nacti sets
             // the map size they divide by.
             this.Visible = false;
@@ -337,6 +335,8 @@ namespace server4.moje_komponenty
         {
             this.formhlavni = formhlavni;
             mapacela = new Size(delkamap, sirkamap);
+            //vytvor radar z hladiska mapy, z konecne velikosti panelu
+            rect = new Rectangle(this.Width / 2 - 1, 2, this.Width / 2 - 2, this.Height - 2- 1);// -1 body
             this.Visible = true;
         }
         /// <summary>
