@@ -43,18 +43,18 @@ namespace server4
 
         private void predek_bt_save_Click(object sender, EventArgs e)
         {
-            //hraci a planety kazdy do sveho souboru
+            //hraci a planety kazdy do sveho souboru, rok za hraci
             nutility.utility.createdirifnoexist("save");
-            uloz(caplikace.CSAVEHRAC, caplikace.ahrac);
+            uloz(caplikace.CSAVEHRAC, caplikace.ahrac, caplikace.tahpocet);
             uloz(caplikace.CSAVEPLANET, cmapa.aplanet);
             Close();
         }
 
-        private static void uloz(string jmeno, mujarraylist pole)
+        private static void uloz(string jmeno, params object[] obsah)
         {
             BinaryFormatter f = new BinaryFormatter();
             Stream s = File.Create(@"save/" + jmeno);
-            f.Serialize(s, pole);
+            foreach (object o in obsah) f.Serialize(s, o);
             s.Close();
         }
 
@@ -65,7 +65,11 @@ namespace server4
                 MessageBox.Show("No saved game.");
                 return;
             }
-            mujarraylist hraci = caplikace.load(caplikace.CSAVEHRAC);
+            BinaryFormatter bf = new BinaryFormatter();
+            Stream sh = File.OpenRead(@"save/" + caplikace.CSAVEHRAC);
+            mujarraylist hraci = (mujarraylist)bf.Deserialize(sh);
+            caplikace.tahpocet = (int)bf.Deserialize(sh);
+            sh.Close();
             mujarraylistmap planety = (mujarraylistmap)caplikace.load(caplikace.CSAVEPLANET);
             // Each file is its own object graph. A player who owns a planet is taken from the
             // planet file, so his colonies, fleets and their targets stay one set of objects;
@@ -99,6 +103,7 @@ namespace server4
                     }
 
             cmapa.najdiobjekt(null);
+            cmapa.PanelRadar.info(null, "");
             cmapa.radardetect();
             caplikace.aktualnihrac.infopanel(cmapa.fhlavni);
             cmapa.prekresli();

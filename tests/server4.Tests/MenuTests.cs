@@ -39,6 +39,8 @@ namespace server4.Tests
             clovek.newtraderoute(Hra.planeta("Vega"), Hra.planeta("Calloni02"), (csurovinadruh)caplikace.asurovinadruh[0], 5);
             cfleet f = (cfleet)clovek.afleet[0];
             long x = f.xget;
+            caplikace.tahpocet = 6;
+            cmapa.najdiobjekt(f);
             klik(new Fmenu(), "predek_bt_save_Click");
             Assert.True(File.Exists("save/" + caplikace.CSAVEHRAC) && File.Exists("save/" + caplikace.CSAVEPLANET));
 
@@ -46,10 +48,15 @@ namespace server4.Tests
             Hra.planeta("Calloni02").occupation(clovek);
             f.cil(x + 500, f.yget);
             f.tah();
+            caplikace.tahpocet = 9;
             Assert.Equal(0, Hra.planeta("Calloni02").Idciv);
             klik(new Fmenu(), "predek_bt_load_Click");
 
             Assert.Equal(6, caplikace.ahrac.Count);
+            Assert.Equal("2506 A.D.", caplikace.Turn);
+            // the panel shows the map settings, as after a click on empty space, no old fleet
+            Assert.Null(Hra.clen(cmapa.PanelRadar, "objekt"));
+            Assert.Equal("Starmap", cmapa.PanelRadar.ljmeno.Text);
             Assert.Equal(1, Hra.planeta("Calloni02").Idciv);
             // The players are the planets' owners, one set of objects.
             Assert.Same(caplikace.ahrac[0], Hra.planeta("Vega").Hrac);
