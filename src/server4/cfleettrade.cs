@@ -41,6 +41,7 @@ namespace server4
         public override void info(moje_komponenty.panel_radar fp)
         {
             fp.info(this, Hrac.civilizaceget, this.traderoute.Info);
+            fp.listinfo.Visible = true;
             fp.binfo.Visible = true;
             fp.binfo.Text = "Tradeship info";
         }
