@@ -146,12 +146,13 @@ namespace bribevik
 		}
 
 		/// <summary>
-		///   konec bitvy, kdyz jedna strana nema zadnou lodici; pak zapise poskozeni vsech lodi do souboru
+		///   konec bitvy, kdyz jedna strana nema zadnou lodici, nebo kdyz uz zadna lodice nemuze strilet
+		///   (neozbrojene lodice by proti sobe staly navzdy); pak zapise poskozeni vsech lodi do souboru
 		/// </summary>
 		/// <returns>vraci true pokud bitva skoncila</returns>
 		public static bool konec()
 		{
-			if (!znicena(aship1) && !znicena(aship2))
+			if (!znicena(aship1) && !znicena(aship2) && (strili(aship1) || strili(aship2)))
 				return false;
 
 			for (int i = 0; i < soubory.Length && i < 2; i++)
@@ -168,6 +169,17 @@ namespace bribevik
 				if (ship.visible_get)
 					return false;
 			return true;
+		}
+
+		/// <summary>
+		///   flotila muze strilet, dokud je videt nektera jeji lodice s utokem
+		/// </summary>
+		private static bool strili(xnaarraylist aship)
+		{
+			foreach (xnaship ship in aship)
+				if (ship.visible_get && ship.attack_get > 0)
+					return true;
+			return false;
 		}
 
 		#endregion functions

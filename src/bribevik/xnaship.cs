@@ -82,6 +82,14 @@ namespace bribevik
 			}
 		}
 
+		/// <summary>
+		///   sila utoku lodice, s nulou lodice nestrili
+		/// </summary>
+		public int attack_get
+		{
+			get { return attackbase; }
+		}
+
 		#region pomocne promenne
 
 		/// <summary>

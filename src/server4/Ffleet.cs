@@ -16,6 +16,7 @@ namespace server4
         private cfleet fleet;
         // pratelska flotila nebo kolonie v dosahu, jinak null
         private cfleetplanet druha;
+        private mujarraylist oddelene = new mujarraylist();
 
         private predek_grid gridfleet;
         private DataGridViewTextBoxColumn cjmeno;
@@ -106,7 +107,7 @@ namespace server4
 
         private void bsplit_Click(object sender, EventArgs e)
         {
-            fleet.split(gridfleet);
+            oddelene.Add(fleet.split(gridfleet));
             nacti();
         }
 
@@ -118,13 +119,13 @@ namespace server4
         private void Ffleet_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Stihacky a pozemni jednotky nad kapacitu (cervene) se zahodi, prazdne flotily
-            // se zrusi.
-            fleet.kapacitakontrola();
-            caplikace.aktualnihrac.fleetcontrolsesmazanim(fleet);
-            if (druha is cfleet)
+            // se zrusi; i ve flotilach oddelenych tlacitkem Split.
+            oddelene.Add(fleet);
+            if (druha is cfleet) oddelene.Add(druha);
+            foreach (cfleet f in oddelene)
             {
-                ((cfleet)druha).kapacitakontrola();
-                caplikace.aktualnihrac.fleetcontrolsesmazanim((cfleet)druha);
+                f.kapacitakontrola();
+                caplikace.aktualnihrac.fleetcontrolsesmazanim(f);
             }
         }
 

@@ -65,6 +65,15 @@ namespace server4.Tests
             Assert.Empty(cizi.aship);
             cship s = (cship)lidska.aship[0];
             Assert.True(s.Damage_get > 0 && !s.Znicena_get);
+
+            // neither side can fire: the battle ends as well and both keep their ships (issue 18)
+            cfleet u1 = Hra.flotila(0, 3000, 3000, "Constructor ship");
+            cfleet u2 = Hra.flotila(1, 3010, 3000, "Constructor ship");
+            tah = new Thread(u1.tah) { IsBackground = true };
+            tah.Start();
+            Assert.True(tah.Join(60000), "Game2 of two unarmed fleets did not end");
+            Assert.Single(u1.aship);
+            Assert.Single(u2.aship);
         }
 
         [Fact]
