@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using server4;
 using server4.moje_komponenty;
@@ -37,6 +39,21 @@ namespace server4.Tests
             cmapa.click(f.xget + 1, f.yget + 1);
             Assert.Same(f, cmapa.fleetactual);
             Assert.Equal(f.jmeno, cmapa.PanelRadar.ljmeno.Text);
+        }
+
+        [Fact]
+        public void KlikNaMinimapuPrineseHvezduDoStreduPohledu()
+        {
+            Form1 form = Hra.nova();
+            panel_radar fp = panel();
+            fp.Size = new Size(520, 250);   // Form1 gives the panel its size after its constructor
+            fp.nacti(form, 7000, 7000);
+            fp.prekresli(0, 0);
+            cstar calloni = (cstar)cmapa.astar.najdi("Calloni");
+            // Calloni's dot as Paint draws it: 7000 / 258 and 7000 / 247 map units a pixel, right of the minimap's edge
+            Hra.klik(fp, "panel_radar_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 258 + 5600 / 27, 1 + 1200 / 28, 0));
+            int deltax = (int)typeof(cmapa).GetField("deltax", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.InRange(calloni.xget - deltax - form.Size.Width / 2, -60, 60);
         }
 
         [Fact]
@@ -122,6 +139,16 @@ namespace server4.Tests
             cship s = (cship)a.aship[0];
             Assert.Equal(Typerroraddship.Maxfleet, b.transfership(a, s));
             Assert.True(a.aship.Contains(s));
+            // a ground unit split off into a fleet of its own without transport is held to the
+            // capacity rule when the dialog closes, as the fleets shown are (issue 18)
+            cfleet pechota = Hra.flotila(0, 5000, 5000, "Infantry");
+            pocet = Hra.hrac(0).afleet.Count;
+            ff = new Ffleet(pechota);
+            ff.Show();
+            Hra.klik(ff, "bsplit_Click");
+            Assert.Equal(pocet + 1, Hra.hrac(0).afleet.Count);
+            ff.Close();
+            Assert.Equal(pocet - 1, Hra.hrac(0).afleet.Count);
         }
 
         [Fact]
@@ -196,6 +223,9 @@ namespace server4.Tests
             t.info(fp);
             Assert.True(fp.binfo.Visible);
             Assert.Equal(caplikace.CTEXTINFOTRADEFLEET, fp.binfo.Text);
+            // the route lines beside it (issue 19)
+            Assert.True(fp.listinfo.Visible);
+            Assert.Equal(t.traderoute.Info, fp.listinfo.Items.Cast<string>());
         }
     }
 }
