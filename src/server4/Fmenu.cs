@@ -103,7 +103,6 @@ namespace server4
                     }
 
             cmapa.najdiobjekt(null);
-            cmapa.PanelRadar.info(null, "");
             cmapa.radardetect();
             caplikace.aktualnihrac.infopanel(cmapa.fhlavni);
             cmapa.prekresli();

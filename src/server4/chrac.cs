@@ -1512,7 +1512,7 @@ namespace server4
             {
                 afleet.Remove(f);
                 // the panel drops the fleet too, or its 3D and Transfer buttons would act on a null fleetactual
-                if (cmapa.fleetactual == f) { cmapa.najdiobjekt(null); cmapa.PanelRadar.info(null, ""); }
+                if (cmapa.fleetactual == f) cmapa.najdiobjekt(null);
             }
         }
         #endregion

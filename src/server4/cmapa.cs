@@ -300,8 +300,10 @@ namespace server4
             }
             else
             {
-                // A non-fleet object leaves fleetactual as it was; only null clears it.
+                // A non-fleet object leaves fleetactual as it was; only null clears it, and the
+                // panel shows the starmap settings as after a click on empty space.
                 fleetactual = null;
+                PanelRadar.info(null, "");
             }
             fhlavni.Invalidate();
         }
