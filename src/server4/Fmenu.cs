@@ -66,11 +66,16 @@ namespace server4
                 return;
             }
             BinaryFormatter bf = new BinaryFormatter();
-            Stream sh = File.OpenRead(@"save/" + caplikace.CSAVEHRAC);
-            mujarraylist hraci = (mujarraylist)bf.Deserialize(sh);
-            caplikace.tahpocet = (int)bf.Deserialize(sh);
-            sh.Close();
+            bf.Binder = new caplikace.cbinder();
+            mujarraylist hraci;
+            int rok;
+            using (Stream sh = File.OpenRead(@"save/" + caplikace.CSAVEHRAC))
+            {
+                hraci = (mujarraylist)bf.Deserialize(sh);
+                rok = (int)bf.Deserialize(sh);
+            }
             mujarraylistmap planety = (mujarraylistmap)caplikace.load(caplikace.CSAVEPLANET);
+            caplikace.tahpocet = rok;
             // Each file is its own object graph. A player who owns a planet is taken from the
             // planet file, so his colonies, fleets and their targets stay one set of objects;
             // players without a planet come from the player file.

@@ -1,7 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;      //binarni format
+using System.Reflection;
 using System.IO;
 using nutility;
 using System.Drawing.Imaging;
@@ -549,11 +551,28 @@ namespace server4
             //nactiž binarniho fromatu js pole
             mujarraylist cpole = new mujarraylist(); ;
             BinaryFormatter f = new BinaryFormatter();
-            Stream s = File.OpenRead(@"save/" + jmeno);
-            cpole = (mujarraylist)f.Deserialize(s);
-            s.Close();
+            f.Binder = new cbinder();
+            using (Stream s = File.OpenRead(@"save/" + jmeno))
+                cpole = (mujarraylist)f.Deserialize(s);
             return cpole;
 
+        }
+
+        /// <summary>
+        /// Ulozena hra se nacita jen ze trid hry a z toho, co hra sama uklada (obrazky, barvy, rok,
+        /// delegat flotily); jina trida v souboru nacteni zastavi.
+        /// </summary>
+        public class cbinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = null;
+                if (new AssemblyName(assemblyName).Name == typeof(caplikace).Assembly.GetName().Name) t = typeof(caplikace).Assembly.GetType(typeName);
+                foreach (Type u in new Type[] { typeof(Bitmap), typeof(Color), typeof(int) }) if (typeName == u.FullName) t = u;
+                if (typeName.StartsWith("System.DelegateSerializationHolder") || typeName == "System.Reflection.MemberInfoSerializationHolder") t = typeof(object).Assembly.GetType(typeName);
+                if (t == null) throw new SerializationException("Not a saved game: " + typeName);
+                return t;
+            }
         }
 
         //konfigurace

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using server4;
 using Xunit;
@@ -65,6 +67,16 @@ namespace server4.Tests
             // The Traders' ship runs on the human's own route again.
             cfleettrade lod = (cfleettrade)Hra.hrac(5).afleet[0];
             Assert.Same(Hra.hrac(0).traderoutes(null, null)[0], lod.traderoute);
+
+            // A save holding a class that is not the game's is refused, and the game stays as it was.
+            using (Stream s = File.Create("save/" + caplikace.CSAVEPLANET)) new BinaryFormatter().Serialize(s, new mujarraylist { new Version(1, 0) });
+            caplikace.tahpocet = 9;
+            Fmenu m = new Fmenu();
+            Exception e = Record.Exception(() => klik(m, "predek_bt_load_Click"));
+            m.Close();
+            Assert.IsType<SerializationException>(e.InnerException);
+            Assert.Equal("2509 A.D.", caplikace.Turn);
+            Assert.Same(caplikace.ahrac[0], Hra.planeta("Vega").Hrac);
         }
 
         [Fact]
