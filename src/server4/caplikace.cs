@@ -486,7 +486,7 @@ namespace server4
                 tahpocet++;
 
                 ihrac++;  //dalsi tah
-                if (ihrac == ahrac.Count - 1)
+                if (ihrac == ahrac.Count)
                 {
                     nutility.utility.errortxt(-1, ihrac.ToString() + " * ,*  " + ahrac.Count.ToString());
                     ihrac = 0;

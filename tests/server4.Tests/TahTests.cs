@@ -42,6 +42,19 @@ namespace server4.Tests
         }
 
         [Fact]
+        public void PoTahuPredposlednihoHraceHrajeIPosledni()
+        {
+            Hra.nova();
+            // the last player, with a fleet, played by a human
+            Hra.hrac(5).human = true;
+            Hra.flotila(5, 10, 10, "Acula");
+            hraje(4);
+            caplikace.tah();
+            Assert.Same(Hra.hrac(5), caplikace.aktualnihrac);
+            hraje(0);
+        }
+
+        [Fact]
         public void PocitacHrajeTahLetiKoloniziujeAStavi()
         {
             Hra.nova();
