@@ -96,8 +96,8 @@ namespace nutility
             fontformatf.Alignment = StringAlignment.Far;
             fontformatn.Alignment = StringAlignment.Near;
             g.DrawImage(obr, x, y, obr.Width * COBRPROC / 100, obr.Height * COBRPROC / 100);
-            g.DrawString(proc + " %", font, new SolidBrush(fontcolorp), x + 20, y, fontformatn);
-            g.DrawString(hodnota.ToString(), font, new SolidBrush(fontcolorh), x + 90, y, fontformatf);
+            using (SolidBrush brush = new SolidBrush(fontcolorp)) g.DrawString(proc + " %", font, brush, x + 20, y, fontformatn);
+            using (SolidBrush brush = new SolidBrush(fontcolorh)) g.DrawString(hodnota.ToString(), font, brush, x + 90, y, fontformatf);
             g.DrawImage(obr, x + 92, y, obr.Width * COBRPROC / 100, obr.Height * COBRPROC / 100);
         }
         public static void kresli(Graphics g, Bitmap obr1, Bitmap obr2, int x, int y, int proc, int hodnota)
@@ -105,15 +105,15 @@ namespace nutility
             fontformatf.Alignment = StringAlignment.Far;
             fontformatn.Alignment = StringAlignment.Near;
             g.DrawImage(obr1, x, y, obr1.Width * COBRPROC / 100, obr1.Height * COBRPROC / 100);
-            g.DrawString(proc + " %", font, new SolidBrush(fontcolorp), x + 20, y, fontformatn);
-            g.DrawString(hodnota.ToString(), font, new SolidBrush(fontcolorh), x + 90, y, fontformatf);
+            using (SolidBrush brush = new SolidBrush(fontcolorp)) g.DrawString(proc + " %", font, brush, x + 20, y, fontformatn);
+            using (SolidBrush brush = new SolidBrush(fontcolorh)) g.DrawString(hodnota.ToString(), font, brush, x + 90, y, fontformatf);
             g.DrawImage(obr2, x + 92, y, obr2.Width * COBRPROC / 100, obr2.Height * COBRPROC / 100);
         }
         public static void kresli(Graphics g, Bitmap obr, int x, int y, int hodnota)
         {
             fontformatf.Alignment = StringAlignment.Far;
             fontformatn.Alignment = StringAlignment.Near;
-            g.DrawString(hodnota.ToString(), font, new SolidBrush(fontcolorh), x, y, fontformatf);
+            using (SolidBrush brush = new SolidBrush(fontcolorh)) g.DrawString(hodnota.ToString(), font, brush, x, y, fontformatf);
             g.DrawImage(obr, x+2, y, obr.Width * COBRPROC/100, obr.Height * COBRPROC/100);
         }
 
@@ -150,8 +150,8 @@ namespace nutility
 
          public void kresli(Graphics g)
          {
-             g.FillRectangle(new SolidBrush(Color.Black), x - 10, y - 10, width + 20, 17 * apopis.Count + 30);
-             g.FillRectangle(new SolidBrush(backcolor), x, y, width, 17 * apopis.Count+10);
+             using (SolidBrush brush = new SolidBrush(Color.Black)) g.FillRectangle(brush, x - 10, y - 10, width + 20, 17 * apopis.Count + 30);
+             using (SolidBrush brush = new SolidBrush(backcolor)) g.FillRectangle(brush, x, y, width, 17 * apopis.Count+10);
              for (int ii=0 ; ii < apopis.Count; ii++)
              {
                   // A row with an empty value centres its label using roughly 3.3 px per
@@ -159,12 +159,12 @@ namespace nutility
                   // after it.
                   if (  ahodnota[ii].ToString().Trim().Length == 0)
                   {
-                      g.DrawString(apopis[ii].ToString(), font, new SolidBrush(fontcolorp), Convert.ToInt32(x + width / 2 - apopis[ii].ToString().Length * 3.3), y + 7 + 17 * ii);
+                      using (SolidBrush brush = new SolidBrush(fontcolorp)) g.DrawString(apopis[ii].ToString(), font, brush, Convert.ToInt32(x + width / 2 - apopis[ii].ToString().Length * 3.3), y + 7 + 17 * ii);
                   }
                   else
                   {
-                      g.DrawString(apopis[ii].ToString(), font, new SolidBrush(fontcolorp), x + width / 2 - 5, y + 7 + 17 * ii, fontformath);
-                      g.DrawString(ahodnota[ii].ToString(), font, new SolidBrush(fontcolorh), x + width / 2 + 5, y + 7 + 17 * ii, fontformatp);
+                      using (SolidBrush brush = new SolidBrush(fontcolorp)) g.DrawString(apopis[ii].ToString(), font, brush, x + width / 2 - 5, y + 7 + 17 * ii, fontformath);
+                      using (SolidBrush brush = new SolidBrush(fontcolorh)) g.DrawString(ahodnota[ii].ToString(), font, brush, x + width / 2 + 5, y + 7 + 17 * ii, fontformatp);
                   }
              }
 

@@ -123,6 +123,7 @@ namespace nutility
             g.DrawImage(bmp, x, y, bmp.Width, bmp.Height);
             g.Dispose();
             g = null;
+            bmp.Dispose();
             bmp = null;
         }
 #endregion
@@ -141,6 +142,7 @@ namespace nutility
 
             g.DrawImage(bmp, x, y, bmp.Width, bmp.Height);
 
+            bmp.Dispose();
             bmp = null;
 
 
@@ -157,6 +159,7 @@ namespace nutility
             bmp.MakeTransparent(transp);
             g.DrawImage(bmp, x, y, bmp.Width, bmp.Height);
 
+            bmp.Dispose();
             bmp = null;
 
 
@@ -217,6 +220,7 @@ namespace nutility
             gg.DrawImage(bmp1, 0, 0, w, h);
             gg.Dispose();
             gg = null;
+            bmp1.Dispose();
             bmp1 = null;
             return bmpy;
         }
@@ -239,6 +243,7 @@ namespace nutility
             gg.DrawImage(bmp1, znal, res, rect);
             gg.Dispose();
             gg = null;
+            bmp1.Dispose();
             bmp1 = null;
             return bmpy;
         }
@@ -253,6 +258,7 @@ namespace nutility
             Point point2 = new Point(s.Width, s.Height);
             LinearGradientBrush linBrush = new LinearGradientBrush(point1, point2, c1, c2);
             g.FillRectangle(linBrush, point1.X, point1.Y, point2.X - point1.X, point2.Y - point1.Y);
+            linBrush.Dispose();
         }
 #endregion
 #region promítá gradient
@@ -264,6 +270,7 @@ namespace nutility
             LinearGradientBrush gradientbrush = new System.Drawing.Drawing2D.LinearGradientBrush(
                      new Rectangle(point1.X, point1.Y, point2.X, point2.Y), c1, c2, LinearGradientMode.Vertical);
             g.FillRectangle(gradientbrush, point1.X, point1.Y, point2.X - point1.X, point2.Y - point1.Y);
+            gradientbrush.Dispose();
 
         }
 #endregion
