@@ -87,10 +87,10 @@ namespace server4
 
         private void Fbattle_Paint(object sender, PaintEventArgs e)
         {
-           
-            e.Graphics.DrawString("Atackers ", this.font, new SolidBrush(this.fontcolorp), 10, 10);
+            SolidBrush brushp = new SolidBrush(this.fontcolorp);
+            e.Graphics.DrawString("Atackers ", this.font, brushp, 10, 10);
             e.Graphics.DrawString(atacker.civilizaceget, this.font, atacker.Barvaciv_get, 10, 25);
-            e.Graphics.DrawString("Defender: ", this.font, new SolidBrush(this.fontcolorp), 470,10);
+            e.Graphics.DrawString("Defender: ", this.font, brushp, 470,10);
             e.Graphics.DrawString(defender.civilizaceget, this.font, defender.Barvaciv_get, 470, 25);
             int y;
             if (this.faze == 1)
@@ -111,13 +111,13 @@ namespace server4
                 e.Graphics.DrawImage(caplikace.obrstarobecne, 70, 340);
 
                 y = 50;
-                e.Graphics.DrawString("           Ships: " + this.pocet_sh1, this.font, new SolidBrush(this.fontcolorp), 10, y+10);
-                e.Graphics.DrawString("       Fighters: " + this.pocet_f1, this.font, new SolidBrush(this.fontcolorp), 10, y+25);
-                e.Graphics.DrawString("Ground units: " + this.pocet_g1, this.font, new SolidBrush(this.fontcolorp), 10, y+40);
+                e.Graphics.DrawString("           Ships: " + this.pocet_sh1, this.font, brushp, 10, y+10);
+                e.Graphics.DrawString("       Fighters: " + this.pocet_f1, this.font, brushp, 10, y+25);
+                e.Graphics.DrawString("Ground units: " + this.pocet_g1, this.font, brushp, 10, y+40);
 
 
-                e.Graphics.DrawString("       Fighters: " + this.pocet_f2, this.font, new SolidBrush(this.fontcolorp), 470, y + 25);
-                e.Graphics.DrawString("Ground units: " + this.pocet_g2, this.font, new SolidBrush(this.fontcolorp), 470, y + 40);
+                e.Graphics.DrawString("       Fighters: " + this.pocet_f2, this.font, brushp, 470, y + 25);
+                e.Graphics.DrawString("Ground units: " + this.pocet_g2, this.font, brushp, 470, y + 40);
 
            
                 // The attacker's fighters are drawn below its ship rows. With ships filling one
@@ -132,13 +132,13 @@ namespace server4
                 planeta.kresliteren(e.Graphics);
                 y = 100;
                 // In phase 2 ships stay in orbit, so only fighters and ground units are listed.
-                e.Graphics.DrawString("           Ships: Outside of combat" , this.font, new SolidBrush(this.fontcolorp), 10, y + 10);
-                e.Graphics.DrawString("       Fighters: " + this.pocet_f1, this.font, new SolidBrush(this.fontcolorp), 10, y + 25);
-                e.Graphics.DrawString("Ground units: " + this.pocet_g1, this.font, new SolidBrush(this.fontcolorp), 10, y + 40);
+                e.Graphics.DrawString("           Ships: Outside of combat" , this.font, brushp, 10, y + 10);
+                e.Graphics.DrawString("       Fighters: " + this.pocet_f1, this.font, brushp, 10, y + 25);
+                e.Graphics.DrawString("Ground units: " + this.pocet_g1, this.font, brushp, 10, y + 40);
 
 
-                e.Graphics.DrawString("       Fighters: " + this.pocet_f2, this.font, new SolidBrush(this.fontcolorp), 470, y + 25);
-                e.Graphics.DrawString("Ground units: " + this.pocet_g2, this.font, new SolidBrush(this.fontcolorp), 470, y + 40);
+                e.Graphics.DrawString("       Fighters: " + this.pocet_f2, this.font, brushp, 470, y + 25);
+                e.Graphics.DrawString("Ground units: " + this.pocet_g2, this.font, brushp, 470, y + 40);
 
 
                 y = 170;
@@ -149,6 +149,7 @@ namespace server4
                 this.kreslilist(e.Graphics, this.flotila.aship, 10, y, 350, false, TypStroje.Tank, TypStroje.Infantry);//pozemní síly pro planetu
                 this.kreslilist(e.Graphics, this.planeta.aship, 350, y, 350, true, TypStroje.Tank, TypStroje.Infantry);//pozemní síly pro nap
             }
+            brushp.Dispose();
         }
         /// <summary>
         /// Metoda vykreslí jako sloupce všechny stroje v listu o šířce dané určitého typu druhu a

@@ -127,7 +127,7 @@ namespace server4
                         if (((cpolestavba)pole).shipbuild == null)
                         {
                             ((cpolestavba)pole).info(e.Graphics, null, CLEFT, CTOP);
-                            if (listbuild.SelectedItem != null) caplikace.aktualnihrac.shipdruh(listbuild.SelectedItem.ToString()).info(Graphics.FromHwnd(Handle),
+                            if (listbuild.SelectedItem != null) caplikace.aktualnihrac.shipdruh(listbuild.SelectedItem.ToString()).info(e.Graphics,
                                 planeta, CVYSTAVBANAHLEDX, CVYSTAVBANAHLEDY);
                         }
                         else

@@ -366,14 +366,16 @@ namespace server4
                 g.FillRectangle(tb, lx, ly, lw, 20);
             // The label is shifted left by one pixel per character of the name.
             lpozice = lx + 30 - jmeno.Length;
-            g.DrawString(Hrac.civilizaceget, caplikace.font8bold,
-                new SolidBrush(Hrac.civilizace_barva_get), lpozice, ly + 2);
+            using (Brush tb = new SolidBrush(Hrac.civilizace_barva_get))
+                g.DrawString(Hrac.civilizaceget, caplikace.font8bold,
+                    tb, lpozice, ly + 2);
             ly += 22;
             using (Brush tb = new SolidBrush(pozad))
                 g.FillRectangle(tb, lx, ly, lw, 20);
-            g.DrawString("Air support " + airpower + " %", caplikace.font8,
-                new SolidBrush(Color.White),
-                lx + 30, ly + 2);
+            using (Brush tb = new SolidBrush(Color.White))
+                g.DrawString("Air support " + airpower + " %", caplikace.font8,
+                    tb,
+                    lx + 30, ly + 2);
         }
         #endregion
         #region radar

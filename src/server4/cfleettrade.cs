@@ -65,6 +65,7 @@ namespace server4
             Finfo f = new Finfo(this, TypParametru.Nic);
             f.Size = caplikace.obrtradeship.Size;
             f.ShowDialog();
+            f.Dispose();
         }
         /// <summary>
         /// doubleclick

@@ -108,9 +108,10 @@ namespace server4
                 // A preview at least twice the image height gets an enlarged copy (20 px bigger
                 // each way) drawn further in. Otherwise the image is drawn at its own size.
                 if (2 * obr.Height <= obrnahled.Height)
-                    grp.DrawImage(new Bitmap(obr, obr.Width + 20, obr.Height + 20), 80, 30);
+                    using (Bitmap vetsi = new Bitmap(obr, obr.Width + 20, obr.Height + 20)) grp.DrawImage(vetsi, 80, 30);
                 else
                     grp.DrawImage(obr, 50, 30);
+                grp.Dispose();
             }
         }
 

@@ -195,6 +195,8 @@ namespace server4
                 }
             }
             dc.DrawImage(obrigrapp, 3, 52);
+            g.Dispose();
+            obrigrapp.Dispose();
         }
 
         public void kresliobeznice(Graphics dc, long dx, long dy)

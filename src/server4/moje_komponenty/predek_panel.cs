@@ -97,7 +97,8 @@ namespace server4.moje_komponenty
             // keeps its sign.
             int size = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max);
             // The text ends 30 px before the bar's end, about 20% of the icon height below y.
-            g.DrawString(hodnota.ToString(), font, new SolidBrush(barva), x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format);
+            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format);
+            font.Dispose(); format.Dispose();
 
             return size;
         }
