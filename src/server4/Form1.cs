@@ -229,18 +229,21 @@ namespace server4
         {
             Fworkshop f1 = new Fworkshop();
             f1.ShowDialog();
+            f1.Dispose();
         }
 
         private void toolStripB_Research_Click(object sender, EventArgs e)
         {
             Ftech f1 = new Ftech();
             f1.ShowDialog();
+            f1.Dispose();
         }
 
         private void toolStripB_Summary_Click(object sender, EventArgs e)
         {
             Fprehled f1 = new Fprehled();
             f1.ShowDialog();
+            f1.Dispose();
         }
 
         private void toolStripB_help_Click(object sender, EventArgs e)

@@ -86,14 +86,14 @@ namespace server4
         {
             if (pole is cpolestavba)
             {
-                if (listbuild.SelectedItem != null) caplikace.aktualnihrac.shipdruh(listbuild.SelectedItem.ToString()).info(Graphics.FromHwnd(Handle),
+                if (listbuild.SelectedItem != null) using (Graphics g = Graphics.FromHwnd(Handle)) caplikace.aktualnihrac.shipdruh(listbuild.SelectedItem.ToString()).info(g,
                     planeta, CVYSTAVBANAHLEDX, CVYSTAVBANAHLEDY);
             }
             else
             {
                 if (listbuild.SelectedItem != null)
                 {
-                    ((cdruhstavba)caplikace.adruhstavba.najdi(listbuild.SelectedItem.ToString())).info(Graphics.FromHwnd(Handle), CVYSTAVBANAHLEDX, CVYSTAVBANAHLEDY);
+                    using (Graphics g = Graphics.FromHwnd(Handle)) ((cdruhstavba)caplikace.adruhstavba.najdi(listbuild.SelectedItem.ToString())).info(g, CVYSTAVBANAHLEDX, CVYSTAVBANAHLEDY);
                 }
             }
         }
@@ -132,25 +132,25 @@ namespace server4
                         }
                         else
                         {
-                            e.Graphics.DrawRectangle(new Pen(Color.DarkCyan, 3), new Rectangle(CLEFT - 3, CTOP - 3, 256, 146));
+                            using (Pen pen = new Pen(Color.DarkCyan, 3)) e.Graphics.DrawRectangle(pen, new Rectangle(CLEFT - 3, CTOP - 3, 256, 146));
                             ((cpolestavba)pole).shipbuild.info(e.Graphics, CLEFT, CTOP);
                         }
                     }
                     else
                     {
-                        e.Graphics.DrawRectangle(new Pen(Color.DarkCyan, 3), new Rectangle(CLEFT - 3, CTOP - 3, 256, 186));
+                        using (Pen pen = new Pen(Color.DarkCyan, 3)) e.Graphics.DrawRectangle(pen, new Rectangle(CLEFT - 3, CTOP - 3, 256, 186));
                         ((cpolestavba)pole).info(e.Graphics, planeta, CLEFT, CTOP);
                     }
                 }
                 else
                 {
-                    e.Graphics.DrawRectangle(new Pen(Color.DarkCyan, 3), new Rectangle(CLEFT - 3, CTOP - 3, 256, 186));
+                    using (Pen pen = new Pen(Color.DarkCyan, 3)) e.Graphics.DrawRectangle(pen, new Rectangle(CLEFT - 3, CTOP - 3, 256, 186));
                     ((cpolestavba)pole).info(e.Graphics, CLEFT, CTOP);
                 }
             }
             else
             {
-                e.Graphics.DrawRectangle(new Pen(Color.DarkCyan, 3), new Rectangle(CLEFT - 3, CTOP - 3, 256, 146));
+                using (Pen pen = new Pen(Color.DarkCyan, 3)) e.Graphics.DrawRectangle(pen, new Rectangle(CLEFT - 3, CTOP - 3, 256, 146));
                 pole.info(e.Graphics, CLEFT, CTOP);
                 if (listbuild.SelectedItem != null)
                 {

@@ -110,7 +110,7 @@ namespace server4
 
         private void Fplaneta_build_alt_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Color.DarkCyan, 3f), new Rectangle(184, 22, 256, 146));
+            using (Pen pen = new Pen(Color.DarkCyan, 3f)) e.Graphics.DrawRectangle(pen, new Rectangle(184, 22, 256, 146));
             e.Graphics.DrawImage(server4.caplikace.obrprod, this.lproduction_outpot.Left + this.lproduction_outpot.Width - 2, this.lproduction_outpot.Top - 4);
             if (this.shipdruh != null)
             {

@@ -190,7 +190,8 @@ namespace server4
             // Needs obrnahled, which only the five-argument constructor loads; other kinds have it
             // null here.
             dc.DrawImage(obrnahled, x, y);
-            dc.DrawString(jmeno,f, new SolidBrush(caplikace.CCOLORTEXTOKR), x + 5, y + 110);
+            using (SolidBrush brush = new SolidBrush(caplikace.CCOLORTEXTOKR)) dc.DrawString(jmeno,f, brush, x + 5, y + 110);
+            f.Dispose();
         
         }
 

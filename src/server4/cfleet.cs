@@ -105,10 +105,9 @@ namespace server4
             {
                 if (pship.druh.trida.Ship)
                 {
-                    // The cap reads the current player's tech, not this fleet's owner, so computer
-                    // fleets are limited by the human's science level. With level 5 and 5 ships
+                    // The cap reads the tech of this fleet's owner. With level 5 and 5 ships
                     // already present, a sixth returns Maxfleet.
-                    if (pocet(TypStroje.Ship) < caplikace.aktualnihrac.sciencelevel(caplikace.CTECHFLEETSIZE))
+                    if (pocet(TypStroje.Ship) < Hrac.sciencelevel(caplikace.CTECHFLEETSIZE))
                     {
 
                         // Into a fleet that already holds a station only fighters are accepted; a
@@ -947,9 +946,9 @@ namespace server4
                 for (int i = 0; i < pocet; i++)
                 {
                     g.DrawImage(caplikace.obrshipfighter_r, x + i * caplikace.obrshipfighter_w.Width, yg);
-                    // On wrap x resets to 0 instead of xg while i keeps growing, so the wrapped
-                    // row position is derived from i times the icon width.
-                    if ((i + 1) % maxradek == 0) { yg += obrh; x = 0; }
+                    // On wrap x steps back by the row's icons while i keeps growing, so the
+                    // wrapped row starts at xg again.
+                    if ((i + 1) % maxradek == 0) { yg += obrh; x = xg - (i + 1) * caplikace.obrshipfighter_w.Width; }
                 }
             }
             // Ground overflow starts on a new row only if fighter overflow was drawn.
@@ -961,7 +960,7 @@ namespace server4
                 for (int i = 0; i < pocet; i++)
                 {
                     g.DrawImage(caplikace.obrshiptank_r, x + i * caplikace.obrshipfighter_w.Width, yg);
-                    if ((i + 1) % maxradek == 0) { yg += obrh; x = 0; }
+                    if ((i + 1) % maxradek == 0) { yg += obrh; x = xg - (i + 1) * caplikace.obrshipfighter_w.Width; }
                 }
             }
             yg = grid.Top - 2 * caplikace.obrshipfighter_w.Height - 2;
@@ -1012,6 +1011,8 @@ namespace server4
                     }
                 }
                 dc.DrawImage(bm, 3, 52);
+                g.Dispose();
+                bm.Dispose();
                 cmapa.PanelRadar.listinfo.Visible = false;
                 Font ff = new Font("Verdana", 9.0f, FontStyle.Bold);
                 int xx = 5;
@@ -1048,7 +1049,7 @@ namespace server4
                     dc.DrawString("-------", caplikace.font8, caplikace.brushlime, xx, yy);
                     yy = yy + 15 - 15;
                 }
-
+                ff.Dispose();
             }
         }
         /// <summary>
@@ -1063,7 +1064,7 @@ namespace server4
             base.kresli(dc, radardc, dx, dy);
             if (Human)
                 if (x != cx || y != cy)
-                    dc.DrawLine(new Pen(Color.White), Convert.ToInt32(x + druh.Obrwidth_get / 2 - dx), Convert.ToInt32(y + druh.Obrheight_get / 2 - dy), Convert.ToInt32(cx - dx), Convert.ToInt32(cy - dy));
+                    dc.DrawLine(caplikace.penwhite, Convert.ToInt32(x + druh.Obrwidth_get / 2 - dx), Convert.ToInt32(y + druh.Obrheight_get / 2 - dy), Convert.ToInt32(cx - dx), Convert.ToInt32(cy - dy));
             if (this.servis == true)
             {
                 string text = "[shipyard servis]";
@@ -1091,6 +1092,7 @@ namespace server4
                     {
                         Ffleet f = new Ffleet(this);
                         f.ShowDialog();
+                        f.Dispose();
                     }
                     else
                     {
@@ -1098,6 +1100,7 @@ namespace server4
                         // double-clicked fleet is the current one.
                         Fspacestation f = new Fspacestation(cmapa.fleetactual);
                         f.ShowDialog();
+                        f.Dispose();
                     }
                     info(fp);
                 }

@@ -318,7 +318,7 @@ namespace server4
             Rectangle rect = new Rectangle(x, y, Obrwidth_get, Obrheight_get);
             // A semi-transparent green fill (alpha 100) under the image marks the building in the
             // matrix view.
-            dc.FillRectangle(new SolidBrush(Color.FromArgb(100, 00, 77, 00)), rect);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(100, 00, 77, 00))) dc.FillRectangle(brush, rect);
             dc.DrawImage(obr, rect, 0, 0, Obrwidth_get, Obrheight_get, GraphicsUnit.Pixel);
         }
 
@@ -731,6 +731,7 @@ namespace server4
             g.DrawString(mistocil.jmeno, caplikace.font8bold, cwh, 55, f.Height - 80, factual);
             g.DrawString("Goods:", caplikace.font8bold, cyel, f.Width - 120, f.Height - 100, frightal);
             g.DrawString(pocet + " x " + surovinadruh.jmeno, caplikace.font8bold, cwh, f.Width - 115, f.Height - 100, factual);
+            cyel.Dispose(); cwh.Dispose(); factual.Dispose(); frightal.Dispose();
         }
     }
 
@@ -818,15 +819,16 @@ namespace server4
         public void popismodulu(Graphics dc, int height, int lvl)
         {
             Color cf1 = Color.White;
-            // New fonts and brushes are made on every call and never disposed.
             Font font10bold = new Font("Verdana", 10, FontStyle.Bold);
             Font font8 = new Font("Verdana", 8);
-            dc.DrawString(jmeno, font10bold, new SolidBrush(cf1),
+            SolidBrush brush = new SolidBrush(cf1);
+            dc.DrawString(jmeno, font10bold, brush,
                                     3, height - 50);
             string s;
             if (bonuscalc(lvl) > 0) s = " : " + bonuscalc(lvl); else s = "";
-            dc.DrawString(popis + s, font8, new SolidBrush(cf1),
+            dc.DrawString(popis + s, font8, brush,
              3, height - 35);
+            font10bold.Dispose(); font8.Dispose(); brush.Dispose();
         }
     }
 

@@ -58,11 +58,11 @@ namespace server4
         }
         public static void kresli(Graphics g)
         {
-            // The overlay is cleared to black and black is keyed out, so only what is drawn
-            // through gg shows over the map.
+            // The overlay is cleared to transparent, so only what is drawn through gg shows over
+            // the map.
             obrradarpodklad.MakeTransparent(Color.Black);
             Graphics gg = Graphics.FromImage(obrradarpodklad);
-            gg.Clear(Color.Black);
+            gg.Clear(Color.Transparent);
             GraphicsUnit unitor = GraphicsUnit.Pixel;
             // Every offset change is clamped here, not where it is set. With a 1024 px wide form,
             // deltax stops at 7000 - 1024 = 5976.
@@ -96,6 +96,7 @@ namespace server4
 
            g.DrawImage(obrradarpodklad, new Rectangle(0, 0, fhlavni.Width, fhlavni.Height), 0, 0,
                 fhlavni.Width, fhlavni.Height, unitor, imageAttributes);
+           imageAttributes.Dispose();
            
             // The radar panel gets the offsets after clamping, so its viewport frame matches what
             // is on screen.

@@ -677,11 +677,11 @@ namespace server4
             druh.kresliteren(g, lbliziplaneta, blizifleet, 0, 0);
 
             stavbymapa.kresli(g, asurovina, colonysize, fplaneta);
-            g.FillRectangle(new SolidBrush(Color.FromArgb(140, 50, 50, 70)), new Rectangle(
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 50, 50, 70))) g.FillRectangle(brush, new Rectangle(
                       0, 0, 270, 500));
-            g.FillRectangle(new SolidBrush(Color.FromArgb(140, 50, 50, 70)), new Rectangle(
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 50, 50, 70))) g.FillRectangle(brush, new Rectangle(
          7, fplaneta.lcreditadd.Top - 7, 256, 85));
-            g.FillRectangle(new SolidBrush(Color.FromArgb(140, 50, 50, 70)), new Rectangle(
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 50, 50, 70))) g.FillRectangle(brush, new Rectangle(
        7, fplaneta.lfoodprod.Top - 7, 256, 117));
             if (fplaneta.checkresourcemanager.Checked) stavbymapa.kresli_resource_manager(g, asurovina, colonysize, fplaneta);
 
@@ -696,14 +696,17 @@ namespace server4
                 // kreditokget is false.
                 if (!hrac.kreditokget)
                 {
+                    font12.Dispose();
                     font12 = new Font("Verdana", 14, FontStyle.Bold);
                     retezec = "Státní finance v deficitu.";
-                    g.DrawString(retezec, font12, new SolidBrush(Color.Red), radek + 270, lx);
+                    g.DrawString(retezec, font12, Brushes.Red, radek + 270, lx);
                     retezec = "Veškeré stavební práce zastaveny!";
-                    g.DrawString(retezec, font12, new SolidBrush(Color.Red), radek + 270 - 20, lx + 30);
+                    g.DrawString(retezec, font12, Brushes.Red, radek + 270 - 20, lx + 30);
+                    font12.Dispose();
                     font12 = new Font("Verdana", 10, FontStyle.Bold);
                 }
             }
+            font12.Dispose();
             // The build info box is drawn only while the unit-build button is enabled.
             if (fplaneta.toolStripButton_bbuildunit.Enabled)
                 if (shipbuild != null) shipbuild.info_vystavba(g, fplaneta.panelresdolni.Left - 10, fplaneta.panelresdolni.Top + fplaneta.panelresdolni.Height + 2, produkce());

@@ -107,6 +107,8 @@ namespace server4
             {
                 pom = new Bitmap(obrNS);
             }
+            // A copy made for an earlier frame is released once a new one replaces it.
+            if (pom != lastbmp && lastbmp != obrNS && lastbmp != obrSN) lastbmp.Dispose();
             return pom;
         }
 
@@ -118,7 +120,7 @@ namespace server4
             {
                 g.FillRectangle(brs, lx, ly, delka, 20);
             }
-            g.DrawString(Hrac.civilizaceget, caplikace.font8bold, new SolidBrush(Hrac.civilizace_barva_get), lx + 30 - jmeno.Length, ly + 2);
+            using (Brush brs = new SolidBrush(Hrac.civilizace_barva_get)) g.DrawString(Hrac.civilizaceget, caplikace.font8bold, brs, lx + 30 - jmeno.Length, ly + 2);
 
             ly += 22;
             using (Brush brs = new SolidBrush(cbarva)) g.FillRectangle(brs, lx, ly, delka, 20);

@@ -63,18 +63,21 @@ namespace server4.moje_komponenty
         {
             Fworkshop f = new Fworkshop();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void bresearch_Click(object sender, EventArgs e)
         {
             Ftech f = new Ftech();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void bprehled_Click(object sender, EventArgs e)
         {
             Fprehled f = new Fprehled();
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void bmenu_Click(object sender, EventArgs e)

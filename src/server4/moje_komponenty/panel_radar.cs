@@ -401,6 +401,7 @@ namespace server4.moje_komponenty
                             cmapa.radardetect();
                            
                             freport.ShowDialog();
+                            freport.Dispose();
 
                             p.showform();
                             // The buttons referred to the fleet; with no current fleet left they
@@ -440,6 +441,7 @@ namespace server4.moje_komponenty
                 {
                     Fspacestation formask = new Fspacestation(cmapa.fleetactual);
                     formask.ShowDialog();
+                    formask.Dispose();
                 }
             }
             if (cmapa.fleetactual != null)
@@ -506,6 +508,7 @@ namespace server4.moje_komponenty
         {
             Ffleet f = new Ffleet(cmapa.fleetactual);
             f.ShowDialog();
+            f.Dispose();
             cmapa.prekresli();           
         }
 
@@ -554,6 +557,7 @@ namespace server4.moje_komponenty
             {
                 Fspacestation formask = new Fspacestation(cmapa.fleetactual);
                 formask.ShowDialog();
+                formask.Dispose();
             }
 
         }

@@ -113,7 +113,8 @@ namespace server4.moje_komponenty
             format.Alignment = StringAlignment.Far;
 
             int size = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max,procenta);
-            g.DrawString(hodnota.ToString(), font, new SolidBrush(barva), x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format);
+            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format);
+            font.Dispose(); format.Dispose();
 
             return size;
         }
@@ -134,8 +135,9 @@ namespace server4.moje_komponenty
             // Both strings anchor at the same point: the value ends there and "/max2" starts
             // there. max2 is only a label, and spacing uses max.
             kreslipas(x, y, delka, g, obr, hodnota, max);
-            g.DrawString(hodnota.ToString(), font, new SolidBrush(barva), x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format2);
-            g.DrawString("/" + max2.ToString(), font, new SolidBrush(Color.FromArgb(140, 140, 140)), x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format);
+            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format2);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 140, 140))) g.DrawString("/" + max2.ToString(), font, brush, x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format);
+            font.Dispose(); format.Dispose(); format2.Dispose();
         }
     }
 }
