@@ -97,7 +97,7 @@ namespace bribevik
       v1.Normalize();
       v2.Normalize();
 
-      float angle = (float)Math.Acos(Vector3.Dot(v1, v2));
+      float angle = (float)Math.Acos(MathHelper.Clamp(Vector3.Dot(v1, v2), -1, 1));
       return angle;
     }
 
@@ -130,9 +130,9 @@ namespace bribevik
 
     public static Matrix LookAt(Vector3 position, Vector3 lookat)
     {
-      // The matrix starts all zeros, so only the three axis rows are set and no translation is
-      // added.
-      Matrix m = new Matrix();
+      // The matrix starts as identity, so only the three axis rows are set, no translation is
+      // added and the homogeneous element stays 1.
+      Matrix m = Matrix.Identity;
 
       m.Forward = Vector3.Normalize(lookat - position);
 

@@ -29,7 +29,7 @@ namespace bribevik
         }
         /// <summary>
         /// Caller must set the effect's matrices first. A new VertexDeclaration is built on every
-        /// pass of every draw.
+        /// pass of every draw and disposed after it.
         /// </summary>
         public void kresli(GraphicsDevice dev,Effect effect)
         {
@@ -42,6 +42,7 @@ namespace bribevik
                 // LineStrip with two vertices and a primitive count of 1 gives exactly one
                 // segment.
                 dev.DrawUserPrimitives(PrimitiveType.LineStrip, cara, 0, 1);
+                dev.VertexDeclaration.Dispose();
                 pass.End();
             }
             effect.End();

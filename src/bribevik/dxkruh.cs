@@ -56,6 +56,7 @@ namespace bribevik
 			//kresleni okruhu
 			dev.VertexDeclaration = new VertexDeclaration(dev, VertexPositionColor.VertexElements);
 			dev.DrawUserPrimitives(PrimitiveType.PointList, kruh, 0, CNKRUH);
+			dev.VertexDeclaration.Dispose();
 		}
 	}
 }

@@ -80,10 +80,11 @@ namespace bribevik
 		public void kresli(GraphicsDevice dev)
 		{
 			dev.VertexDeclaration = new VertexDeclaration(dev, VertexPositionColor.VertexElements);
-			// Only the first three vertices form the strip: origin, ground point, and the point
-			// raised by the wheel.
+			// Three segments through the four vertices: origin, ground point, the point raised by
+			// the wheel, and back to the origin, where cara[3] stays.
 			dev.DrawUserPrimitives(PrimitiveType.LineStrip, cara, 0, 3);
 			dev.DrawUserPrimitives(PrimitiveType.PointList, kruh, 0, CNKRUH);
+			dev.VertexDeclaration.Dispose();
 		}
 
 		/// <summary>

@@ -164,16 +164,16 @@ namespace bribevik
 							nextmove = false;
 
 							// When not already waiting on a detour, the target is mirrored through
-							// the origin so the ship heads away from the collision.
-							if (altcilcekej == 0)
+							// the origin so the ship heads away from the collision; a target already
+							// mirrored is not mirrored back.
+							if (altcilcekej == 0 && cil == altcil)
 							{
 								cil.X = -cil.X;
 								cil.Y = -cil.Y;
 								cil.Z = -cil.Z;
 							}
 
-							// The break leaves only the inner list; other lists are still checked
-							// and may mirror the target again.
+							// The break leaves only the inner list; other lists are still checked.
 							break;
 						}
 
@@ -183,7 +183,7 @@ namespace bribevik
 
 		/// <summary>
 		/// Builds the rotation that turns Vector3.Backward toward the target. If the direction is
-		/// parallel to Backward the cross product is zero and normalizing it gives NaN components.
+		/// parallel to Backward the cross product is zero, so the turn is about Vector3.Up.
 		/// </summary>
 		public Quaternion ArrowMatrix(Vector3 ArrowPosition, Vector3 TargetPosition)
 		{
@@ -196,6 +196,9 @@ namespace bribevik
 			float angle = (float)Math.Acos(Vector3.Dot(direction, forward));
 
 			Vector3 axis = Vector3.Cross(forward, direction);
+
+			if (axis == new Vector3())
+				axis = Vector3.Up;
 
 			axis.Normalize();
 
@@ -321,21 +324,19 @@ namespace bribevik
 		/// <returns>vraci koule okolo modelu</returns>
 		public BoundingSphere getBoundingSphere()
 		{
-			// The loop overwrites the merged sphere with each mesh's transformed sphere, so only
-			// the last mesh decides the result; a model with no meshes gives a zero sphere.
+			// The spheres of all meshes are merged and the merged sphere is placed in the world; a
+			// model with no meshes gives a zero sphere at its position.
 			BoundingSphere returnsphere = new BoundingSphere();
 
 			// foreach mesh in our model
 			foreach (ModelMesh mesh in model.Meshes)
 			{
 				returnsphere = BoundingSphere.CreateMerged(returnsphere, mesh.BoundingSphere);
-
-				Matrix worldmatrix = matrixmodel();
-
-				returnsphere = mesh.BoundingSphere.Transform(worldmatrix);
 			}
 
-			return returnsphere;
+			Matrix worldmatrix = matrixmodel();
+
+			return returnsphere.Transform(worldmatrix);
 		}
 
 		/// <summary>

@@ -305,7 +305,8 @@ namespace bribevik
 		/// <param name="amodel">pole modelu v situaci</param>
 		public override void pohyb(xnakamera kam, GraphicsDevice dev, params xnaarraylist[] amodel)
 		{
-			// Movement, firing and the health bar update all stop once the explosion has finished.
+			// Movement, firing and the health bar update all stop once the explosion has finished,
+			// and the ship is moved far out of the scene.
 			if (visible_get)
 			{
 				base.pohyb(kam, dev, amodel);
@@ -313,6 +314,8 @@ namespace bribevik
 
 				bannerpositionrefresh();
 			}
+			else
+				position = new Vector3(10000, 10000, 10000);
 		}
 
 		/// <summary>
@@ -339,6 +342,7 @@ namespace bribevik
 					// Four line segments through the five vertices close each bar's rectangle.
 					dev.DrawUserPrimitives(PrimitiveType.LineStrip, banner, 0, 4);
 					dev.DrawUserPrimitives(PrimitiveType.LineStrip, bannerred, 0, 4);
+					dev.VertexDeclaration.Dispose();
 
 					pass.End();
 				}

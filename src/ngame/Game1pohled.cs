@@ -25,6 +25,7 @@ namespace ngame
         private long lastgametime=0;
         xnaarraylist amodel = new xnaarraylist();
         Boolean clickfleet = false;
+        int lastwheel = 0;
 
         public Game1pohled()
         {
@@ -55,12 +56,13 @@ namespace ngame
             graphics.GraphicsDevice.RenderState.MultiSampleAntiAlias = true;
             graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
             int qval;
-            GraphicsAdapter.DefaultAdapter.CheckDeviceMultiSampleType(DeviceType.Hardware, graphics.GraphicsDevice.DisplayMode.Format,
-            false, ms, out qval);
-
-
-            // Valid quality levels run from 0 to qval-1, so the highest is used.
-            graphics.GraphicsDevice.PresentationParameters.MultiSampleQuality = qval - 1;
+            // Valid quality levels run from 0 to qval-1, so the highest is used; without four
+            // samples the device gets no multisampling.
+            if (GraphicsAdapter.DefaultAdapter.CheckDeviceMultiSampleType(DeviceType.Hardware, graphics.GraphicsDevice.DisplayMode.Format,
+            false, ms, out qval))
+                graphics.GraphicsDevice.PresentationParameters.MultiSampleQuality = qval - 1;
+            else
+                graphics.GraphicsDevice.PresentationParameters.MultiSampleType = MultiSampleType.None;
 
 
             graphics.ApplyChanges();
@@ -99,10 +101,11 @@ namespace ngame
                 Window.Title = kamera.position.ToString();
             }
 
-            // This tests the absolute wheel value, not a change, so after any scroll this branch
-            // runs every frame; kolecko supplies the zoom step.
-            if (Mouse.GetState().ScrollWheelValue != 0)
+            // Runs when the wheel value has changed since the last frame; kolecko supplies the
+            // zoom step.
+            if (Mouse.GetState().ScrollWheelValue != lastwheel)
             {
+                lastwheel = Mouse.GetState().ScrollWheelValue;
                 // While a ship is held, the wheel moves its cursor instead of zooming.
                 if (!clickfleet)
                 {
@@ -176,9 +179,9 @@ namespace ngame
                 Vector3 tar=xnaaplikace.clickposition();
                 // Target is shifted 2 units along X from the clicked point. A zero-length result,
                 // taken to mean no click point, is ignored.
-                tar.X = tar.X - 2;
             if (tar.Length()>0)
             {
+             tar.X = tar.X - 2;
              kamera.target = tar;
              }
             }

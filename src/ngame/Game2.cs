@@ -24,6 +24,7 @@ namespace ngame
         xnaarraylist amodel = new xnaarraylist();
 
         bool clickfleet = false; 
+        int lastwheel = 0;
 
 
 
@@ -55,9 +56,11 @@ namespace ngame
             GraphicsDevice.RenderState.DepthBufferEnable = true;
             int levels;
             // Quality levels are queried for four-sample antialiasing; the highest valid quality
-            // is levels - 1.
-            GraphicsAdapter.DefaultAdapter.CheckDeviceMultiSampleType(DeviceType.Hardware,graphics.GraphicsDevice.DisplayMode.Format,false, mstype, out levels);
-            GraphicsDevice.PresentationParameters.MultiSampleQuality = (levels - 1);
+            // is levels - 1. Without four samples the device gets no multisampling.
+            if (GraphicsAdapter.DefaultAdapter.CheckDeviceMultiSampleType(DeviceType.Hardware,graphics.GraphicsDevice.DisplayMode.Format,false, mstype, out levels))
+                GraphicsDevice.PresentationParameters.MultiSampleQuality = (levels - 1);
+            else
+                GraphicsDevice.PresentationParameters.MultiSampleType = MultiSampleType.None;
             // Changes to the presentation and multisampling take effect only after ApplyChanges.
             graphics.ApplyChanges();
             base.Initialize();
@@ -86,8 +89,9 @@ namespace ngame
                 kamera.Rotate(0.01f * prusun.X, -0.01f*prusun.Y );
                 Window.Title = (kamera.position).ToString();
             }
-            if (Mouse.GetState().ScrollWheelValue != 0)
+            if (Mouse.GetState().ScrollWheelValue != lastwheel)
             {
+                lastwheel = Mouse.GetState().ScrollWheelValue;
                 if (!clickfleet)
                 {
                     kamera.Zoom(mmouse.kolecko());
@@ -153,12 +157,12 @@ namespace ngame
                 if (Keyboard.GetState().IsKeyDown(Keys.S))
                 {
                     Vector3 cil_pozice = xnaaplikace.clickposition();
-                    // The camera target is set 2 units short on X from the click position.
-                    cil_pozice.X = (cil_pozice.X - 2);
                     // A zero-length result is taken as no position and leaves the target
                     // unchanged.
                     if (cil_pozice.Length() > 0)
                     {
+                        // The camera target is set 2 units short on X from the click position.
+                        cil_pozice.X = (cil_pozice.X - 2);
                         kamera.target = cil_pozice;
                     }
                 }

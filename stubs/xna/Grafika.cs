@@ -95,7 +95,7 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public enum SurfaceFormat { Color = 1 }
     public enum DeviceType { Hardware = 1 }
-    public enum MultiSampleType { FourSamples = 4 }
+    public enum MultiSampleType { None = 0, FourSamples = 4 }
     public enum PrimitiveType { PointList = 1, LineStrip = 3 }
     public enum SpriteBlendMode { AlphaBlend = 1 }
     public enum SpriteSortMode { Deferred = 1 }
@@ -143,9 +143,10 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public struct VertexElement { }
 
-    public class VertexDeclaration
+    public class VertexDeclaration : IDisposable
     {
         public VertexDeclaration(GraphicsDevice device, VertexElement[] elements) { }
+        public void Dispose() { }
     }
 
     // the placeholder model from ContentManager: one bone, one mesh with a unit bounding sphere

@@ -29,6 +29,19 @@ namespace server4.Tests
             t.Start();
 
             // the key E pressed in the window of the view, on the window's own thread
+            klavesy(System.Windows.Forms.Keys.E);
+
+            Assert.True(t.Join(30000), "the 3D view did not close on E");
+            Assert.Equal(3, xnaaplikace.aship1.Count);
+            fleet.xmlfor3Dafter(res);
+            Assert.Equal(3, fleet.aship.Count);
+        }
+
+        /// <summary>
+        /// the keys pressed in the window of a running view, on the window's own thread
+        /// </summary>
+        static void klavesy(params System.Windows.Forms.Keys[] k)
+        {
             Form okno = null;
             for (int i = 0; i < 200 && okno == null; i++)
             {
@@ -38,12 +51,88 @@ namespace server4.Tests
             }
             Assert.NotNull(okno);
             MethodInfo klavesa = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
-            okno.BeginInvoke(new Action(() => klavesa.Invoke(okno, new object[] { new KeyEventArgs(System.Windows.Forms.Keys.E) })));
+            foreach (System.Windows.Forms.Keys key in k)
+                okno.BeginInvoke(new Action(() => klavesa.Invoke(okno, new object[] { new KeyEventArgs(key) })));
+        }
 
-            Assert.True(t.Join(30000), "the 3D view did not close on E");
-            Assert.Equal(3, xnaaplikace.aship1.Count);
-            fleet.xmlfor3Dafter(res);
-            Assert.Equal(3, fleet.aship.Count);
+        [Fact]
+        public void KlavesaSBezVybraneLodeNechaCilKamery()
+        {
+            Hra.nova();
+            caplikace.deletetemp();
+            ((cfleet)Hra.hrac(0).afleet[0]).xmlfor3D();
+            ngame.Game1pohled g = new ngame.Game1pohled();
+            Thread t = new Thread(() => { using (g) g.Run(); }) { IsBackground = true };
+            t.Start();
+            // no ship is clicked: S leaves the camera on its target
+            klavesy(System.Windows.Forms.Keys.S, System.Windows.Forms.Keys.E);
+            Assert.True(t.Join(30000));
+            Assert.Equal(new Vector3(0, 0, 1), ((xnakamera)Hra.clen(g, "kamera")).target);
+        }
+
+        [Fact]
+        public void LookAtJakoMaticeSvetaNechaPosun()
+        {
+            Matrix svet = xnautilitywiki.LookAt(new Vector3(), new Vector3(1, 0, 0)) * Matrix.CreateTranslation(new Vector3(5, 0, 0));
+            Assert.Equal(new Vector3(5, 0, 0), Vector3.Transform(new Vector3(), svet));
+        }
+
+        [Fact]
+        public void LodPronasledujeCilPrimoZaSebou()
+        {
+            // the enemy lies straight behind the ship of fleet 2, along its Z axis
+            xnaship[] l = Snimky.spust(20, new Vector3(0, 0, 0), new Vector3(0, 0, 20), 0, 100);
+            Assert.True(l[1].position.Z < 19);
+        }
+
+        [Fact]
+        public void LodeZniceneNavzajemZmiziZeSceny()
+        {
+            // the two ships kill each other with their first shots, no one fires at them later
+            xnaship[] l = Snimky.spust(12, new Vector3(0, -2, 0), new Vector3(0, 2, 0), 10, 5);
+            Assert.Equal(new Vector3(10000, 10000, 10000), l[0].position);
+            Assert.Equal(new Vector3(10000, 10000, 10000), l[1].position);
+        }
+
+        /// <summary>
+        /// a battle like Game2's, a ship in each fleet (range 5), for n Updates
+        /// </summary>
+        class Snimky : Game
+        {
+            int n, attack, damagemax;
+            Vector3[] pozice;
+            xnaship[] lode;
+
+            Snimky() { new GraphicsDeviceManager(this); }
+
+            public static xnaship[] spust(int n, Vector3 pozice1, Vector3 pozice2, int attack, int damagemax)
+            {
+                using (Snimky s = new Snimky { n = n, pozice = new[] { pozice1, pozice2 }, attack = attack, damagemax = damagemax })
+                {
+                    s.Run();
+                    return s.lode;
+                }
+            }
+
+            protected override void Update(GameTime gameTime)
+            {
+                xnaaplikace.gametime = gameTime;
+                xnakamera kam = new xnakamera(GraphicsDevice, new Vector3(17, 14, 14));
+                if (lode == null)
+                    lode = new xnaship[] { lod(kam, 1), lod(kam, 2) };
+                xnaarraylist a1 = new xnaarraylist { lode[0] }, a2 = new xnaarraylist { lode[1] };
+                a1.index = 1;
+                a2.index = 2;
+                a1.pohyb(kam, GraphicsDevice, a1, a2);
+                a2.pohyb(kam, GraphicsDevice, a1, a2);
+                if (--n == 0) Exit();
+            }
+
+            xnaship lod(xnakamera kam, int fleet)
+            {
+                return new xnaship(fleet, "lod" + fleet, fleet, "Corvette", "Terran Union", "corvette", 40, attack, 5, 0, damagemax,
+                    new ContentManager(Services), pozice[fleet - 1], new Vector3(), 1, kam, GraphicsDevice, null);
+            }
         }
 
         [Fact]
