@@ -21,9 +21,9 @@ namespace server4
         public static cdruhstar nactifromxml(int index, XmlNode zaznam)
         {
             string lspektrum = "";
-            // Kept as int and passed on to the decimal field; a non-numeric value throws
-            // FormatException.
-            int lsvitivost = 1;
+            // Read as the decimal the field holds, with a decimal point; a non-numeric value
+            // throws FormatException.
+            decimal lsvitivost = 1;
             string ljmeno = "";
             string lsoubor = "";
             string lsoubornahled = "";
@@ -37,7 +37,7 @@ namespace server4
                         lspektrum = pole.InnerText.Trim();
                         break;
                     case "svitivost":
-                        lsvitivost = Convert.ToInt32(pole.InnerText);
+                        lsvitivost = Convert.ToDecimal(pole.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case "jmeno":
                         ljmeno = pole.InnerText.Trim();

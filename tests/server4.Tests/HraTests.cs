@@ -1,3 +1,4 @@
+using System.Xml;
 using server4;
 using Xunit;
 
@@ -33,6 +34,10 @@ namespace server4.Tests
             Assert.True(d.rename("Acula", "Acula II"));
             Assert.Null(d.najdi("Acula"));
             Assert.NotNull(d.najdi("Acula II"));
+            // a star type's luminosity is a decimal number
+            XmlDocument x = new XmlDocument();
+            x.LoadXml("<zaznam><jmeno>Dwarf</jmeno><svitivost>0.5</svitivost><soubor>star_red.bmp</soubor><soubor_nahled>star_red_n.bmp</soubor_nahled></zaznam>");
+            Assert.Equal(0.5m, Hra.clen(cdruhstar.nactifromxml(9, x.DocumentElement), "svitivost"));
         }
     }
 }
