@@ -51,9 +51,23 @@ namespace server4.Tests
             fp.prekresli(0, 0);
             cstar calloni = (cstar)cmapa.astar.najdi("Calloni");
             // Calloni's dot as Paint draws it: 7000 / 258 and 7000 / 247 map units a pixel, right of the minimap's edge
-            Hra.klik(fp, "panel_radar_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 258 + 5600 / 27, 1 + 1200 / 28, 0));
+            Hra.klik(fp, "panel_radar_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 258 + 5600 * 258 / 7000, 1 + 1200 * 247 / 7000, 0));
             int deltax = (int)typeof(cmapa).GetField("deltax", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Assert.InRange(calloni.xget - deltax - form.Size.Width / 2, -60, 60);
+        }
+
+        [Fact]
+        public void MinimapaKresliHvezdyVMeritkuMapy()
+        {
+            Form1 form = Hra.nova();
+            panel_radar fp = panel();
+            fp.Size = new Size(520, 250);
+            fp.nacti(form, 7000, 7000);
+            Bitmap b = new Bitmap(520, 250);
+            using (Graphics g = Graphics.FromImage(b)) Hra.klik(fp, "panel_radar_Paint", null, new PaintEventArgs(g, fp.ClientRectangle));
+            // Lindos (5800, 5600), a red star: 7000 / 258 and 7000 / 247 map units a pixel
+            Color cervena = new Bitmap("obr/star_red.bmp").GetPixel(18, 18);
+            Assert.Equal(cervena.ToArgb(), b.GetPixel(258 + 214, 1 + 198).ToArgb());
         }
 
         [Fact]

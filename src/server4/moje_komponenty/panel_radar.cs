@@ -467,10 +467,10 @@ namespace server4.moje_komponenty
         {
             if (this.Visible)
             {
-                // The division is integer before the conversion to decimal: 7000 / 256 gives 27,
-                // not 27.34.
-                decimal addx = mapacela.Width / rect.Width;
-                decimal addy = mapacela.Height / rect.Height;
+                // The scale is a decimal division: 7000 / 256 gives 27.34, so the stars line up
+                // with the view frame and the clicks.
+                decimal addx = (decimal)mapacela.Width / rect.Width;
+                decimal addy = (decimal)mapacela.Height / rect.Height;
                 utility.obrgradient(e.Graphics, this.Size, Color.FromArgb(47, 70, 107), Color.FromArgb(78, 109, 163));
                 e.Graphics.DrawRectangle(pw, rect);
 
