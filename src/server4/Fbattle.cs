@@ -182,7 +182,7 @@ namespace server4
 
                     }
                    
-                    ae.kresliikon(g,x + delkalistu  * (ae.druh.Obricon_get.Width+4), y + ry,rotate);
+                    ae.kresliikon(g,x + delkalistu  * (ae.druh.Obricon_get.Width+2), y + ry,rotate);
                     delkalistu++;
                 }
             // This is the offset of the last row's top, not including that row's height.

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Xml;
 using server4;
 using Xunit;
@@ -119,6 +120,13 @@ namespace server4.Tests
             Assert.Equal("The attack on Lindos was repelled.", p2.combatfaze2(f2));
             Assert.Equal(3, p2.Idciv);
             Assert.Empty(f2.aship);
+
+            // the attacker's eleven fighters wrap within their 300 px, clear of the defender's list
+            for (int i = 0; i < 11; i++) f.aship.Add(Hra.hrac(0).shipnew("Revenger"));
+            Bitmap obr = new Bitmap(400, 100);
+            using (Graphics g = Graphics.FromImage(obr)) Hra.klik(b, "kreslilist", g, f.aship, 10, 0, 300, true, new[] { TypStroje.Fighter });
+            for (int x = 310; x < 400; x++)
+                for (int y = 0; y < 100; y++) Assert.Equal(0, obr.GetPixel(x, y).A);
         }
     }
 }
