@@ -156,7 +156,7 @@ namespace server4
             if (pole.Stavba != null && s.druh.trida.typ == TypStroje.Infantry)
             {
                 // Infantry defending a building against non-infantry has the attacker's attack cut
-                // to a sixth in both scores.
+                // to a sixth in the defender's score.
                 if (druh.trida.typ != TypStroje.Infantry)jeMoraleOrangeSpace = 6;
             }
             int a = DamageOKhull;
@@ -165,8 +165,8 @@ namespace server4
             // Example: a=200, roll 7, airsupport 10, enemy attack 49 gives 217/50 = 4.34. The +1
             // keeps a zero attack from dividing by zero, and a/20 must be at least 1 or Next
             // returns 0.
-            decimal ja = (r.Next(a / 20) + a + airsupport) / (s.Attack_get/jeMoraleOrangeSpace + 1);
-            decimal js = (r.Next(sa / 20) + sa + s.airsupport) / (Attack_get/jeMoraleOrangeSpace + 1);
+            decimal ja = (decimal)(r.Next(a / 20) + a + airsupport) / (s.Attack_get + 1);
+            decimal js = (decimal)(r.Next(sa / 20) + sa + s.airsupport) / (Attack_get/jeMoraleOrangeSpace + 1);
             if (ja > js)
             {
                 s.hitprocenta(0);

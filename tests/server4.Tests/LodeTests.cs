@@ -121,6 +121,14 @@ namespace server4.Tests
             Assert.Equal(3, p2.Idciv);
             Assert.Empty(f2.aship);
 
+            // infantry in a building holds against a tank, whose attack counts a sixth there
+            cshipgb tank = (cshipgb)Hra.hrac(0).shipnew("Centurion");
+            cshipgb pechota = (cshipgb)Hra.hrac(3).shipnew("Infantry");
+            pechota.airsupport = 10;
+            cpole budova = null;
+            foreach (cpole pole in ((cpolemapa)Hra.clen(p2, "stavbymapa")).Apole_get) if (pole.Stavba != null) budova = pole;
+            Assert.Same(pechota, tank.battleground(pechota, budova));
+
             // the attacker's eleven fighters wrap within their 300 px, clear of the defender's list
             for (int i = 0; i < 11; i++) f.aship.Add(Hra.hrac(0).shipnew("Revenger"));
             Bitmap obr = new Bitmap(400, 100);
