@@ -53,8 +53,8 @@ namespace server4
         }
         /// <summary>
         /// Moves the drawn position one step toward the target and returns true once it arrives.
-        /// The invalidated rectangle reaches 40 px above oy to cover the flag and damage bar drawn
-        /// above the sprite.
+        /// The invalidated rectangle reaches 40 px above the drawn position to cover the flag and
+        /// damage bar drawn above the sprite; non-ground units are drawn 70 px higher, as in kresli.
         /// </summary>
         public bool pohyb(Form f)
         {
@@ -62,7 +62,9 @@ namespace server4
             else
             {
                 utility.pohyb(ref ox, ref oy, x, y, 2, 1);
-                f.Invalidate(new Rectangle(ox - 3, oy - 40, CUNITWIDTH + ((CUNITWIDTH - CUNITHEIGHT) / 5), CUNITWIDTH + 6));
+                int b = oy;
+                if (druh.trida.Typstrojeobec_get != TypStrojeObec.Ground) b -= 70;
+                f.Invalidate(new Rectangle(ox - 3, b - 40, CUNITWIDTH + ((CUNITWIDTH - CUNITHEIGHT) / 5), CUNITWIDTH + 6));
                 
                 return false;
             }
