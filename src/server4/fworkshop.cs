@@ -506,6 +506,7 @@ namespace server4 {
         /// </summary>
         void nactigrid_shipdruh() {
             int radioik = 0;
+            int radek = 0;
             griddruhship.Rows.Clear();
             chrac chr = caplikace.aktualnihrac;
             // Only Ship and Fighter designs are listed.
@@ -528,15 +529,15 @@ namespace server4 {
                 if ( Convert.ToInt32( griddruhship["cid", i].Value ) == radioik ) {
                     griddruhship.Rows[i].Selected = true;
                     detail( i );
-                    // From here radioik holds a row index rather than a design id, so the scroll
-                    // below lands on the selected row.
-                    radioik = i;
+                    // The row index, not the design id, is what the scroll below lands on; with no
+                    // matching row (a deleted design) it stays at the first row.
+                    radek = i;
                     break;
                     } //if id
                 } //for i
             // Scrolling is set only when the rows overflow the visible area.
             if ( griddruhship.RowCount > griddruhship.DisplayedRowCount( false ) )
-                griddruhship.FirstDisplayedScrollingRowIndex = radioik;
+                griddruhship.FirstDisplayedScrollingRowIndex = radek;
             } //nactigrid_shipdruh
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 using System.Xml;
 using server4;
 using Xunit;
@@ -36,8 +37,11 @@ namespace server4.Tests
             f.textjmeno.Text = "Acula*";
             Hra.klik(f, "toolStripB_delete_Click");
             Assert.NotNull(h.ashipdruh.najdi("Acula"));
+            DataGridView g = (DataGridView)Hra.clen(f, "griddruhship");
+            g.Height = 60;   // a list that overflows scrolls to a row it has
             f.textjmeno.Text = d.jmeno + "*";
             Hra.klik(f, "toolStripB_delete_Click");
+            Assert.InRange(g.FirstDisplayedScrollingRowIndex, 0, g.RowCount - 1);
             Assert.False(h.ashipdruh.Contains(d));
             f.Close();
         }
