@@ -153,9 +153,9 @@ namespace server4
                 // Hulls above the colony limit are coloured red so oversize designs stand out
                 // before a double-click is tried.
                 if (System.Convert.ToInt32(this.grid["chull", e.RowIndex].Value) > this.planeta.Shiplimit_get)
-                    this.grid.Columns["chull"].DefaultCellStyle.ForeColor = Color.Red;
+                    e.CellStyle.ForeColor = Color.Red;
                 else
-                    this.grid.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.White;
+                    e.CellStyle.ForeColor = Color.White;
             }
         }
 

@@ -79,9 +79,8 @@ namespace server4
 
         public bool clickteren(int mx, int my)
         {
-            // The left edge counts from 0 but the top edge from 1, so a click on row 0 is treated
-            // as outside.
-            if (mx >= 0 && mx <= this.obrteren.Width && my > 0 && my <= this.obrteren.Height)
+            // Inside are the pixels 0 to Width - 1 and 0 to Height - 1 of the terrain picture.
+            if (mx >= 0 && mx < this.obrteren.Width && my >= 0 && my < this.obrteren.Height)
                 return true;
             else
                 return false;

@@ -44,15 +44,14 @@ namespace server4
         }
         public bool postav(cseznam seznam, int velikost)// kontrola možnosti postavení iq domů
         {
-            // Stays true when seznam.aseznam is empty, whatever the player's size.
-            bool postavitelna = true;
+            // A size below the minimum blocks building, also when seznam.aseznam is empty.
+            bool postavitelna = velikost >= this.velikost;
             int v = 0;
             foreach (cvypis bunec in seznam.aseznam)// for each cyklus pro kontrolu možnosti postavení a našetřené velikosti
             {
                 if (jmeno == bunec.jmeno) v++;
                 // An entry blocks building only when its name matches and its hodnota has reached
-                // pocet. The size check sits inside the loop, so it applies only when the list has
-                // at least one entry.
+                // pocet; the size is checked here again.
                 if ((jmeno == bunec.jmeno && bunec.hodnota >= pocet) || velikost < this.velikost)// podmínka pro postavení iqstavby
                 {
                     postavitelna = false;

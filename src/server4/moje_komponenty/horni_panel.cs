@@ -40,13 +40,13 @@ namespace server4.moje_komponenty
         }
 
         /// <summary>
-        /// Pins the panel to the top-right corner of f using its outer width: a 1280-wide form and
+        /// Pins the panel to the top-right corner of f's client area: a 1280-wide client area and
         /// this 1000-wide panel give Left 280.
         /// </summary>
         public void dockroh(Form f)
         {
             this.Top = 0;
-            this.Left = f.Width - this.Width;
+            this.Left = f.ClientSize.Width - this.Width;
         }
 
         private void numtaxveda_ValueChanged(object sender, EventArgs e)
