@@ -677,12 +677,15 @@ namespace server4
             druh.kresliteren(g, lbliziplaneta, blizifleet, 0, 0);
 
             stavbymapa.kresli(g, asurovina, colonysize, fplaneta);
-            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 50, 50, 70))) g.FillRectangle(brush, new Rectangle(
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 50, 50, 70)))
+            {
+                g.FillRectangle(brush, new Rectangle(
                       0, 0, 270, 500));
-            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 50, 50, 70))) g.FillRectangle(brush, new Rectangle(
+                g.FillRectangle(brush, new Rectangle(
          7, fplaneta.lcreditadd.Top - 7, 256, 85));
-            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 50, 50, 70))) g.FillRectangle(brush, new Rectangle(
+                g.FillRectangle(brush, new Rectangle(
        7, fplaneta.lfoodprod.Top - 7, 256, 117));
+            }
             if (fplaneta.checkresourcemanager.Checked) stavbymapa.kresli_resource_manager(g, asurovina, colonysize, fplaneta);
 
             int radek = 14;
