@@ -449,9 +449,7 @@ namespace server4
         public static chrac hrac(int hracindex)
         {
             //Vrati prislusneho hrace podle cisla
-            chrac hr = (chrac)ahrac.najdi(hracindex);
-
-            return hr;
+            return (chrac)ahrac.najdi(hracindex);
         }
 
 
@@ -549,12 +547,10 @@ namespace server4
         public static mujarraylist load(String jmeno)
         {
             //nactiž binarniho fromatu js pole
-            mujarraylist cpole = new mujarraylist(); ;
             BinaryFormatter f = new BinaryFormatter();
             f.Binder = new cbinder();
             using (Stream s = File.OpenRead(@"save/" + jmeno))
-                cpole = (mujarraylist)f.Deserialize(s);
-            return cpole;
+                return (mujarraylist)f.Deserialize(s);
 
         }
 
