@@ -132,7 +132,7 @@ namespace server4
         {
             // Centres the name under the picture, assuming about 6 pixels per character; a 40 wide
             // picture with a 5 letter name starts the text at x+5.
-            bod lbod=new bod(xdx + (obr.Width/2) -((long)ljmeno.Length*3), ydy +(long)obr.Height);
+            bod lbod=new bod(xdx + (obr.Width/2) -(ljmeno.Length*3), ydy +obr.Height);
             // Pictures 50 pixels wide or more get the text shifted 5 pixels further left.
             if (Obrwidth_get < 50)
                 dc.DrawString(ljmeno, caplikace.font, caplikace.brushgreen, (float)lbod.x, (float)lbod.y);
