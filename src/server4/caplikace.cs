@@ -622,7 +622,7 @@ namespace server4
                             {
                                 try
                                 {
-                                    jazyks = Convert.ToString(reader["jazyk"]).Trim();
+                                    jazyks = reader["jazyk"].Trim();
                                 }
                                 catch (Exception)
                                 {

@@ -104,7 +104,7 @@ namespace server4
             // place.
             if (filenahled == "obr_bpodklad.bmp")
             {
-                Graphics grp = Graphics.FromImage((Image)obrnahled);
+                Graphics grp = Graphics.FromImage(obrnahled);
                 // A preview at least twice the image height gets an enlarged copy (20 px bigger
                 // each way) drawn further in. Otherwise the image is drawn at its own size.
                 if (2 * obr.Height <= obrnahled.Height)
@@ -196,7 +196,7 @@ namespace server4
                         cenaprovoz = Convert.ToInt32(node.InnerText.Trim());
                         break;
                     case "resource":
-                        resource = Convert.ToString(node.InnerText.Trim());
+                        resource = node.InnerText.Trim();
                         break;
                     case "road":
                         road = Convert.ToInt32(node.InnerText.Trim());
