@@ -665,7 +665,7 @@ namespace server4
             if (jmeno != CSTAVPIRATED)
             if (intervaltradeship % CTRADESHIPINTERVAL == 0)
             {
-                chrac trader = (chrac)caplikace.ahrac.najdi("Traders");
+                chrac trader = (chrac)caplikace.ahrac.najdi(caplikace.CCIVTRADERS);
                 trader.newfleettrade(mistofrom, mistocil, this);
             }
         }
