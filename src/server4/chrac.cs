@@ -719,19 +719,19 @@ namespace server4
 
         public void kreslinahled(Graphics g, Finfo f)
         {
-            StringFormat factual = new StringFormat();
+            StringFormat fleftal = new StringFormat();
             StringFormat frightal = new StringFormat();
             frightal.Alignment = StringAlignment.Far;
-            factual.Alignment = StringAlignment.Near;
+            fleftal.Alignment = StringAlignment.Near;
             SolidBrush cyel = new SolidBrush(caplikace.CCOLORTEXTYEL);
-            SolidBrush cwh = new SolidBrush(caplikace.CCOLORTEXT);
+            SolidBrush ctext = new SolidBrush(caplikace.CCOLORTEXT);
             g.DrawString("From:", caplikace.font8bold, cyel, 50, f.Height - 100, frightal);
-            g.DrawString(mistofrom.jmeno, caplikace.font8bold, cwh, 55, f.Height - 100, factual);
+            g.DrawString(mistofrom.jmeno, caplikace.font8bold, ctext, 55, f.Height - 100, fleftal);
             g.DrawString("To:", caplikace.font8bold, cyel, 50, f.Height - 80, frightal);
-            g.DrawString(mistocil.jmeno, caplikace.font8bold, cwh, 55, f.Height - 80, factual);
+            g.DrawString(mistocil.jmeno, caplikace.font8bold, ctext, 55, f.Height - 80, fleftal);
             g.DrawString("Goods:", caplikace.font8bold, cyel, f.Width - 120, f.Height - 100, frightal);
-            g.DrawString(pocet + " x " + surovinadruh.jmeno, caplikace.font8bold, cwh, f.Width - 115, f.Height - 100, factual);
-            cyel.Dispose(); cwh.Dispose(); factual.Dispose(); frightal.Dispose();
+            g.DrawString(pocet + " x " + surovinadruh.jmeno, caplikace.font8bold, ctext, f.Width - 115, f.Height - 100, fleftal);
+            cyel.Dispose(); ctext.Dispose(); fleftal.Dispose(); frightal.Dispose();
         }
     }
 
