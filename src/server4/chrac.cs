@@ -818,10 +818,9 @@ namespace server4
 
         public void popismodulu(Graphics dc, int height, int lvl)
         {
-            Color cf1 = Color.White;
             Font font10bold = new Font("Verdana", 10, FontStyle.Bold);
             Font font8 = new Font("Verdana", 8);
-            SolidBrush brush = new SolidBrush(cf1);
+            SolidBrush brush = new SolidBrush(Color.White);
             dc.DrawString(jmeno, font10bold, brush,
                                     3, height - 50);
             string s;
