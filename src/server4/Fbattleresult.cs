@@ -29,10 +29,10 @@ namespace server4
                 this.lnazev.Text = "Battle result";
             }
             int index = 0;
-            foreach (cshipclass class2 in caplikace.ashipclass)
+            foreach (cshipclass trida in caplikace.ashipclass)
             {
                 this.dataGridView1.RowCount = index + 1;
-                this.dataGridView1[0, index].Value = class2.jmeno;
+                this.dataGridView1[0, index].Value = trida.jmeno;
                 this.dataGridView1[1, index].Value = 0;
                 this.dataGridView1[2, index].Value = 0;
                 index++;
@@ -55,16 +55,16 @@ namespace server4
             {
                 this.nactigrid(fleet2predbitvou.aseznam, 2);
             }
-            bool flag = true;
-            while (flag)
+            bool smazano = true;
+            while (smazano)
             {
-                flag = false;
-                for (int num2 = 0; num2 < this.dataGridView1.RowCount; num2++)
+                smazano = false;
+                for (int i = 0; i < this.dataGridView1.RowCount; i++)
                 {
-                    if ((this.dataGridView1[1, num2].Value.ToString().Trim() == "0") && (this.dataGridView1[2, num2].Value.ToString().Trim() == "0"))
+                    if ((this.dataGridView1[1, i].Value.ToString().Trim() == "0") && (this.dataGridView1[2, i].Value.ToString().Trim() == "0"))
                     {
-                        flag = true;
-                        this.dataGridView1.Rows.RemoveAt(num2);
+                        smazano = true;
+                        this.dataGridView1.Rows.RemoveAt(i);
                         break;
                     }
                 }
