@@ -79,9 +79,6 @@ namespace server4
                     if (shipdr.hull > planeta.Shiplimit_get)
                         this.grid["cinfo", i].Value = "Need shipyard !";
                 }
-                if (!terenmapa.Shipyard_get)
-                    if (shipdr.hull > planeta.Shiplimit_get)
-                        this.grid["cinfo", i].Value = "Need shipyard !";
 
                 // Construction turns at this production
                 this.grid["cturn", i].Value = shipdr.turns(production);
