@@ -50,14 +50,14 @@ namespace server4
                 this.lshiplimit.Text = "Ship hull limit construction: no limit - Shipyard on the orbit ";
 
             // Choose ship classes and unit/troop classes of the current player
-            mujarraylist arr1 = server4.caplikace.aktualnihrac.shipdruhlist(new TypStroje[] { TypStroje.Ship, TypStroje.Fighter });
-            mujarraylist arr2 = server4.caplikace.aktualnihrac.shipdruhlist(new TypStroje[] { TypStroje.Tank, TypStroje.Infantry });
+            mujarraylist vesmirne = server4.caplikace.aktualnihrac.shipdruhlist(new TypStroje[] { TypStroje.Ship, TypStroje.Fighter });
+            mujarraylist pozemni = server4.caplikace.aktualnihrac.shipdruhlist(new TypStroje[] { TypStroje.Tank, TypStroje.Infantry });
 
             // Ships and fighters are listed first, then tanks and infantry, in that row order.
             mujarraylist combined = new mujarraylist();
-            foreach (cshipdruh sd in arr1)
+            foreach (cshipdruh sd in vesmirne)
                 combined.Add(sd);
-            foreach (cshipdruh sd in arr2)
+            foreach (cshipdruh sd in pozemni)
                 combined.Add(sd);
 
             combined.nactigrid(this.grid);
