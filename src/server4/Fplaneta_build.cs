@@ -34,7 +34,7 @@ namespace server4
             pole = p;
             this.planeta = planeta;
             this.terenmapa = terenmapa;
-            bool report = true;
+            bool skrytseznam = true;
             if (p is cpolestavba)
             {
                 bzrusit.Visible = true;
@@ -48,7 +48,7 @@ namespace server4
                                 listbuild.nactiarraylist(caplikace.aktualnihrac.shipdruhlist(planeta.Shiplimit_get, TypStroje.Ship, TypStroje.Fighter));
                             else listbuild.nactiarraylist(caplikace.aktualnihrac.shipdruhlist(planeta.Shiplimit_get));
                             label1.Visible = true;
-                            report = false;
+                            skrytseznam = false;
                         }
                         else
                         {
@@ -58,7 +58,7 @@ namespace server4
                         }
                     }
                 }
-                if (report)
+                if (skrytseznam)
                 {
                     Height = 300;
                     listbuild.Visible = false;
@@ -105,13 +105,13 @@ namespace server4
         /// </summary>
         private void bzrusit_Click(object sender, EventArgs e)
         {
-            bool report = true;
+            bool zbourat = true;
             if (((cpolestavba)pole).TovarnaShipyard) if (((cpolestavba)pole).shipbuild != null)
                 {
                     planeta.zrusstavbulode();
-                    report = false;
+                    zbourat = false;
                 }
-            if (report) if (pole is cpolestavba) if (((cpolestavba)pole).shipbuild == null) terenmapa.zrusstavbu((cpolestavba)pole);
+            if (zbourat) if (pole is cpolestavba) if (((cpolestavba)pole).shipbuild == null) terenmapa.zrusstavbu((cpolestavba)pole);
 
             Close();
         }
