@@ -174,7 +174,7 @@ namespace server4
         {
           // The full green bar is drawn first so the red damage bar painted after it lies on top.
           grid.graf(100, 331, a, 100, e.Graphics, caplikace.obrgraf3Dgreen);
-          grid.graf(Convert.ToInt32(Convert.ToDecimal(grid["cdamagevalue", e.RowIndex].Value) *(Decimal)100), 331, a, 100, e.Graphics, caplikace.obrgraf3Dred);
+          grid.graf(Convert.ToInt32(Convert.ToDecimal(grid["cdamagevalue", e.RowIndex].Value) * 100), 331, a, 100, e.Graphics, caplikace.obrgraf3Dred);
         }
       }
 
