@@ -203,9 +203,7 @@ namespace bribevik
 			axis.Normalize();
 
 
-			Quaternion result = Quaternion.CreateFromAxisAngle(axis, angle);
-
-			return result;
+			return Quaternion.CreateFromAxisAngle(axis, angle);
 		}
 
 
@@ -334,9 +332,7 @@ namespace bribevik
 				returnsphere = BoundingSphere.CreateMerged(returnsphere, mesh.BoundingSphere);
 			}
 
-			Matrix worldmatrix = matrixmodel();
-
-			return returnsphere.Transform(worldmatrix);
+			return returnsphere.Transform(matrixmodel());
 		}
 
 		/// <summary>

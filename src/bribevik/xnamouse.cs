@@ -183,9 +183,7 @@ namespace bribevik
 			farpos = viewport.Unproject(farpos, kamera.Projection,
 				 kamera.View, Matrix.Identity);
 
-			Vector3 rayDirection = farpos - organpos;
-
-			return rayDirection;
+			return farpos - organpos;
 		}
 
 		/// <summary>

@@ -49,8 +49,7 @@ namespace bribevik
       // The summed component product is the dot product, so this returns the cosine between the
       // line and the plane normal, not an angle.
       Vector3 vs = primka * A;
-      float s = (float)((vs.X + vs.Y + vs.Z) / (Math.Sqrt(primka.LengthSquared()) * Math.Sqrt(A.LengthSquared())));
-      return s;
+      return (float)((vs.X + vs.Y + vs.Z) / (Math.Sqrt(primka.LengthSquared()) * Math.Sqrt(A.LengthSquared())));
     }
 
     public static float uhelprimkaprimka(Vector3 primkaA0, Vector3 primkaB0, Vector3 primkaA, Vector3 primkaB)
@@ -59,8 +58,7 @@ namespace bribevik
       Vector3 primkaprimka = primkaB0 - primkaA0;
       Vector3 vs = primka * primkaprimka;
       // Cosine of the angle between the two directions; reversing one line flips its sign.
-      float s = (float)((vs.X + vs.Y + vs.Z) / (Math.Sqrt(primka.LengthSquared()) * Math.Sqrt(primkaprimka.LengthSquared())));
-      return s;
+      return (float)((vs.X + vs.Y + vs.Z) / (Math.Sqrt(primka.LengthSquared()) * Math.Sqrt(primkaprimka.LengthSquared())));
     }
     public static float vzdalenostbodrovina(Vector4 rovina, Vector3 bod)
     {
@@ -97,8 +95,7 @@ namespace bribevik
       v1.Normalize();
       v2.Normalize();
 
-      float angle = (float)Math.Acos(MathHelper.Clamp(Vector3.Dot(v1, v2), -1, 1));
-      return angle;
+      return (float)Math.Acos(MathHelper.Clamp(Vector3.Dot(v1, v2), -1, 1));
     }
 
      public static Vector3 CalculateDeflection( Vector3 CurrentVelocity,
@@ -106,11 +103,9 @@ namespace bribevik
                                               Vector3 CollisionNormal)
     {
       //This computes the new deflection.
-      Vector3 NewDeflection = Elasticity *
+      return Elasticity *
           ((-2f * Vector3.Dot(CurrentVelocity, CollisionNormal) *
           CollisionNormal) + CurrentVelocity);
-
-       return NewDeflection;
     }
  
     public static Vector3 RotateAroundPoint(Vector3 point, Vector3 originPoint, Vector3 rotationAxis, float radiansToRotate)
