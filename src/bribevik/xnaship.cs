@@ -199,17 +199,17 @@ namespace bribevik
 
 			// Each bar is a closed rectangle 0.1 high, 4 units above the ship and running from Z-5
 			// to Z+5; green covers the healthy part and red the damaged part.
-			banner[0].Position = new Vector3(position.X, position.Y - -4, position.Z - CBANNERDELTA);
-			banner[1].Position = new Vector3(position.X, position.Y - -4, position.Z + ldelta);
-			banner[2].Position = new Vector3(position.X, position.Y - -4 - 0.1f, position.Z + ldelta);
-			banner[3].Position = new Vector3(position.X, position.Y - -4 - 0.1f, position.Z - CBANNERDELTA);
-			banner[4].Position = new Vector3(position.X, position.Y - -4, position.Z - CBANNERDELTA);
+			banner[0].Position = new Vector3(position.X, position.Y + 4, position.Z - CBANNERDELTA);
+			banner[1].Position = new Vector3(position.X, position.Y + 4, position.Z + ldelta);
+			banner[2].Position = new Vector3(position.X, position.Y + 4 - 0.1f, position.Z + ldelta);
+			banner[3].Position = new Vector3(position.X, position.Y + 4 - 0.1f, position.Z - CBANNERDELTA);
+			banner[4].Position = new Vector3(position.X, position.Y + 4, position.Z - CBANNERDELTA);
 
-			bannerred[0].Position = new Vector3(position.X, position.Y - -4, position.Z + ldelta);
-			bannerred[1].Position = new Vector3(position.X, position.Y - -4, position.Z + CBANNERDELTA);
-			bannerred[2].Position = new Vector3(position.X, position.Y - -4 - 0.1f, position.Z + CBANNERDELTA);
-			bannerred[3].Position = new Vector3(position.X, position.Y - -4 - 0.1f, position.Z + ldelta);
-			bannerred[4].Position = new Vector3(position.X, position.Y - -4, position.Z + ldelta);
+			bannerred[0].Position = new Vector3(position.X, position.Y + 4, position.Z + ldelta);
+			bannerred[1].Position = new Vector3(position.X, position.Y + 4, position.Z + CBANNERDELTA);
+			bannerred[2].Position = new Vector3(position.X, position.Y + 4 - 0.1f, position.Z + CBANNERDELTA);
+			bannerred[3].Position = new Vector3(position.X, position.Y + 4 - 0.1f, position.Z + ldelta);
+			bannerred[4].Position = new Vector3(position.X, position.Y + 4, position.Z + ldelta);
 		}
 		/// <summary>
 		///   funkce ktera zabije 
