@@ -53,7 +53,7 @@ namespace bribevik
         public float vRotation = 0;
 
         // distance between the camera and the target
-        public float radius = 50f;
+        public float radius = CRADIUS;
 
       
 
