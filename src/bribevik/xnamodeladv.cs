@@ -245,18 +245,18 @@ namespace bribevik
 					// A step that ends free returns true; after a blocked step up to four more
 					// steps are tried in the same frame, which can carry the ship through a thin
 					// overlap.
-					bool intersects = pohybalt(amodel);
+					bool nextmove = pohybalt(amodel);
 
 					//hack ktery projde nekdy objekt
-					if (!intersects)
+					if (!nextmove)
 					{
-						intersects = pohybalt(amodel);
-						if (!intersects){
-							intersects = pohybalt(amodel);
-							if (!intersects){
-								intersects = pohybalt(amodel);
-								if (!intersects){
-								intersects = pohybalt(amodel);
+						nextmove = pohybalt(amodel);
+						if (!nextmove){
+							nextmove = pohybalt(amodel);
+							if (!nextmove){
+								nextmove = pohybalt(amodel);
+								if (!nextmove){
+								nextmove = pohybalt(amodel);
 							}
 							}
 						}
@@ -264,7 +264,7 @@ namespace bribevik
 
 					// If every attempt stayed blocked, the position is restored and a wait of 10 ×
 					// index steps begins; a ship with index 0 gets no wait.
-					if (!intersects)
+					if (!nextmove)
 					{
 						position = oldpositon;
 						altcilcekej = 10 * index;
