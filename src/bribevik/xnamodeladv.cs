@@ -147,7 +147,7 @@ namespace bribevik
 
 		/// <summary>
 		/// Takes one step toward cil and returns false if the new position overlaps any other model
-		/// in the lists; modelIntersectsModel returns true when there is no overlap.
+		/// in the lists; modelMissesModel returns true when there is no overlap.
 		/// </summary>
 		private bool pohybalt(params xnaarraylist[] amodel)
 		{
@@ -159,7 +159,7 @@ namespace bribevik
 			for (int i = 0; i < amodel.Length; i++)
 				foreach (xnamodeladv ltempmodel in amodel[i])
 					if (ltempmodel != this)
-						if (!modelIntersectsModel(ltempmodel))
+						if (!modelMissesModel(ltempmodel))
 						{
 							nextmove = false;
 
@@ -340,7 +340,7 @@ namespace bribevik
 		/// </summary>
 		/// <param name="druhymodel">druhy model</param>
 		/// <returns>vraci true pokud kolize nenastala</returns>
-		public bool modelIntersectsModel(xnamodeladv druhymodel)
+		public bool modelMissesModel(xnamodeladv druhymodel)
 		{
 			BoundingSphere sphereModel1 = getBoundingSphere();
 			BoundingSphere sphereModel2 = druhymodel.getBoundingSphere();
