@@ -34,7 +34,7 @@ namespace ngame
             content = new ContentManager(Services);
             // Aspect ratio comes from the default back-buffer size, not the 1024x768 requested
             // below.
-            aspectRatio = (float)GraphicsDeviceManager.DefaultBackBufferWidth / (float)GraphicsDeviceManager.DefaultBackBufferHeight;
+            aspectRatio = GraphicsDeviceManager.DefaultBackBufferWidth / (float)GraphicsDeviceManager.DefaultBackBufferHeight;
             graphics.PreferredBackBufferHeight = 768; 
             graphics.PreferredBackBufferWidth = 1024;
             graphics.IsFullScreen = true;
