@@ -45,7 +45,7 @@ namespace nutility
         {
             float sum = 0;
             for (int i = 0; i < n; i++)
-                sum += (float)data[i].hodnota;
+                sum += data[i].hodnota;
             return sum;
         }
 
