@@ -138,8 +138,8 @@ namespace nutility
             this.x = x;
             this.y= y;
             this.width= width;
-            fontformath.Alignment = StringAlignment.Far;
-            fontformatp.Alignment = StringAlignment.Near;
+            fontformatf.Alignment = StringAlignment.Far;
+            fontformatn.Alignment = StringAlignment.Near;
         }
 
         public void nactitext(string popis, string hodnota)
@@ -163,8 +163,8 @@ namespace nutility
                   }
                   else
                   {
-                      using (SolidBrush brush = new SolidBrush(fontcolorp)) g.DrawString(apopis[ii].ToString(), font, brush, x + width / 2 - 5, y + 7 + 17 * ii, fontformath);
-                      using (SolidBrush brush = new SolidBrush(fontcolorh)) g.DrawString(ahodnota[ii].ToString(), font, brush, x + width / 2 + 5, y + 7 + 17 * ii, fontformatp);
+                      using (SolidBrush brush = new SolidBrush(fontcolorp)) g.DrawString(apopis[ii].ToString(), font, brush, x + width / 2 - 5, y + 7 + 17 * ii, fontformatf);
+                      using (SolidBrush brush = new SolidBrush(fontcolorh)) g.DrawString(ahodnota[ii].ToString(), font, brush, x + width / 2 + 5, y + 7 + 17 * ii, fontformatn);
                   }
              }
 
@@ -177,8 +177,8 @@ namespace nutility
         private Color fontcolorp = Color.FromArgb(197, 197, 177);
         private Color fontcolorh = Color.FromArgb(255, 255, 247);
         private Color backcolor = Color.FromArgb(34, 34, 34);
-        private StringFormat fontformatp = new StringFormat();
-        private StringFormat fontformath = new StringFormat();
+        private StringFormat fontformatn = new StringFormat();
+        private StringFormat fontformatf = new StringFormat();
 
         System.Collections.ArrayList apopis = new System.Collections.ArrayList();
         System.Collections.ArrayList ahodnota = new System.Collections.ArrayList();
