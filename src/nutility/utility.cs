@@ -232,15 +232,15 @@ namespace nutility
         /// </summary>
         public static Bitmap obrindex(string filename, Color c, int index, int w, int h)
         {
-            Rectangle znal = new Rectangle(0, 0, w, h);
+            Rectangle recres = new Rectangle(0, 0, w, h);
             // The + index term skips the one-pixel gap that follows each earlier frame.
-            Rectangle res = new Rectangle(0, index*h+index, w, h);
+            Rectangle recznal = new Rectangle(0, index*h+index, w, h);
             GraphicsUnit rect = GraphicsUnit.Pixel;
             Bitmap bmp1 = new Bitmap("obr/" + filename);
             Bitmap bmpy = new Bitmap(w, h);
             bmp1.MakeTransparent(c);
             Graphics gg = Graphics.FromImage(bmpy);
-            gg.DrawImage(bmp1, znal, res, rect);
+            gg.DrawImage(bmp1, recres, recznal, rect);
             gg.Dispose();
             gg = null;
             bmp1.Dispose();
