@@ -199,10 +199,9 @@ namespace nutility
             Rectangle recznal = new Rectangle(x, y, bmpnew.Width * zvetsit, bmpnew.Height * zvetsit);
             Rectangle recres = new Rectangle(0, 0, bmpnew.Width, bmpnew.Height);
 
-            GraphicsUnit rect = GraphicsUnit.Pixel;
             bmpsrc.MakeTransparent(c);
             Graphics gg = Graphics.FromImage(bmpnew);
-            gg.DrawImage(bmpsrc, recres, recznal, rect);
+            gg.DrawImage(bmpsrc, recres, recznal, GraphicsUnit.Pixel);
             gg.Dispose();
             gg = null;
             bmpsrc = null;
@@ -235,12 +234,11 @@ namespace nutility
             Rectangle recres = new Rectangle(0, 0, w, h);
             // The + index term skips the one-pixel gap that follows each earlier frame.
             Rectangle recznal = new Rectangle(0, index*h+index, w, h);
-            GraphicsUnit rect = GraphicsUnit.Pixel;
             Bitmap bmp1 = new Bitmap("obr/" + filename);
             Bitmap bmpy = new Bitmap(w, h);
             bmp1.MakeTransparent(c);
             Graphics gg = Graphics.FromImage(bmpy);
-            gg.DrawImage(bmp1, recres, recznal, rect);
+            gg.DrawImage(bmp1, recres, recznal, GraphicsUnit.Pixel);
             gg.Dispose();
             gg = null;
             bmp1.Dispose();
