@@ -442,8 +442,8 @@ namespace nutility
 
 #region konvertuje datum z pro porovnani
         /// <summary>
-        /// Reorders a slash date taken from its first and last segments. For example, "2023/5/2024"
-        /// gives "5.2023.2024". The last segment must have at least four characters, or Substring
+        /// Reorders a slash date taken from its first and last segments. For example, "5/7/2023"
+        /// gives "7.5.2023". The last segment must have at least four characters, or Substring
         /// throws.
         /// </summary>
         public static string datumkonveze(string objdatum)
@@ -451,12 +451,12 @@ namespace nutility
             if ((objdatum.Length > 0) && (objdatum.IndexOf("/") > 0))
             {
 
-                string en;
-                string yy = objdatum.Substring(0, objdatum.IndexOf("/"));
-                en = objdatum.Substring(objdatum.IndexOf("/") + 1, 2).Replace("/", " ").Trim();
-                string dd = objdatum.Substring(objdatum.LastIndexOf("/") + 1, 4);
+                string dd;
+                string mm = objdatum.Substring(0, objdatum.IndexOf("/"));
+                dd = objdatum.Substring(objdatum.IndexOf("/") + 1, 2).Replace("/", " ").Trim();
+                string yyyy = objdatum.Substring(objdatum.LastIndexOf("/") + 1, 4);
 
-                return en + "." + yy + "." + dd;
+                return dd + "." + mm + "." + yyyy;
             }
             else
             {
@@ -477,9 +477,9 @@ namespace nutility
             if (objdatum.Length > 1)
             {
                 string dd = objdatum.Substring(objdatum.LastIndexOf(oddelovac) + 1, 2);
-                string yy = objdatum.Substring(objdatum.IndexOf(oddelovac) + 1, 2).Replace(oddelovac, " ").Trim();
-                string en = objdatum.Substring(0, 4);
-                return dd + "." + yy + "." + en;
+                string mm = objdatum.Substring(objdatum.IndexOf(oddelovac) + 1, 2).Replace(oddelovac, " ").Trim();
+                string yyyy = objdatum.Substring(0, 4);
+                return dd + "." + mm + "." + yyyy;
             }
             else
             {
