@@ -272,7 +272,7 @@ namespace nutility
 
         }
 #endregion
-#region obráèky vedle sebe
+#region obrázky vedle sebe
         /// <summary>
         /// Draws max icons left to right and wraps to a new row after every width / obrmax.Width
         /// icons. The first pocet icons use obrpocet and the rest use obrmax. Returns the top Y of
@@ -547,7 +547,7 @@ namespace nutility
         }
         #endregion
 
-        #region převádi císlo na mìsíc
+        #region převádi císlo na měsíc
         /// <summary>
         /// Returns the Czech month name for 1 to 12 and an empty string for any other number.
         /// </summary>
@@ -601,7 +601,7 @@ namespace nutility
 
         #endregion
 
-       #region převádi císlo na mìsíc
+       #region převádi císlo na měsíc
         /// <summary>
         /// Any lang other than "cz" gives English names. With velke false only the first letter
         /// stays capital. Out-of-range months leave a single space, which this code turns into " ".
