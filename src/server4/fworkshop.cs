@@ -505,7 +505,7 @@ namespace server4 {
         /// looks for the row whose id is 0.
         /// </summary>
         void nactigrid_shipdruh() {
-            int radioik = 0;
+            int vybranyid = 0;
             int radek = 0;
             griddruhship.Rows.Clear();
             chrac chr = caplikace.aktualnihrac;
@@ -522,11 +522,11 @@ namespace server4 {
                 griddruhship["chull", griddruhship.RowCount - 1].Value = sd.hull;
                 } //for ot each
             if ( shipdruh != null )
-                radioik = shipdruh.index;
+                vybranyid = shipdruh.index;
             // Sorting moves rows, so the search for the selected id has to run after the sort.
             griddruhship.Sort( griddruhship.Columns["chull"], System.ComponentModel.ListSortDirection.Descending );
             for ( int i = 0; i < griddruhship.RowCount; i++ ) {
-                if ( Convert.ToInt32( griddruhship["cid", i].Value ) == radioik ) {
+                if ( Convert.ToInt32( griddruhship["cid", i].Value ) == vybranyid ) {
                     griddruhship.Rows[i].Selected = true;
                     detail( i );
                     // The row index, not the design id, is what the scroll below lands on; with no
