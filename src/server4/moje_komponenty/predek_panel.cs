@@ -57,7 +57,7 @@ namespace server4.moje_komponenty
              for (int i = 0; i < hodnota; i++)
              {
                  pos1 = x + i * o;
-                 g.DrawImage(obr, (int)(x + i * o), y + 2);
+                 g.DrawImage(obr, x + i * o, y + 2);
                  
              }
             
@@ -78,7 +78,7 @@ namespace server4.moje_komponenty
                 o = (delka - obr.Width / 2) / max; //posun od sebe
             for (int i = 0; i < hodnota; i++)
             {
-                g.DrawImage(obr, (int)x + i * o, y + 2, obr.Width * procenta / 100, obr.Height * procenta / 100);
+                g.DrawImage(obr, x + i * o, y + 2, obr.Width * procenta / 100, obr.Height * procenta / 100);
                pos1= x + i * o;
             }
 
@@ -97,7 +97,7 @@ namespace server4.moje_komponenty
             // keeps its sign.
             int size = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max);
             // The text ends 30 px before the bar's end, about 20% of the icon height below y.
-            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format);
+            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
             font.Dispose(); format.Dispose();
 
             return size;
@@ -113,7 +113,7 @@ namespace server4.moje_komponenty
             format.Alignment = StringAlignment.Far;
 
             int size = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max,procenta);
-            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format);
+            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
             font.Dispose(); format.Dispose();
 
             return size;
@@ -135,8 +135,8 @@ namespace server4.moje_komponenty
             // Both strings anchor at the same point: the value ends there and "/max2" starts
             // there. max2 is only a label, and spacing uses max.
             kreslipas(x, y, delka, g, obr, hodnota, max);
-            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format2);
-            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 140, 140))) g.DrawString("/" + max2.ToString(), font, brush, x + delka - 30, (int)(y + obr.Height - obr.Height * 80 / 100), format);
+            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format2);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 140, 140))) g.DrawString("/" + max2.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
             font.Dispose(); format.Dispose(); format2.Dispose();
         }
     }
