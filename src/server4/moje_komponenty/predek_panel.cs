@@ -95,12 +95,12 @@ namespace server4.moje_komponenty
 
             // Icons use the absolute value so a negative number still shows a bar, while the text
             // keeps its sign.
-            int size = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max);
+            int pos1 = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max);
             // The text ends 30 px before the bar's end, about 20% of the icon height below y.
             using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
             font.Dispose(); format.Dispose();
 
-            return size;
+            return pos1;
         }
 
         /// <summary>
@@ -112,11 +112,11 @@ namespace server4.moje_komponenty
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Far;
 
-            int size = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max,procenta);
+            int pos1 = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max,procenta);
             using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
             font.Dispose(); format.Dispose();
 
-            return size;
+            return pos1;
         }
 
 
