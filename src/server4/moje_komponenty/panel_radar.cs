@@ -350,11 +350,11 @@ namespace server4.moje_komponenty
             {
                 if (this.Controls[i] is predek_button)
                 {
-                    ((predek_button)this.Controls[i]).Visible = false;
+                    this.Controls[i].Visible = false;
                 }
                 if (this.Controls[i] is CheckBox)
                 {
-                    ((CheckBox)this.Controls[i]).Visible = false;
+                    this.Controls[i].Visible = false;
                 }
             }
             listinfo.Visible = false; 
