@@ -469,14 +469,14 @@ namespace server4.moje_komponenty
             {
                 // The scale is a decimal division: 7000 / 256 gives 27.34, so the stars line up
                 // with the view frame and the clicks.
-                decimal addx = (decimal)mapacela.Width / rect.Width;
-                decimal addy = (decimal)mapacela.Height / rect.Height;
+                decimal pomerx = (decimal)mapacela.Width / rect.Width;
+                decimal pomery = (decimal)mapacela.Height / rect.Height;
                 utility.obrgradient(e.Graphics, this.Size, Color.FromArgb(47, 70, 107), Color.FromArgb(78, 109, 163));
                 e.Graphics.DrawRectangle(pw, rect);
 
                 foreach (cstar s in cmapa.astar)
                 {
-                    s.kresliradarpanel(e.Graphics, rect.Width, 1, addx, addy);
+                    s.kresliradarpanel(e.Graphics, rect.Width, 1, pomerx, pomery);
                 }
                 e.Graphics.DrawRectangle(penbarva, oknosmall);
                 if (objekt != null)
