@@ -476,7 +476,7 @@ namespace server4.moje_komponenty
 
                 foreach (cstar s in cmapa.astar)
                 {
-                    s.kresliradarpanel(e.Graphics, rect.Width, 1, pomerx, pomery);
+                    s.kresliradarpanel(e.Graphics, rect.Width, CODSAZENITOP, pomerx, pomery);
                 }
                 e.Graphics.DrawRectangle(penbarva, oknosmall);
                 if (objekt != null)
