@@ -34,7 +34,7 @@ namespace server4.moje_komponenty
         public predek_button bnextfleet;
         public predek_button btah;
         public predek_button bmovefleet;
-        //данные из мапобъекта
+        //data z mapoveho objektu
         public System.Windows.Forms.ListBox listinfo;
         public System.Windows.Forms.Label ltyp;
         public System.Windows.Forms.Label ljmeno;
