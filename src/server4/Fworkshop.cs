@@ -683,7 +683,7 @@ namespace server4 {
                 caplikace.aktualnihrac.shipdruhremove( textjmeno.Text.Replace( "*", "" ) );
                 nactigrid_shipdruh();
                 textjmeno.Text = "";
-                dataGridView1.Rows.Clear(); ;
+                dataGridView1.Rows.Clear();
                 toolStripB_delete.Enabled = false;
                 // Clearing shipdruh stops Paint and the module grid from using the removed design.
                 shipdruh = null;
