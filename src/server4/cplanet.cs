@@ -48,19 +48,19 @@ namespace server4
                 // Overlap shift for moons of large main planets. For a main planet 60 wide it is 4
                 // + 60/10 = 10, so the moon moves 10 px further into the planet's sprite on x and
                 // y. Main planets 40 wide or less get no shift.
-                int dopredoveleicha = 0;
-                if (mainplanet.druh.Obrwidth_get > 40) dopredoveleicha = 4 + mainplanet.druh.Obrwidth_get / 10;
+                int prekryv = 0;
+                if (mainplanet.druh.Obrwidth_get > 40) prekryv = 4 + mainplanet.druh.Obrwidth_get / 10;
                 // A negative polomer puts the moon to the left of the main planet, otherwise to
                 // the right. It is always lifted one moon-height above the main planet's top.
                 if (polomer < 0)
                 {
-                    this.x = mainplanet.x - druh.Obrwidth_get + dopredoveleicha;
+                    this.x = mainplanet.x - druh.Obrwidth_get + prekryv;
                 }
                 else
                 {
-                    this.x = mainplanet.x + mainplanet.druh.Obrwidth_get - dopredoveleicha;
+                    this.x = mainplanet.x + mainplanet.druh.Obrwidth_get - prekryv;
                 }
-                this.y = mainplanet.y - druh.Obrheight_get + dopredoveleicha;
+                this.y = mainplanet.y - druh.Obrheight_get + prekryv;
             }
             else
             {
@@ -173,8 +173,8 @@ namespace server4
         {
             // Builds the panel thumbnail on a 250x75 off-screen bitmap and then copies it to the
             // panel in one draw.
-            Bitmap obrigrapp = new Bitmap(250, 75);
-            Graphics g = Graphics.FromImage(obrigrapp);
+            Bitmap obrnahled = new Bitmap(250, 75);
+            Graphics g = Graphics.FromImage(obrnahled);
             g.Clear(Color.FromArgb(10, 10, 10));
             druh.Obr_get.MakeTransparent(Color.Black);
             // Sprites wider than 50 px are scaled down to 50x50 so they fit the thumbnail. Smaller
@@ -189,14 +189,14 @@ namespace server4
                 // The shipyard marker is shown only on the human player's own planets.
                 if (stavbymapa.Shipyard_get)
                 {
-                    Bitmap obrig = ((cdruhstavba)caplikace.adruhstavba.najdi(caplikace.CBUILDSHIPYARD)).Obr_get;
-                    obrig.MakeTransparent(Color.Black);
-                    g.DrawImage(obrig, 40, 30, 25, 12);
+                    Bitmap obrshipyard = ((cdruhstavba)caplikace.adruhstavba.najdi(caplikace.CBUILDSHIPYARD)).Obr_get;
+                    obrshipyard.MakeTransparent(Color.Black);
+                    g.DrawImage(obrshipyard, 40, 30, 25, 12);
                 }
             }
-            dc.DrawImage(obrigrapp, 3, 52);
+            dc.DrawImage(obrnahled, 3, 52);
             g.Dispose();
-            obrigrapp.Dispose();
+            obrnahled.Dispose();
         }
 
         public void kresliobeznice(Graphics dc, long dx, long dy)
@@ -220,8 +220,8 @@ namespace server4
                 string text;
                 bod k = null;
                 k = kresli(dc, radardc, Jmeno_komplet_get, dx, dy);
-                long ar;
-                int kj;
+                long lx;
+                int naplneni;
                 int pridani;
                 Color barva;
 
@@ -233,26 +233,26 @@ namespace server4
                 {
                     if (Human)
                     {
-                        ar = x - dx - 10;
+                        lx = x - dx - 10;
                         // foodgranarymax_get is colonysize * 50, so this division needs colonysize
                         // > 0. The enclosing check ensures it.
-                        kj = 70 * foodgranary / foodgranarymax_get;
+                        naplneni = 70 * foodgranary / foodgranarymax_get;
                         pridani = 70 * foodadd() / foodgranarymax_get;
-                        if (kj + pridani > 70) pridani = 70 - kj;
+                        if (naplneni + pridani > 70) pridani = 70 - naplneni;
                         barva = Color.FromArgb(40, 200, 200, 200);
                         using (Brush brush = new SolidBrush(barva))
                         {
-                            dc.FillRectangle(brush, ar, k.y + 14, 70, 3);
+                            dc.FillRectangle(brush, lx, k.y + 14, 70, 3);
                         }
                         barva = Color.FromArgb(128, 0, 170, 0);
                         using (Brush brush = new SolidBrush(barva))
                         {
-                            dc.FillRectangle(brush, ar, k.y + 14, kj, 3);
+                            dc.FillRectangle(brush, lx, k.y + 14, naplneni, 3);
                         }
                         barva = Color.FromArgb(100, 200, 255, 200);
                         using (Brush brush = new SolidBrush(barva))
                         {
-                            dc.FillRectangle(brush, ar + kj, k.y + 14, pridani, 3);
+                            dc.FillRectangle(brush, lx + naplneni, k.y + 14, pridani, 3);
                         }
                     }
                 }
@@ -268,27 +268,27 @@ namespace server4
                     if (shipbuild != null)
                     {
                         text = shipbuild.jmeno;
-                        ar = x - dx - 10;
+                        lx = x - dx - 10;
                         // Build bar: progress percent maps onto 70 px, and the next-turn part is
                         // produkce()/narocnost of the full width. With progress 50 %, production
                         // 10 and cost 100, that is 35 + 7 px.
-                        kj = shipbuild.Stavvystavbyproc * 70 / 100;
+                        naplneni = shipbuild.Stavvystavbyproc * 70 / 100;
                         pridani = produkce() * 70 / shipbuild.druh.narocnost;
-                        if (kj + pridani > 70) pridani = 70 - kj;
+                        if (naplneni + pridani > 70) pridani = 70 - naplneni;
                         barva = Color.FromArgb(40, 200, 200, 200);
                         using (Brush brush = new SolidBrush(barva))
                         {
-                            dc.FillRectangle(brush, ar, k.y + 30, 70, 3);
+                            dc.FillRectangle(brush, lx, k.y + 30, 70, 3);
                         }
                         barva = Color.FromArgb(100, 0, 200, 255);
                         using (Brush brush = new SolidBrush(barva))
                         {
-                            dc.FillRectangle(brush, ar, k.y + 30, kj, 3);
+                            dc.FillRectangle(brush, lx, k.y + 30, naplneni, 3);
                         }
                         barva = Color.FromArgb(100, 200, 200, 255);
                         using (Brush brush = new SolidBrush(barva))
                         {
-                            dc.FillRectangle(brush, ar + kj, k.y + 30, pridani, 3);
+                            dc.FillRectangle(brush, lx + naplneni, k.y + 30, pridani, 3);
                         }
                         dc.DrawString(text, caplikace.font8, caplikace.brushyellow,
                             x - dx + druh.Obrwidth_get / 2 - text.Length * 3, k.y + 17);
@@ -471,103 +471,103 @@ namespace server4
 
         public void kreslihappy(Graphics g, int px, int py)
         {
-            StringFormat OrtechnRight = new StringFormat();
+            StringFormat fontformatRight = new StringFormat();
             // Far alignment right-aligns each number so that it ends at px, with the icon and
             // label to its right.
-            OrtechnRight.Alignment = StringAlignment.Far;
-            StringFormat OrtechnLeft = new StringFormat();
-            OrtechnLeft.Alignment = StringAlignment.Near;
+            fontformatRight.Alignment = StringAlignment.Far;
+            StringFormat fontformatLeft = new StringFormat();
+            fontformatLeft.Alignment = StringAlignment.Near;
 
-            int pomrait = py;
+            int radek = py;
             // The base happiness of 5 matches the constant in Happy_get.
-            g.DrawString(5.ToString(), caplikace.font10bold, caplikace.brushwhite, px, py, OrtechnRight);
+            g.DrawString(5.ToString(), caplikace.font10bold, caplikace.brushwhite, px, py, fontformatRight);
             g.DrawImage(caplikace.obrhappy, px, py, 17, 17);
-            g.DrawString("Obecná spokojenost", caplikace.font10bold, caplikace.brushwhite, px + 20, py, OrtechnLeft);
+            g.DrawString("Obecná spokojenost", caplikace.font10bold, caplikace.brushwhite, px + 20, py, fontformatLeft);
             if (Happy_vzdalenost_get > 0)
             {
-                pomrait = pomrait + 22;
-                g.DrawString(Happy_vzdalenost_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, pomrait, OrtechnRight);
-                g.DrawImage(caplikace.obrhappy, px, pomrait, 17, 17);
-                g.DrawString("Blízkost hlavního centra státu ", caplikace.font10bold, caplikace.brushwhite, px + 20, pomrait, OrtechnLeft);
+                radek = radek + 22;
+                g.DrawString(Happy_vzdalenost_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, radek, fontformatRight);
+                g.DrawImage(caplikace.obrhappy, px, radek, 17, 17);
+                g.DrawString("Blízkost hlavního centra státu ", caplikace.font10bold, caplikace.brushwhite, px + 20, radek, fontformatLeft);
             }
             if (Happy_culture_get > 0)
             {
-                pomrait = pomrait + 22;
-                g.DrawString(Happy_culture_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, pomrait, OrtechnRight);
-                g.DrawImage(caplikace.obrhappy, px, pomrait, 17, 17);
-                g.DrawString("Kulturní vyspělost ", caplikace.font10bold, caplikace.brushwhite, px + 20, pomrait, OrtechnLeft);
+                radek = radek + 22;
+                g.DrawString(Happy_culture_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, radek, fontformatRight);
+                g.DrawImage(caplikace.obrhappy, px, radek, 17, 17);
+                g.DrawString("Kulturní vyspělost ", caplikace.font10bold, caplikace.brushwhite, px + 20, radek, fontformatLeft);
             }
             if (Happy_government_get > 0)
             {
-                pomrait = pomrait + 22;
-                g.DrawString(Happy_government_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, pomrait, OrtechnRight);
-                g.DrawImage(caplikace.obrhappy, px, pomrait, 17, 17);
-                g.DrawString("Efektivní státní správa ", caplikace.font10bold, caplikace.brushwhite, px + 20, pomrait, OrtechnLeft);
+                radek = radek + 22;
+                g.DrawString(Happy_government_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, radek, fontformatRight);
+                g.DrawImage(caplikace.obrhappy, px, radek, 17, 17);
+                g.DrawString("Efektivní státní správa ", caplikace.font10bold, caplikace.brushwhite, px + 20, radek, fontformatLeft);
             }
-            pomrait = pomrait + 14;
-            g.DrawString("---------------------------------", caplikace.font10bold, caplikace.brushwhite, px + 20, pomrait, OrtechnLeft);
-            pomrait = pomrait + 14;
-            g.DrawString(Happy_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, pomrait, OrtechnRight);
-            g.DrawImage(caplikace.obrhappy, px, pomrait, 17, 17);
-            g.DrawString(" Celkem ", caplikace.font10bold, caplikace.brushwhite, px + 20, pomrait, OrtechnLeft);
+            radek = radek + 14;
+            g.DrawString("---------------------------------", caplikace.font10bold, caplikace.brushwhite, px + 20, radek, fontformatLeft);
+            radek = radek + 14;
+            g.DrawString(Happy_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, radek, fontformatRight);
+            g.DrawImage(caplikace.obrhappy, px, radek, 17, 17);
+            g.DrawString(" Celkem ", caplikace.font10bold, caplikace.brushwhite, px + 20, radek, fontformatLeft);
 
 
             // The unhappy list starts with colonysize, one unhappy per population unit, matching
             // Unhappy_get. The distance penalty is listed only when it is negative.
-            pomrait = pomrait + 22;
-            pomrait = pomrait + 22;
-            g.DrawString(colonysize.ToString(), caplikace.font10bold, caplikace.brushwhite, px, pomrait, OrtechnRight);
-            g.DrawImage(caplikace.obrunhappy, px, pomrait, 17, 17);
-            g.DrawString("Přelidněno", caplikace.font10bold, caplikace.brushwhite, px + 20, pomrait, OrtechnLeft);
+            radek = radek + 22;
+            radek = radek + 22;
+            g.DrawString(colonysize.ToString(), caplikace.font10bold, caplikace.brushwhite, px, radek, fontformatRight);
+            g.DrawImage(caplikace.obrunhappy, px, radek, 17, 17);
+            g.DrawString("Přelidněno", caplikace.font10bold, caplikace.brushwhite, px + 20, radek, fontformatLeft);
 
             if (Happy_vzdalenost_get < 0)
             {
-                pomrait = pomrait + 22;
-                g.DrawString(Happy_vzdalenost_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, pomrait, OrtechnRight);
-                g.DrawImage(caplikace.obrunhappy, px, pomrait, 17, 17);
-                g.DrawString("Velká vzdálenost od hlavního centra ", caplikace.font10bold, caplikace.brushwhite, px + 20, pomrait, OrtechnLeft);
+                radek = radek + 22;
+                g.DrawString(Happy_vzdalenost_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, radek, fontformatRight);
+                g.DrawImage(caplikace.obrunhappy, px, radek, 17, 17);
+                g.DrawString("Velká vzdálenost od hlavního centra ", caplikace.font10bold, caplikace.brushwhite, px + 20, radek, fontformatLeft);
             }
-            pomrait = pomrait + 14;
-            g.DrawString("---------------------------------", caplikace.font10bold, caplikace.brushwhite, px + 20, pomrait, OrtechnLeft);
-            pomrait = pomrait + 14;
-            g.DrawString(Unhappy_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, pomrait, OrtechnRight);
-            g.DrawImage(caplikace.obrunhappy, px, pomrait, 17, 17);
-            g.DrawString(" Celkem ", caplikace.font10bold, caplikace.brushwhite, px + 20, pomrait, OrtechnLeft);
+            radek = radek + 14;
+            g.DrawString("---------------------------------", caplikace.font10bold, caplikace.brushwhite, px + 20, radek, fontformatLeft);
+            radek = radek + 14;
+            g.DrawString(Unhappy_get.ToString(), caplikace.font10bold, caplikace.brushwhite, px, radek, fontformatRight);
+            g.DrawImage(caplikace.obrunhappy, px, radek, 17, 17);
+            g.DrawString(" Celkem ", caplikace.font10bold, caplikace.brushwhite, px + 20, radek, fontformatLeft);
 
         }
         public void kreslikredit(Graphics g, int py)
         {
-            StringFormat OrtechnRight = new StringFormat();
-            OrtechnRight.Alignment = StringAlignment.Far;
-            StringFormat OrtechnLeft = new StringFormat();
-            OrtechnLeft.Alignment = StringAlignment.Near;
+            StringFormat fontformatRight = new StringFormat();
+            fontformatRight.Alignment = StringAlignment.Far;
+            StringFormat fontformatLeft = new StringFormat();
+            fontformatLeft.Alignment = StringAlignment.Near;
             g.DrawString("INCOME", caplikace.font10bold, caplikace.brushwhite, 170, py);
             py = py + 20;
-            g.DrawString("From building :", caplikace.font, caplikace.brushwhite, 160, py, OrtechnRight);
+            g.DrawString("From building :", caplikace.font, caplikace.brushwhite, 160, py, fontformatRight);
             predek_panel.kreslipas(170, py, 200, g, caplikace.obrcredit, stavbymapa.vypocet(TypParametru.Credit, colonysize, asurovina), 50, Color.White, 80);
             py = py + 20;
-            g.DrawString("From population :", caplikace.font, caplikace.brushwhite, 160, py, OrtechnRight);
+            g.DrawString("From population :", caplikace.font, caplikace.brushwhite, 160, py, fontformatRight);
             predek_panel.kreslipas(170, py, 200, g, caplikace.obrcredit, colonysize, 50, Color.White, 80);
             py = py + 20;
-            g.DrawString("Trade :", caplikace.font, caplikace.brushwhite, 160, py, OrtechnRight);
+            g.DrawString("Trade :", caplikace.font, caplikace.brushwhite, 160, py, fontformatRight);
             predek_panel.kreslipas(170, py, 200, g, caplikace.obrcredit, Trade, 50, Color.White, 80);
             py = py + 20;
-            g.DrawString("--------------------------------------------", caplikace.font10bold, caplikace.brushwhite, 20, py, OrtechnLeft);
+            g.DrawString("--------------------------------------------", caplikace.font10bold, caplikace.brushwhite, 20, py, fontformatLeft);
             py = py + 20;
-            g.DrawString("Total :", caplikace.font, caplikace.brushwhite, 160, py, OrtechnRight);
+            g.DrawString("Total :", caplikace.font, caplikace.brushwhite, 160, py, fontformatRight);
             predek_panel.kreslipas(170, py, 200, g, caplikace.obrcredit, kredit_cisty_prijem(), 50, Color.White, 80);
 
             py = py + 20;
-            g.DrawString("Tax " + caplikace.aktualnihrac.kredittax + " % :", caplikace.font, caplikace.brushwhite, 160, py, OrtechnRight);
+            g.DrawString("Tax " + caplikace.aktualnihrac.kredittax + " % :", caplikace.font, caplikace.brushwhite, 160, py, fontformatRight);
             predek_panel.kreslipas(170, py, 200, g, caplikace.obrcredit, kredit_cisty_prijem_pozdaneni(), 50, Color.White, 80);
 
             py = py + 20;
-            g.DrawString("Corruption :", caplikace.font, caplikace.brushwhite, 160, py, OrtechnRight);
+            g.DrawString("Corruption :", caplikace.font, caplikace.brushwhite, 160, py, fontformatRight);
             predek_panel.kreslipas(170, py, 200, g, caplikace.obrkorupce, korupce(), 50, Color.Red, 80);
             py = py + 20;
-            g.DrawString("--------------------------------------------", caplikace.font10bold, caplikace.brushwhite, 20, py, OrtechnLeft);
+            g.DrawString("--------------------------------------------", caplikace.font10bold, caplikace.brushwhite, 20, py, fontformatLeft);
             py = py + 20;
-            g.DrawString("Total :", caplikace.font, caplikace.brushwhite, 160, py, OrtechnRight);
+            g.DrawString("Total :", caplikace.font, caplikace.brushwhite, 160, py, fontformatRight);
             predek_panel.kreslipas(170, py, 200, g, caplikace.obrcredit, kreditziskpozdaneni(), 50, Color.White, 80);
         }
 
@@ -688,10 +688,10 @@ namespace server4
             }
             if (fplaneta.checkresourcemanager.Checked) stavbymapa.kresli_resource_manager(g, asurovina, colonysize, fplaneta);
 
-            int radek = 14;
-            int lx = 640;
-            Font font12 = new Font("Verdana", 9, FontStyle.Bold);
-            lx = 500;
+            int lx = 14;
+            int ly = 640;
+            Font font = new Font("Verdana", 9, FontStyle.Bold);
+            ly = 500;
             if (!fplaneta.checkresourcemanager.Checked)
             {
                 string retezec;
@@ -699,17 +699,17 @@ namespace server4
                 // kreditokget is false.
                 if (!hrac.kreditokget)
                 {
-                    font12.Dispose();
-                    font12 = new Font("Verdana", 14, FontStyle.Bold);
+                    font.Dispose();
+                    font = new Font("Verdana", 14, FontStyle.Bold);
                     retezec = "Státní finance v deficitu.";
-                    g.DrawString(retezec, font12, Brushes.Red, radek + 270, lx);
+                    g.DrawString(retezec, font, Brushes.Red, lx + 270, ly);
                     retezec = "Veškeré stavební práce zastaveny!";
-                    g.DrawString(retezec, font12, Brushes.Red, radek + 270 - 20, lx + 30);
-                    font12.Dispose();
-                    font12 = new Font("Verdana", 10, FontStyle.Bold);
+                    g.DrawString(retezec, font, Brushes.Red, lx + 270 - 20, ly + 30);
+                    font.Dispose();
+                    font = new Font("Verdana", 10, FontStyle.Bold);
                 }
             }
-            font12.Dispose();
+            font.Dispose();
             // The build info box is drawn only while the unit-build button is enabled.
             if (fplaneta.toolStripButton_bbuildunit.Enabled)
                 if (shipbuild != null) shipbuild.info_vystavba(g, fplaneta.panelresdolni.Left - 10, fplaneta.panelresdolni.Top + fplaneta.panelresdolni.Height + 2, produkce());
@@ -1010,18 +1010,18 @@ namespace server4
                             this.shipbuild = null;
                         }
                     }
-                    cplanet bcolony;
+                    cplanet starahlavnikolonie;
                     // The capital is taken before this turn's construction. When a new palace is
                     // finished, the palace is removed from that old capital, so only one remains.
-                    bcolony = Hrac.Hlavnikolonie;
+                    starahlavnikolonie = Hrac.Hlavnikolonie;
                     // This overwrites the ship result, so only a finished building is returned to
                     // the caller.
                     retostavbapredek = stavbymapa.tah(produkce(), colonysize);
                     if (retostavbapredek != null)
                         if (Human)
                             if ((retostavbapredek).druh.jmeno == caplikace.CBUILDPALAC)
-                                if (bcolony != null)
-                                    bcolony.stavbymapa.zrusstavbu(caplikace.CBUILDPALAC);
+                                if (starahlavnikolonie != null)
+                                    starahlavnikolonie.stavbymapa.zrusstavbu(caplikace.CBUILDPALAC);
                     //zpravy
                     if (retostavbapredek != null)
                         if (Human)
@@ -1084,24 +1084,22 @@ namespace server4
         {
             // Free storage is capacity minus the sum of all stocks; it is negative when storage is
             // over capacity. With 100 capacity and 120 stock, free is -20 and used is 120.
-            int oskladvolno = stavbymapa.vypocet(TypParametru.Sklad, colonysize, asurovina);
-            oskladfree = oskladvolno;
+            int skladkapacita = stavbymapa.vypocet(TypParametru.Sklad, colonysize, asurovina);
+            oskladfree = skladkapacita;
             foreach (csurovina surovina in asurovina)
             {
                 oskladfree = oskladfree - surovina.Pocet;
             }
-            oskladused = oskladvolno - oskladfree;
-            csurovina surovina1;
-            foreach (Object o in asurovina)
+            oskladused = skladkapacita - oskladfree;
+            foreach (csurovina surovina in asurovina)
             {
-                surovina1 = (csurovina)o;
-                if (surovina1.jmeno == surovinadruh_name_get) surovina1.prepocitej(stavbymapa.vypocet(TypParametru.Tezba, colonysize, asurovina), stavbymapa.surovina_spotreba(surovina1.jmeno));
-                else surovina1.prepocitej(0, stavbymapa.surovina_spotreba(surovina1.jmeno));
+                if (surovina.jmeno == surovinadruh_name_get) surovina.prepocitej(stavbymapa.vypocet(TypParametru.Tezba, colonysize, asurovina), stavbymapa.surovina_spotreba(surovina.jmeno));
+                else surovina.prepocitej(0, stavbymapa.surovina_spotreba(surovina.jmeno));
                 if (tah)
                 {
                     // Each resource's turn gets what free storage the previous ones left, so the
                     // order of asurovina decides which resource gets the space first.
-                    oskladfree = surovina1.tah(oskladfree);
+                    oskladfree = surovina.tah(oskladfree);
                 }
             }
         }
