@@ -145,16 +145,16 @@ namespace server4
             if (fleetactual != null)
             {
                 aktualniobjekt = fleetactual;
-                cfleet aa = null;
+                cfleet cilfleet = null;
                 foreach (chrac a in caplikace.ahrac)
                 {
-                    aa = (cfleet)a.afleet.click(deltax + mx, deltay + my);
-                    if (aa != null)
+                    cilfleet = (cfleet)a.afleet.click(deltax + mx, deltay + my);
+                    if (cilfleet != null)
                     {
                         break;
                     }
                 }
-                if (aa != null) fleetactual.cil((cfleetplanet)aa);
+                if (cilfleet != null) fleetactual.cil((cfleetplanet)cilfleet);
                 else fleetactual.cil(mx + deltax, my + deltay);
                 fhlavni.Invalidate();
                 PanelRadar.fleetmove = false;
