@@ -218,8 +218,7 @@ namespace server4
             if (Visible)
             {
                 string text;
-                bod k = null;
-                k = kresli(dc, radardc, Jmeno_komplet_get, dx, dy);
+                bod k = kresli(dc, radardc, Jmeno_komplet_get, dx, dy);
                 long lx;
                 int naplneni;
                 int pridani;
@@ -601,14 +600,12 @@ namespace server4
             // Turns until growth is the missing granary divided by the surplus, plus 1. With 150
             // missing and a surplus of 20 that gives 150/20 + 1 = 8. Integer division does the
             // rounding down.
-            if (foodadd() > 0) fplaneta.lfoodturn.Text = "Turns to grow: " + Convert.ToInt32((foodgranarymax_get - foodgranary_get) / foodadd() + 1);
+            if (foodadd() > 0) fplaneta.lfoodturn.Text = "Turns to grow: " + ((foodgranarymax_get - foodgranary_get) / foodadd() + 1);
             if (foodadd() == 0) fplaneta.lfoodturn.Text = "Turns to grow: Stagnation";
             if (foodadd() < 0) fplaneta.lfoodturn.Text = "Turns to grow: FAMINE";
             fplaneta.lcreditadd.Text = "Income: " + kredit;
             fplaneta.lcredittax.Text = "Tax: " + Hrac.kredittax + " %";
             fplaneta.lkorupce.Text = "Corruption: " + lkorupce;
-
-            int count = stavbymapa.Pocetpolizastavenych_get;
 
             fplaneta.panel_food.nactihodnota(caplikace.obrfood, foodgranary_get, foodgranarymax_get);
             fplaneta.panel_foodadd.nactihodnota(caplikace.obrfood, foodadd(), foodadd());
@@ -618,12 +615,12 @@ namespace server4
             // procento is the taxed income scaled back to a 100 % rate. With income 30 at 60 %
             // tax, that is 100*30/60 = 50. A zero tax rate would divide by zero, so that case is
             // skipped.
-            if (Hrac.kredittax > 0) procento = Convert.ToInt32(100 * kredit / Hrac.kredittax);
+            if (Hrac.kredittax > 0) procento = 100 * kredit / Hrac.kredittax;
             fplaneta.panel_credit.nactihodnota(caplikace.obrcredit, kredit, procento);
             fplaneta.panel_korupce.nactihodnota(caplikace.obrkorupce, lkorupce, lkorupce * 2);
             procento = 0;
             // This second procento is computed but never passed on.
-            if (Hrac.sciencetax > 0) procento = Convert.ToInt32(100 * kredit / Hrac.sciencetax);
+            if (Hrac.sciencetax > 0) procento = 100 * kredit / Hrac.sciencetax;
             this.infopanel(fplaneta);
         }
 
@@ -654,7 +651,7 @@ namespace server4
             else
             {
                 stavbymapa.clickresource(colonysize, e);
-                return true; ;
+                return true;
             }
         }
 
@@ -672,8 +669,7 @@ namespace server4
             {
                 lbliziplaneta.Visible = true;
             }
-            cfleet blizifleet = null;
-            blizifleet = (cfleet)blizkyobjekt(Hrac.afleet, 35);
+            cfleet blizifleet = (cfleet)blizkyobjekt(Hrac.afleet, 35);
             druh.kresliteren(g, lbliziplaneta, blizifleet, 0, 0);
 
             stavbymapa.kresli(g, asurovina, colonysize, fplaneta);
@@ -804,7 +800,7 @@ namespace server4
         }
         public int produkce()
         {
-            int ret = Convert.ToInt32(stavbymapa.vypocet(TypParametru.Production, colonysize, asurovina));
+            int ret = stavbymapa.vypocet(TypParametru.Production, colonysize, asurovina);
             // Production is never below 1, so build progress always advances.
             if (ret <= 1) ret = 1;
             return ret;
@@ -837,8 +833,7 @@ namespace server4
 
         private int food()
         {
-            int lintezba = Convert.ToInt32(stavbymapa.vypocet(TypParametru.Food, colonysize, asurovina));
-            return lintezba;
+            return stavbymapa.vypocet(TypParametru.Food, colonysize, asurovina);
         }
         /// <summary>
         /// A negative surplus means famine; colonysizeadd then shrinks the colony.
@@ -878,29 +873,24 @@ namespace server4
         private int kredit_cisty_prijem()
         {
             // Gross income is trade, plus building credit, plus 1 per population unit.
-            int kredit = Trade + stavbymapa.vypocet(TypParametru.Credit, colonysize, asurovina) + colonysize;
-            return kredit;
+            return Trade + stavbymapa.vypocet(TypParametru.Credit, colonysize, asurovina) + colonysize;
         }
         public int kredit_cisty_prijem_pozdaneni()
         {
             // Decimal math, rounded with Convert.ToInt32, which rounds halves to even. Income 25
             // at 30 % is 7.5, which gives 8.
-            int kredit = Convert.ToInt32(kredit_cisty_prijem() * Convert.ToDecimal(Hrac.kredittax) / 100);
-            return kredit;
+            return Convert.ToInt32(kredit_cisty_prijem() * Convert.ToDecimal(Hrac.kredittax) / 100);
         }
         private int kreditziskpozdaneni()
         {
-            int kredit = kredit_cisty_prijem_pozdaneni() - korupce();
-            return kredit;
+            return kredit_cisty_prijem_pozdaneni() - korupce();
         }
         private int korupce()
         {
-            int ret;
             // Corruption takes the share (100 - Korupce_proc_get) % of taxed income.
             // Korupce_proc_get is 100 with a palace, so that colony loses nothing. At 40 it is 60
             // % of, say, 20 = 12.
-            ret = Convert.ToInt32((Convert.ToDecimal(100 - Korupce_proc_get) / 100) * kredit_cisty_prijem_pozdaneni());
-            return ret;
+            return Convert.ToInt32((Convert.ToDecimal(100 - Korupce_proc_get) / 100) * kredit_cisty_prijem_pozdaneni());
         }
 
         //--------------------------------------------------------------------------------------------
@@ -1010,10 +1000,9 @@ namespace server4
                             this.shipbuild = null;
                         }
                     }
-                    cplanet starahlavnikolonie;
                     // The capital is taken before this turn's construction. When a new palace is
                     // finished, the palace is removed from that old capital, so only one remains.
-                    starahlavnikolonie = Hrac.Hlavnikolonie;
+                    cplanet starahlavnikolonie = Hrac.Hlavnikolonie;
                     // This overwrites the ship result, so only a finished building is returned to
                     // the caller.
                     retostavbapredek = stavbymapa.tah(produkce(), colonysize);
@@ -1062,8 +1051,7 @@ namespace server4
             // spawns a six-ship fleet every 40 turns.
             if ((caplikace.tahpocet + this.index) % 40 == 0)
             {
-                chrac novyhrac;
-                novyhrac = (chrac)caplikace.ahrac.najdi("Rebels");
+                chrac novyhrac = (chrac)caplikace.ahrac.najdi("Rebels");
                 if (Idciv == novyhrac.index)
                 {
                     f = novyhrac.newfleet(x, y);
