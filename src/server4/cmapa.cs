@@ -63,7 +63,6 @@ namespace server4
             obrradarpodklad.MakeTransparent(Color.Black);
             Graphics gg = Graphics.FromImage(obrradarpodklad);
             gg.Clear(Color.Transparent);
-            GraphicsUnit unitor = GraphicsUnit.Pixel;
             // Every offset change is clamped here, not where it is set. With a 1024 px wide form,
             // deltax stops at 7000 - 1024 = 5976.
             if (deltax < 0) deltax = 0;
@@ -95,7 +94,7 @@ namespace server4
             ImageAttributes imageAttributes = alphablending();
 
            g.DrawImage(obrradarpodklad, new Rectangle(0, 0, fhlavni.Width, fhlavni.Height), 0, 0,
-                fhlavni.Width, fhlavni.Height, unitor, imageAttributes);
+                fhlavni.Width, fhlavni.Height, GraphicsUnit.Pixel, imageAttributes);
            imageAttributes.Dispose();
            
             // The radar panel gets the offsets after clamping, so its viewport frame matches what
@@ -154,7 +153,7 @@ namespace server4
                         break;
                     }
                 }
-                if (cilfleet != null) fleetactual.cil((cfleetplanet)cilfleet);
+                if (cilfleet != null) fleetactual.cil(cilfleet);
                 else fleetactual.cil(mx + deltax, my + deltay);
                 fhlavni.Invalidate();
                 PanelRadar.fleetmove = false;
