@@ -121,16 +121,16 @@ namespace server4
                         lx = Convert.ToInt32(prvek.InnerText);
                         break;
                     case "jmeno":
-                        jmeno = (prvek.InnerText).Trim();
+                        jmeno = prvek.InnerText.Trim();
                         break;
                     case "star":
-                        lstarn = (prvek.InnerText).Trim();
+                        lstarn = prvek.InnerText.Trim();
                         break;
                     case "mainplanet":
-                        mainplanet = (prvek.InnerText).Trim();
+                        mainplanet = prvek.InnerText.Trim();
                         break;
                     case "druh":
-                        ldruhn = (prvek.InnerText).Trim();
+                        ldruhn = prvek.InnerText.Trim();
                         break;
                     case "velikost":
                         lvelikost = Convert.ToInt32(prvek.InnerText);
@@ -921,20 +921,20 @@ namespace server4
                         }
                         // Every 20th turn a colony-ship fleet is spawned. Larger war fleets come
                         // only after turns 70, 80, 210 and 250.
-                        if ((caplikace.tahpocet) % 20 == 0)
+                        if (caplikace.tahpocet % 20 == 0)
                         {
                             f = caplikace.aktualnihrac.newfleet(x, y);
                             f.addship(new cship(caplikace.aktualnihrac, caplikace.aktualnihrac.shipdruh(caplikace.CCOLONYSHIP)));
                         }
                         if (caplikace.tahpocet > 70)
-                            if ((caplikace.tahpocet) % 50 == 0)
+                            if (caplikace.tahpocet % 50 == 0)
                             {
                                 f = caplikace.aktualnihrac.newfleet(x, y);
                                 f.addship(caplikace.aktualnihrac.shipnew("Acula"));
                                 f.addship(caplikace.aktualnihrac.shipnew("Acula"));
                             }
                         if (caplikace.tahpocet > 80)
-                            if ((caplikace.tahpocet) % 40 == 0)
+                            if (caplikace.tahpocet % 40 == 0)
                             {
                                 f = caplikace.aktualnihrac.newfleet(x, y);
                                 f.addship(caplikace.aktualnihrac.shipnew("Foxtrot"));
@@ -945,7 +945,7 @@ namespace server4
                                 f.addship(caplikace.aktualnihrac.shipnew("Centurion"));
                             }
                         if (caplikace.tahpocet > 210)
-                            if ((caplikace.tahpocet) % 50 == 0)
+                            if (caplikace.tahpocet % 50 == 0)
                             {
                                 f = caplikace.aktualnihrac.newfleet(x, y);
                                 f.addship(caplikace.aktualnihrac.shipnew("Valkyra"));
@@ -958,7 +958,7 @@ namespace server4
                                 f.addship(caplikace.aktualnihrac.shipnew("Centurion"));
                             }
                         if (caplikace.tahpocet > 250)
-                            if ((caplikace.tahpocet) % 70 == 0)
+                            if (caplikace.tahpocet % 70 == 0)
                             {
                                 f = caplikace.aktualnihrac.newfleet(x, y);
                                 f.addship(caplikace.aktualnihrac.shipnew("Valkyra"));
@@ -1008,14 +1008,14 @@ namespace server4
                     retostavbapredek = stavbymapa.tah(produkce(), colonysize);
                     if (retostavbapredek != null)
                         if (Human)
-                            if ((retostavbapredek).druh.jmeno == caplikace.CBUILDPALAC)
+                            if (retostavbapredek.druh.jmeno == caplikace.CBUILDPALAC)
                                 if (starahlavnikolonie != null)
                                     starahlavnikolonie.stavbymapa.zrusstavbu(caplikace.CBUILDPALAC);
                     //zpravy
                     if (retostavbapredek != null)
                         if (Human)
                         {
-                            caplikace.reportadd("", this, "Dokončena stavba " + "'" + (retostavbapredek).druh.jmeno + "'");
+                            caplikace.reportadd("", this, "Dokončena stavba " + "'" + retostavbapredek.druh.jmeno + "'");
                         }
 
                 }
