@@ -36,8 +36,8 @@ namespace server4
 
             if (nactidata)
             {
-                astar.nactixml("xml/stars.xml", "/stars");
-                aplanet.nactixml("xml/planets.xml", "/planets");
+                astar.nactixml("xml/stars.xml", caplikace.CSTAR);
+                aplanet.nactixml("xml/planets.xml", caplikace.CPLANET);
             }
         }
         public static bool mouseposun(int mx,int my)
@@ -67,8 +67,8 @@ namespace server4
             // deltax stops at 7000 - 1024 = 5976.
             if (deltax < 0) deltax = 0;
             if (deltay < 0) deltay = 0;
-            if (deltax > 7000 - fhlavni.Size.Width) deltax = 7000 - fhlavni.Size.Width;
-            if (deltay > 7000 - fhlavni.Size.Height) deltay  = 7000 - fhlavni.Size.Height;
+            if (deltax > caplikace.CMAPAMAXSIRKA - fhlavni.Size.Width) deltax = caplikace.CMAPAMAXSIRKA - fhlavni.Size.Width;
+            if (deltay > caplikace.CMAPAMAXDELKA - fhlavni.Size.Height) deltay  = caplikace.CMAPAMAXDELKA - fhlavni.Size.Height;
             // Orbits go straight onto g before stars and planets, so those are drawn on top of
             // them.
             if (PanelRadar.checkvisibleobeznedrahy.CheckState == CheckState.Checked)
@@ -83,7 +83,7 @@ namespace server4
             {
                     // Fleets of the player named "Traders" are drawn only while the trade fleet
                     // checkbox is ticked.
-                    if (a.jmeno != "Traders") a.afleet.kresli(g, gg, deltax, deltay);
+                    if (a.jmeno != caplikace.CCIVTRADERS) a.afleet.kresli(g, gg, deltax, deltay);
                     else if (PanelRadar.checkvisibletrader.CheckState == CheckState.Checked) a.afleet.kresli(g, gg, deltax, deltay);
             }
             if (aktualniobjekt != null)

@@ -365,7 +365,7 @@ namespace server4
                     stavbymapa.pridejdopravnitrasu();
                 }
             if (colonysize >= 2 && velikost < 5) stavbymapa.pridejstavbu("Farm");
-            if (colonysize >= 3 && velikost >= 3) stavbymapa.pridejstavbu("Radar");
+            if (colonysize >= 3 && velikost >= 3) stavbymapa.pridejstavbu(caplikace.CBUILDRADAR);
             if (colonysize >= 4 && velikost >= 4) { stavbymapa.pridejstavbu("Farm"); }
             if (colonysize >= 5 && velikost >= 5)
             {
@@ -390,7 +390,7 @@ namespace server4
                 radarrange();
             }
             // The colony centre is placed with velikost / 2, which appears to be a map coordinate.
-            stavbymapa.pridejstavbu("Colony center", velikost / 2);
+            stavbymapa.pridejstavbu(caplikace.CBUILDCENTRUM, velikost / 2);
 
             this.Colonysize_set = 1;
         }
@@ -478,8 +478,7 @@ namespace server4
             fontformatLeft.Alignment = StringAlignment.Near;
 
             int radek = py;
-            // The base happiness of 5 matches the constant in Happy_get.
-            g.DrawString(5.ToString(), caplikace.font10bold, caplikace.brushwhite, px, py, fontformatRight);
+            g.DrawString(caplikace.CHAPPYZAKLAD.ToString(), caplikace.font10bold, caplikace.brushwhite, px, py, fontformatRight);
             g.DrawImage(caplikace.obrhappy, px, py, 17, 17);
             g.DrawString("Obecná spokojenost", caplikace.font10bold, caplikace.brushwhite, px + 20, py, fontformatLeft);
             if (Happy_vzdalenost_get > 0)
@@ -664,12 +663,12 @@ namespace server4
         {
             // Planets within 70 and own fleets within 35 are drawn in the terrain background. A
             // nearby planet becomes visible on the map as a side effect.
-            cplanet lbliziplaneta = (cplanet)blizkyobjekt(cmapa.aplanet, 70);
+            cplanet lbliziplaneta = (cplanet)blizkyobjekt(cmapa.aplanet, caplikace.CRANGEPLANETMAX);
             if (lbliziplaneta != null)
             {
                 lbliziplaneta.Visible = true;
             }
-            cfleet blizifleet = (cfleet)blizkyobjekt(Hrac.afleet, 35);
+            cfleet blizifleet = (cfleet)blizkyobjekt(Hrac.afleet, caplikace.CRANGEFLEETMAX);
             druh.kresliteren(g, lbliziplaneta, blizifleet, 0, 0);
 
             stavbymapa.kresli(g, asurovina, colonysize, fplaneta);
@@ -1036,7 +1035,7 @@ namespace server4
                     if (vhappy - vunhappy == -1) caplikace.reportadd("", this, "Občanské nepokoje v kolonii.Výrazně narostlo nebezpečí revoluce a vyhlášení nezávislosti na centrální vládě.");
                     if (vhappy - vunhappy < -1)
                     {
-                        this.occupation((chrac)caplikace.ahrac.najdi("Rebels"));
+                        this.occupation((chrac)caplikace.ahrac.najdi(caplikace.CCIVREBELS));
                         f = Hrac.newfleet(x, y);
                         f.addship(Hrac.shipnew("Acula"));
                         caplikace.reportadd(jmeno, null, "Revoluce. Rebelové svrhli mistní představitele státní moci a nastolili vlastní vládu.");
@@ -1051,7 +1050,7 @@ namespace server4
             // spawns a six-ship fleet every 40 turns.
             if ((caplikace.tahpocet + this.index) % 40 == 0)
             {
-                chrac novyhrac = (chrac)caplikace.ahrac.najdi("Rebels");
+                chrac novyhrac = (chrac)caplikace.ahrac.najdi(caplikace.CCIVREBELS);
                 if (Idciv == novyhrac.index)
                 {
                     f = novyhrac.newfleet(x, y);

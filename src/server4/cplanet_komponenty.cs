@@ -82,7 +82,7 @@ namespace server4
                 // is never counted on both sides.
                 int lvzdalenost = Happy_vzdalenost_get;
                 if (lvzdalenost < 0) lvzdalenost = 0;
-                return 5 + lvzdalenost + Happy_culture_get + Happy_government_get;
+                return caplikace.CHAPPYZAKLAD + lvzdalenost + Happy_culture_get + Happy_government_get;
             }
         }
         private int Unhappy_get
