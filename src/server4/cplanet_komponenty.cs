@@ -179,7 +179,7 @@ namespace server4
             {
                 // Without a shipyard the limit is 20 - velikost, using the shifted size.
                 if (stavbymapa.Shipyard_get) return 1000;
-                else return 22 - velikost - 2;
+                else return 20 - velikost;
             }
         }
         public string population_get
