@@ -154,12 +154,12 @@ namespace server4
         public cship battleground(cshipgb s,cpole pole)
         {
             Random r = new Random();
-            int jeMoraleOrangeSpace = 1;
+            int delitelutoku = 1;
             if (pole.Stavba != null && s.druh.trida.typ == TypStroje.Infantry)
             {
                 // Infantry defending a building against non-infantry has the attacker's attack cut
                 // to a sixth in the defender's score.
-                if (druh.trida.typ != TypStroje.Infantry)jeMoraleOrangeSpace = 6;
+                if (druh.trida.typ != TypStroje.Infantry)delitelutoku = 6;
             }
             int a = DamageOKhull;
             int sa = s.DamageOKhull;
@@ -168,7 +168,7 @@ namespace server4
             // keeps a zero attack from dividing by zero, and a/20 must be at least 1 or Next
             // returns 0.
             decimal ja = (decimal)(r.Next(a / 20) + a + airsupport) / (s.Attack_get + 1);
-            decimal js = (decimal)(r.Next(sa / 20) + sa + s.airsupport) / (Attack_get/jeMoraleOrangeSpace + 1);
+            decimal js = (decimal)(r.Next(sa / 20) + sa + s.airsupport) / (Attack_get/delitelutoku + 1);
             if (ja > js)
             {
                 s.hitprocenta(0);
