@@ -117,7 +117,7 @@ namespace server4
         public void kreslipanel(Graphics g,int lx,int ly,server4.cpole pole)
         {
             int delka = 190;
-            Color cbarva = Color.FromArgb(140, CUNITHEIGHT, CUNITHEIGHT, 70);
+            Color cbarva = Color.FromArgb(140, 50, 50, 70);
             using (Brush brs = new SolidBrush(cbarva))
             {
                 g.FillRectangle(brs, lx, ly, delka, 20);
@@ -133,7 +133,7 @@ namespace server4
                 using (Brush brs = new SolidBrush(cbarva)) g.FillRectangle(brs, lx, ly6, delka, 20);
                 g.DrawString("Infantry building bonus +100 %", caplikace.font8, Brushes.White, lx+4, ly6 + 2);
             }
-            ly += CUNITHEIGHT;
+            ly += 50;
             using (Brush brs = new SolidBrush(cbarva)) g.FillRectangle(brs, lx, ly, delka, 100);
 
             druh.Obrnahled_get.MakeTransparent(Color.Black);
