@@ -64,7 +64,7 @@ namespace server4
                 utility.pohyb(ref ox, ref oy, x, y, 2, 1);
                 int b = oy;
                 if (druh.trida.Typstrojeobec_get != TypStrojeObec.Ground) b -= 70;
-                f.Invalidate(new Rectangle(ox - 3, b - 40, CUNITWIDTH + ((CUNITWIDTH - CUNITHEIGHT) / 5), CUNITWIDTH + 6));
+                f.Invalidate(new Rectangle(ox - 3, b - 40, CUNITWIDTH + 6, CUNITWIDTH + 6));
                 
                 return false;
             }
