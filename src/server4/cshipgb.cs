@@ -174,14 +174,14 @@ namespace server4
                 s.hitprocenta(0);
                 // The winner loses the share by which it won. Example: ja=4, js=3 leaves damage at
                 // 75% of damagemax.
-                hitprocenta(Convert.ToDecimal(100 * (ja - js) / ja));
+                hitprocenta(100 * (ja - js) / ja);
                 return null;
             }
             else
             {
                 hitprocenta(0);
                 // The js > 0 check matters because js can be 0 when both scores are 0.
-                if (js > 0) s.hitprocenta(Convert.ToDecimal(100 * (js - ja) / js));
+                if (js > 0) s.hitprocenta(100 * (js - ja) / js);
                 return s;
             }
         }
