@@ -129,9 +129,9 @@ namespace server4
             g.DrawString("Air support bonus " + airsupport.ToString() + " %", caplikace.font8, Brushes.White, lx + 30, ly + 2);
             if (pole.Stavba != null && druh.trida.typ == TypStroje.Infantry)
             {
-                int ly6 = ly + 22;
-                using (Brush brs = new SolidBrush(cbarva)) g.FillRectangle(brs, lx, ly6, delka, 20);
-                g.DrawString("Infantry building bonus +100 %", caplikace.font8, Brushes.White, lx+4, ly6 + 2);
+                int lybudova = ly + 22;
+                using (Brush brs = new SolidBrush(cbarva)) g.FillRectangle(brs, lx, lybudova, delka, 20);
+                g.DrawString("Infantry building bonus +100 %", caplikace.font8, Brushes.White, lx+4, lybudova + 2);
             }
             ly += 50;
             using (Brush brs = new SolidBrush(cbarva)) g.FillRectangle(brs, lx, ly, delka, 100);
