@@ -356,7 +356,7 @@ namespace server4
         /// vrátí kolonizační loď, pokud je flotila blízko obyvatelné planety
         /// </summary>
         /// <returns></returns>
-        private cship colonyshipnearlanet()
+        private cship colonyshipnearplanet()
         {
             cship s = null;
             // A colony ship is looked for only when a colonisable planet is within 35; the planet
@@ -382,7 +382,7 @@ namespace server4
         {
             cplanet planet = null;
             cship s;
-            s = colonyshipnearlanet();
+            s = colonyshipnearplanet();
             if (s != null)
             {
                 planet = nearplanethabitable();
@@ -1174,7 +1174,7 @@ namespace server4
                 {
                     fp.bcolony.Text = "Colonize";
                     fp.bcolony.forecoloralternate(Color.Silver);
-                    if (this.colonyshipnearlanet() != null)
+                    if (this.colonyshipnearplanet() != null)
                     {
                         fp.bcolony.forecoloralternate(Color.Lime);
                     }
