@@ -343,7 +343,7 @@ namespace server4
                 // returned, not the nearest one.
                 foreach (cfleet g in Hrac.afleet)
                     if (g.Spacestation != null)
-                        if (g.vzdalenost(this) < 35)
+                        if (g.vzdalenost(this) < caplikace.CRANGEFLEETMAX)
                         {
                             f = g;
                             break;
@@ -425,7 +425,7 @@ namespace server4
 
             // Stations need at least 100 units of clearance from planets, stars and the player's
             // own stations; the same threshold lights up the button in info.
-            if (radar >= 100)
+            if (radar >= caplikace.CRANGESPACESTATIONMIN)
             {
                 cship s = constructorinfleet();
                 if (s != null)
@@ -446,7 +446,7 @@ namespace server4
                 nutility.utility.errortxt(l, " Podle stále uznávané koloniální konvence nelze  " +
                     "stavět kosmické stanice   " +
                     "blízko jiných objektů jako jsou hvězdy, planety,měsíce či jiné kosmické stanice.\r\n" +
-                    "Musíte se s konstruční lodí vzdálit nejméně o " + 100 + " kAU od zmiňovaných " +
+                    "Musíte se s konstruční lodí vzdálit nejméně o " + caplikace.CRANGESPACESTATIONMIN + " kAU od zmiňovaných " +
                     "objektů, aby jste mohl postavit kosmickou stanici. Současná vzdálenost od " +
                     "nejbližšího objektu  je " + radar + " kAU\r\n" +
                     "Konstruktory lze rovněž použít k rozíření stávajících kosmických stanic. " +
@@ -548,7 +548,7 @@ namespace server4
             foreach (cfleet g in caplikace.aktualnihrac.afleet)
                 if (g != this)
                     if (g.Spacestation == null)
-                        if (this.vzdalenostok(g, 35) == true)
+                        if (this.vzdalenostok(g, caplikace.CRANGEFLEETMAX) == true)
                         {
                             f = g;
                             break;
@@ -565,7 +565,7 @@ namespace server4
             cplanet pp = null;
             foreach (cplanet p in cmapa.aplanet)
                 if (p.Idciv == this.Idciv)
-                    if (vzdalenostok(p, 35))
+                    if (vzdalenostok(p, caplikace.CRANGEFLEETPLANETMAX))
                     {
                         pp = p;
                         break;
@@ -584,7 +584,7 @@ namespace server4
             foreach (cplanet p in cmapa.aplanet)
                 if (this.Idciv == p.Idciv)
                 {
-                    if (this.vzdalenostok(p, 35))
+                    if (this.vzdalenostok(p, caplikace.CRANGEFLEETPLANETMAX))
                     {
                         t = true;
                     }
@@ -663,7 +663,7 @@ namespace server4
             //pokud je planeta blízko 35 AU od svoji
             foreach (cplanet pp in cmapa.aplanet)
                 if (pp.colonizetest())
-                    if (this.vzdalenostok(pp, 35))
+                    if (this.vzdalenostok(pp, caplikace.CRANGEFLEETPLANETMAX))
                     {
                         p = pp;
                         break;
@@ -679,7 +679,7 @@ namespace server4
         {
             cplanet pp = null;
             foreach (cplanet p in cmapa.aplanet)
-                if (this.vzdalenostok(p, 35))
+                if (this.vzdalenostok(p, caplikace.CRANGEFLEETPLANETMAX))
                 {
                     pp = p;
                     break;
@@ -779,7 +779,7 @@ namespace server4
                             foreach (object o in hrac.afleet)
                             {
                                 cfleet f = (cfleet)o;
-                                if (this.vzdalenostok(f, 35))
+                                if (this.vzdalenostok(f, caplikace.CRANGEFLEETMAX))
                                 {
                                     combat(f);//zde se bojuje                                  
                                 }
@@ -797,7 +797,7 @@ namespace server4
                         if (p.Idciv > -1)
                             if (this.Idciv != p.Idciv)
                             {
-                                if (p.vzdalenostok(this, 35)) p.combatautomat(this);
+                                if (p.vzdalenostok(this, caplikace.CRANGEFLEETPLANETMAX)) p.combatautomat(this);
                             }
                     }
 
@@ -1153,7 +1153,7 @@ namespace server4
                     fp.bconstructspacest.Visible = true;
                     fp.bconstructspacest.Text = "Construct spacestation";
                     // The clearance test offers a new station, a station in range its upgrade.
-                    if (this.constructionstationrange() >= 100)
+                    if (this.constructionstationrange() >= caplikace.CRANGESPACESTATIONMIN)
                     {
                         fp.bconstructspacest.forecoloralternate(Color.Lime);
                     }

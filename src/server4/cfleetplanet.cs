@@ -267,7 +267,7 @@ namespace server4
             // are within 35 of each other.
             if (!fleet2.Human)
                 if (fleet2.aship.Count > 0 && aship.Count > 0)
-                    if (vzdalenostok(fleet2, 35))
+                    if (vzdalenostok(fleet2, caplikace.CRANGEFLEETMAX))
                     {
                         if (caplikace.autobitvaoption==0)
                             {
