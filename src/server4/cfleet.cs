@@ -442,8 +442,7 @@ namespace server4
             }
             else
             {
-                int l = -1;
-                nutility.utility.errortxt(l, " Podle stále uznávané koloniální konvence nelze  " +
+                nutility.utility.errortxt(-1, " Podle stále uznávané koloniální konvence nelze  " +
                     "stavět kosmické stanice   " +
                     "blízko jiných objektů jako jsou hvězdy, planety,měsíce či jiné kosmické stanice.\r\n" +
                     "Musíte se s konstruční lodí vzdálit nejméně o " + caplikace.CRANGESPACESTATIONMIN + " kAU od zmiňovaných " +
