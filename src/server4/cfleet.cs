@@ -540,9 +540,7 @@ namespace server4
         /// <returns>pokud není vraci null</returns>
         public cfleet nearfleetfriendly()
         {
-            cfleet
-
-             f = null;
+            cfleet f = null;
             //pokud je flotila blízko 35 AU od svoji
             foreach (cfleet g in caplikace.aktualnihrac.afleet)
                 if (g != this)
