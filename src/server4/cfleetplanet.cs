@@ -276,14 +276,14 @@ namespace server4
                         else
                         {
                             //uzivatel si nestahia 3D bitvu ale nechava autobattle
-                            string i = hrac.civilizaceget, j = fleet2.Hrac.civilizaceget;
+                            string civ = hrac.civilizaceget, civ2 = fleet2.Hrac.civilizaceget;
                             bool zpracovano = false;
                             //slabsi tasi 
                             if (firepower() > 2 * fleet2.firepower())
                             {
                                 fleet2.aship.Clear();
                                 zpracovano = true;
-                                caplikace.reportadd("", null, "Flotila " + jmeno + " (" + i + ") porazila flotilu " + fleet2.jmeno + " (" + j + ")");
+                                caplikace.reportadd("", null, "Flotila " + jmeno + " (" + civ + ") porazila flotilu " + fleet2.jmeno + " (" + civ2 + ")");
                             }
 
                             if (fleet2.firepower() > 2 * firepower())
@@ -291,7 +291,7 @@ namespace server4
                                 aship.Clear();
                                 zpracovano = true;
                                 MessageBox.Show("Test 2");
-                                caplikace.reportadd("", null, "Flotila " + fleet2.jmeno + " (" + j + ") porazila flotilu " + jmeno + " (" + i + ")");
+                                caplikace.reportadd("", null, "Flotila " + fleet2.jmeno + " (" + civ2 + ") porazila flotilu " + jmeno + " (" + civ + ")");
                             }
                             if (!zpracovano)
                                 xnabitva(fleet2);
