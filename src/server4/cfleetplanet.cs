@@ -183,11 +183,11 @@ namespace server4
             grid.Rows.Clear();
             grid.Visible = true;
             DataGridViewRow a;
-            int pocetvseobhorizontalni, pocetvseobvertikalni, pocetfighters,
-                pocethere;
+            int zbyvafighters, zbyvaground, pocetfighters,
+                pocetground;
             //obsazenost hangar fotrciek volne misto ve free slotu
-            pocetvseobhorizontalni = pocet(TypStroje.Fighter);
-            pocetvseobvertikalni = pocet(TypStroje.Tank, TypStroje.Infantry);
+            zbyvafighters = pocet(TypStroje.Fighter);
+            zbyvaground = pocet(TypStroje.Tank, TypStroje.Infantry);
             int maxhull = 0;
             foreach (cshipdruh s in caplikace.aktualnihrac.ashipdruh)
                 if (s.hull > maxhull)
@@ -205,12 +205,12 @@ namespace server4
                             maxheigth = maxheigth + 70;
                         grid.Rows.Add(a);
                         grid[0, grid.RowCount - 1].Value = s.jmeno;
-                        pocetfighters = obsazenost(s.druh.hangar, ref pocetvseobhorizontalni);
-                        pocethere = obsazenost(s.druh.transport, ref pocetvseobvertikalni);
+                        pocetfighters = obsazenost(s.druh.hangar, ref zbyvafighters);
+                        pocetground = obsazenost(s.druh.transport, ref zbyvaground);
                         if (grid.Columns["cobr"] != null)
-                            grid["cobr", grid.RowCount - 1].Value = s.bmp_priprav(pocetfighters, pocethere);
+                            grid["cobr", grid.RowCount - 1].Value = s.bmp_priprav(pocetfighters, pocetground);
                         if (grid.Columns["cobr2"] != null)
-                            grid["cobr2", grid.RowCount - 1].Value = s.bmp_priprav(pocetfighters, pocethere);
+                            grid["cobr2", grid.RowCount - 1].Value = s.bmp_priprav(pocetfighters, pocetground);
                     }
             grid.Height = maxheigth;
         }
