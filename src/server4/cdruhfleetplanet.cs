@@ -49,7 +49,7 @@ namespace server4
             {
                 // With an owner the name is placed like kreslitext but without the 5 pixel shift,
                 // coloured with the player's civilisation colour.
-                lbod = new bod(x - dx + (obr.Width / 2) - ((long)ljmeno.Length * 3), y - dy + (long)obr.Height);
+                lbod = new bod(x - dx + (obr.Width / 2) - (ljmeno.Length * 3), y - dy + obr.Height);
                 dc.DrawString(ljmeno, caplikace.font, new SolidBrush(hrac.civilizace_barva_get), lbod.x, lbod.y);
             }
             return lbod;
