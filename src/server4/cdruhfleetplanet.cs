@@ -63,7 +63,7 @@ namespace server4
                 // The radar range is drawn as a flattened ellipse, 2*radar wide and 0.45 of that
                 // high, centred on the object centre; radar 100 gives 200 by 90.
                 int radarpomocna = 2 * radar;
-                radardc.FillEllipse(new SolidBrush(Color.FromArgb(200, 255, 255)), mapobject.xstred - dx - radar, mapobject.ystred - dy - Convert.ToInt32(0.45 * radar), radarpomocna, Convert.ToInt32(0.45 * radarpomocna));
+                radardc.FillEllipse(new SolidBrush(Color.FromArgb(200, 255, 255)), mapobject.xstred - dx - radar, mapobject.ystred - dy - Convert.ToInt32(cfleetplanet.CRADARKOEFY * radar), radarpomocna, Convert.ToInt32(cfleetplanet.CRADARKOEFY * radarpomocna));
             }
             return lbod;
         }
