@@ -76,10 +76,9 @@ namespace server4
         /// <returns></returns>
         public override bool doubleclick(long mx, long my, moje_komponenty.panel_radar fp)
         {
-            bool p = false;
             // Opening the info dialog needs only a single-click hit test; a trader never opens the
             // fleet management dialog.
-            p = base.click(mx, my, fp);
+            bool p = base.click(mx, my, fp);
             if (p)
             {
                 showinfo();
