@@ -372,10 +372,9 @@ namespace server4
             ly += 22;
             using (Brush tb = new SolidBrush(pozad))
                 g.FillRectangle(tb, lx, ly, lw, 20);
-            using (Brush tb = new SolidBrush(Color.White))
-                g.DrawString("Air support " + airpower + " %", caplikace.font8,
-                    tb,
-                    lx + 30, ly + 2);
+            g.DrawString("Air support " + airpower + " %", caplikace.font8,
+                caplikace.brushwhite,
+                lx + 30, ly + 2);
         }
         #endregion
         #region radar

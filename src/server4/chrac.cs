@@ -818,16 +818,12 @@ namespace server4
 
         public void popismodulu(Graphics dc, int height, int lvl)
         {
-            Font font10bold = new Font("Verdana", 10, FontStyle.Bold);
-            Font font8 = new Font("Verdana", 8);
-            SolidBrush brush = new SolidBrush(Color.White);
-            dc.DrawString(jmeno, font10bold, brush,
+            dc.DrawString(jmeno, caplikace.font10bold, caplikace.brushwhite,
                                     3, height - 50);
             string s;
             if (bonuscalc(lvl) > 0) s = " : " + bonuscalc(lvl); else s = "";
-            dc.DrawString(popis + s, font8, brush,
+            dc.DrawString(popis + s, caplikace.font8, caplikace.brushwhite,
              3, height - 35);
-            font10bold.Dispose(); font8.Dispose(); brush.Dispose();
         }
     }
 

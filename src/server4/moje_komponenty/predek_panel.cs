@@ -89,7 +89,6 @@ namespace server4.moje_komponenty
         /// </summary>
         public static int kreslipas(int x, int y, int delka, Graphics g, Bitmap obr, int hodnota, int max,Color barva)
         {
-            Font font = new Font("Verdana", 9, FontStyle.Bold);
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Far;
 
@@ -97,8 +96,8 @@ namespace server4.moje_komponenty
             // keeps its sign.
             int pos1 = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max);
             // The text ends 30 px before the bar's end, about 20% of the icon height below y.
-            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
-            font.Dispose(); format.Dispose();
+            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), caplikace.fontbold, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
+            format.Dispose();
 
             return pos1;
         }
@@ -108,13 +107,12 @@ namespace server4.moje_komponenty
         /// </summary>
         public static int kreslipas(int x, int y, int delka, Graphics g, Bitmap obr, int hodnota, int max, Color barva,int procenta)
         {
-            Font font = new Font("Verdana", 8, FontStyle.Bold);
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Far;
 
             int pos1 = kreslipas(x, y, delka, g, obr, Math.Abs(hodnota), max,procenta);
-            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
-            font.Dispose(); format.Dispose();
+            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), caplikace.font8bold, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
+            format.Dispose();
 
             return pos1;
         }
@@ -131,13 +129,12 @@ namespace server4.moje_komponenty
             StringFormat format2 = new StringFormat();
             format.Alignment = StringAlignment.Near;
             format2.Alignment = StringAlignment.Far;
-            Font font = new Font("Verdana", 9, FontStyle.Bold);
             // Both strings anchor at the same point: the value ends there and "/max2" starts
             // there. max2 is only a label, and spacing uses max.
             kreslipas(x, y, delka, g, obr, hodnota, max);
-            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format2);
-            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 140, 140))) g.DrawString("/" + max2.ToString(), font, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
-            font.Dispose(); format.Dispose(); format2.Dispose();
+            using (SolidBrush brush = new SolidBrush(barva)) g.DrawString(hodnota.ToString(), caplikace.fontbold, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format2);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(140, 140, 140))) g.DrawString("/" + max2.ToString(), caplikace.fontbold, brush, x + delka - 30, y + obr.Height - obr.Height * 80 / 100, format);
+            format.Dispose(); format2.Dispose();
         }
     }
 }
